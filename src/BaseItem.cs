@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// 格子基类。
+/// </summary>
+public class BaseItem : MonoBehaviour
+{
+
+}

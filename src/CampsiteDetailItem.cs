@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CampsiteDetailItem : MonoBehaviour
+{
+    public UILabel labelItem;
+    public UISprite spriteIcon;
+
+    private void OnGet()
+    {
+    }
+}

@@ -1,0 +1,34 @@
+using com.net.interfaces;
+using System.Collections.Generic;
+using com.think;
+using UnityEngine;
+
+namespace com.think.io
+{
+    public class ResponseAdapter : IAdapter
+    {
+		public ResponseAdapter ()
+		{
+		}
+		
+		public void adapterTBase (short msgType)
+        {
+            switch (msgType)
+            {
+                case 228:               //大地图战乱状态                                                    
+
+                    List<ResponseWrapper> list = null;
+                    
+                        if (CountryFightMapViewer.inView == 1)
+                        {
+                            CountryFightMapViewer.getResponseType = 228;
+                        }
+                        else {
+                            list = QueueCache.instance.GetResponse((byte)228);
+                        }
+                   
+                        break;
+            }
+        }
+    }
+}

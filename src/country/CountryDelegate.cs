@@ -1,0 +1,6 @@
+using com.think.messages;
+
+namespace country
+{
+	public delegate void CountryDelegate(ClanResponse response);
+}
