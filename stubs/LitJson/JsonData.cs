@@ -1,6 +1,5 @@
 // Replaces the LitJson library's JsonData, on System.Text.Json.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Text.Json;
 
@@ -94,26 +93,32 @@ namespace LitJson
         {
             get
             {
-                return Collection().Count;
+                if (list != null)
+                {
+                    return list.Count;
+                }
+                if (map != null)
+                {
+                    return map.Count;
+                }
+                throw new InvalidOperationException("JsonData is not a collection");
             }
         }
 
         public void Clear()
         {
-            Collection().Clear();
-        }
-
-        private IList Collection()
-        {
             if (list != null)
             {
-                return list;
+                list.Clear();
             }
-            if (map != null)
+            else if (map != null)
             {
-                return new List<string>(map.Keys) == null ? null : new MapView(map);
+                map.Clear();
             }
-            throw new InvalidOperationException("JsonData is not a collection");
+            else
+            {
+                throw new InvalidOperationException("JsonData is not a collection");
+            }
         }
 
         public override string ToString()
