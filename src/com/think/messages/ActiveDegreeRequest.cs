@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class ActiveDegreeRequest : MessageBase
+    {
+        public byte ReqType { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class DoorsRequest : MessageBase
+    {
+        public byte Type { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class ExceptionCollectionRequest : MessageBase
+    {
+        public string Exception_content { get; set; }
+    }
+}

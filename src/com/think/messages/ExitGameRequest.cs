@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace com.think.messages
+{
+    public class ExitGameRequest : MessageBase
+    {
+        public List<int> AwardList { get; set; }
+    }
+}

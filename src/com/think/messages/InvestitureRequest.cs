@@ -1,0 +1,8 @@
+namespace com.think.messages
+{
+    public class InvestitureRequest : MessageBase
+    {
+        public byte Type { get; set; }
+        public int General_id { get; set; }
+    }
+}

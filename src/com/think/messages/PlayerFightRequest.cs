@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class PlayerFightRequest : MessageBase
+    {
+        public int User_id { get; set; }
+    }
+}

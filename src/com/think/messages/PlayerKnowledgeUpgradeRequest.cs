@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class PlayerKnowledgeUpgradeRequest : MessageBase
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class TurntableRequest : MessageBase
+    {
+        public byte ReqType { get; set; }
+    }
+}
