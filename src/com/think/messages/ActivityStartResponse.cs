@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class ActivityStartResponse : MessageBase
+    {
+        public int ActivityId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class AdvPropResponse : MessageBase
+    {
+        public int MaxHp { get; set; }
+    }
+}

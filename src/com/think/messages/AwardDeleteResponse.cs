@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class AwardDeleteResponse : MessageBase
+    {
+        public int Award_type { get; set; }
+    }
+}

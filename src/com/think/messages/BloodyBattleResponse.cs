@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class BloodyBattleResponse : MessageBase
+    {
+        public int RespType { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class BossFightResponse : MessageBase
+    {
+        public int Boss_hp { get; set; }
+    }
+}

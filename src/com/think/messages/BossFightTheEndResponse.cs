@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class BossFightTheEndResponse : MessageBase
+    {
+        public int Result { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace com.think.messages
+{
+    public class ChatResponse : MessageBase
+    {
+        public byte ChatType { get; set; }
+        public string Content { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class ClanFightSimpleFightDataResponse : MessageBase
+    {
+        public FightSeatResponse FightSeat { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class CollectResponse : MessageBase
+    {
+        public CDTimeResponse CdTimeResponse { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class ConstructResponse : MessageBase
+    {
+        public int ConstructType { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class CureWaterReqeust : MessageBase
+    {
+        public byte Type { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class DeletePlayerOrdnanceResponse : MessageBase
+    {
+        public int ContainerType { get; set; }
+    }
+}

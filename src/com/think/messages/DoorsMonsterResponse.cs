@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class DoorsMonsterResponse : MessageBase
+    {
+        public int Image_type { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class EquipmentCompleteBatchWashResponse : MessageBase
+    {
+        public BagResponse BagResponse { get; set; }
+    }
+}

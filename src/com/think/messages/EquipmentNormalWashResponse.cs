@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class EquipmentNormalWashResponse : MessageBase
+    {
+        public BagResponse BagResponse { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace com.think.messages
+{
+    public class GeneralListResponse : MessageBase
+    {
+        public List<GeneralResponse> GeneralList { get; set; }
+    }
+}

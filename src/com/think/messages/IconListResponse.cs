@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace com.think.messages
+{
+    public class IconListResponse : MessageBase
+    {
+        public List<IconResponse> IconList { get; set; }
+    }
+}

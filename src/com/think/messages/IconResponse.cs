@@ -1,0 +1,8 @@
+namespace com.think.messages
+{
+    public class IconResponse : MessageBase
+    {
+        public int Operation_id { get; set; }
+        public int State { get; set; }
+    }
+}

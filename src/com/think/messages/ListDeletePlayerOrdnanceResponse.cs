@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class ListDeletePlayerOrdnanceResponse : MessageBase
+    {
+        public int ContainerType { get; set; }
+    }
+}

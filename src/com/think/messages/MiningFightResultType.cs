@@ -1,0 +1,8 @@
+namespace com.think.messages
+{
+    public enum MiningFightResultType
+    {
+        FAILURE = 0,
+        SUCCESS = 1
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public enum MiningFightType
+    {
+        ATTACKER = 1
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace com.think.messages
+{
+    public class NationMapResponse : MessageBase
+    {
+        public Dictionary<string, int> CenterNode { get; set; }
+        public List<int> NodeInfo { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class NewUserNameResponse : MessageBase
+    {
+        public string UserName { get; set; }
+    }
+}

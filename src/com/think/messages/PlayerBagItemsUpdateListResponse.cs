@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace com.think.messages
+{
+    public class PlayerBagItemsUpdateListResponse : MessageBase
+    {
+        public List<PlayerBagItemUpdateResponse> ItemsList { get; set; }
+    }
+}

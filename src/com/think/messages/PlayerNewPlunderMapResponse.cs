@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class PlayerNewPlunderMapResponse : MessageBase
+    {
+        public int Type { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class PlayerOrdnanceBagResponse : MessageBase
+    {
+        public int Type { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class PlayerStrategyResponse : MessageBase
+    {
+        public int Strategy_id { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace com.think.messages
+{
+    public class Player_GVE_InfoResponse : MessageBase
+    {
+    }
+}

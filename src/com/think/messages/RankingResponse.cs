@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class RankingResponse : MessageBase
+    {
+        public CDTimeResponse CdTime { get; set; }
+    }
+}

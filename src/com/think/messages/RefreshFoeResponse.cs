@@ -1,0 +1,6 @@
+namespace com.think.messages
+{
+    public class RefreshFoeResponse : MessageBase
+    {
+    }
+}

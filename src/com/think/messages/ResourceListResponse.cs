@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace com.think.messages
+{
+    public class ResourceListResponse : MessageBase
+    {
+        public List<ResourceResponse> ListResponse { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace com.think.messages
+{
+    public class ShortMsgListResponse : MessageBase
+    {
+        public List<ShortMsgResponse> ShortMsgResponseList { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class StoreListResponse : MessageBase
+    {
+        public int List_type { get; set; }
+    }
+}

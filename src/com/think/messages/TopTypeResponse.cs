@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class TopTypeResponse : MessageBase
+    {
+        public int Type { get; set; }
+    }
+}

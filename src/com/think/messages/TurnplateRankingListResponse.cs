@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class TurnplateRankingListResponse : MessageBase
+    {
+        public int Ranking_type { get; set; }
+    }
+}

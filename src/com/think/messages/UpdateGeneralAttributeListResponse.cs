@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace com.think.messages
+{
+    public class UpdateGeneralAttributeListResponse : MessageBase
+    {
+        public List<UpdateGeneralAttributeResponse> AttrList { get; set; }
+    }
+}

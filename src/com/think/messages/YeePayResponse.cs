@@ -1,0 +1,7 @@
+namespace com.think.messages
+{
+    public class YeePayResponse : MessageBase
+    {
+        public string Content { get; set; }
+    }
+}
