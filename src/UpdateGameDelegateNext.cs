@@ -1,0 +1,4 @@
+/// <summary>
+/// 下次再更新。
+/// </summary>
+public delegate void UpdateGameDelegateNext();
