@@ -2,5 +2,7 @@ namespace com.think.messages
 {
     public class ConfirmmationResponse : MessageBase
     {
+        public byte Type { get; set; }
+        public string Content { get; set; }
     }
 }

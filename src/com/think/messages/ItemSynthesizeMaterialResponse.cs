@@ -2,5 +2,6 @@ namespace com.think.messages
 {
     public class ItemSynthesizeMaterialResponse : MessageBase
     {
+        public BagResponse BagResponse { get; set; }
     }
 }

@@ -1,6 +1,9 @@
+using System.Collections.Generic;
+
 namespace com.think.messages
 {
     public class QuestListResponse : MessageBase
     {
+        public List<QuestResponse> QuestList { get; set; }
     }
 }

@@ -1,0 +1,7 @@
+namespace com.think.data.cache.cd
+{
+    public enum CDTimeOperateType : byte
+    {
+        REPAIR = 1
+    }
+}

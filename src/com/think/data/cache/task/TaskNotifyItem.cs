@@ -1,0 +1,22 @@
+using com.think.messages;
+
+namespace com.think.data.cache.task
+{
+    /// <summary>
+    /// 主界面显示的当前任务提示。
+    /// </summary>
+    public class TaskNotifyItem : IUpdateItem
+    {
+        public TaskNotifyItem(QuestNotifyResponse response)
+        {
+            NotifyResponse = response;
+        }
+
+        public QuestNotifyResponse NotifyResponse { get; set; }
+
+        public UpdateItemType GetUpdateItemType()
+        {
+            return UpdateItemType.TaskNotifyItem;
+        }
+    }
+}

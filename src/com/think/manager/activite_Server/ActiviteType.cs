@@ -1,0 +1,8 @@
+namespace com.think.manager.activite_Server
+{
+    public enum ActiviteType
+    {
+        Add,
+        Del
+    }
+}
