@@ -15,6 +15,7 @@ public enum LockState
     UnLock,//解锁状态
     Current,//未解锁，当前地图
     Lock,//未解锁，除当前地图
+    Wait,
 }
 
 public class ConquerMapItem : MonoBehaviour, HandleGuideListener

@@ -125,7 +125,7 @@ public class PropleTeamListScript : MonoBehaviour {
         StringBuilder sb = new StringBuilder();
         sb.Append(System.Convert.ToString(PlayerManager.instance.GetProperty(Property.userName)));
         sb.Append("发起多人副本战！快来参加。");
-        RequestFactory.sendChatRequest((byte)ChatRequest.ChatType.GUILD, string.Empty, sb.ToString());
+        RequestFactory.sendChatRequest((byte)com.think.manager.chat.ChatType.GUILD, string.Empty, sb.ToString());
     }
 
     void OnCreateTeam()

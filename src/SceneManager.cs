@@ -26,6 +26,13 @@ using UnityEngine;
 /// </summary>
 public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, HandleGuideListener
 {
+    public enum Scene
+    {
+        PAY_HELP = 61114,
+        PAY_LOG = SceneID.RechargeRecordView,
+        PEOPLE_CREATE = SceneID.paneMian,
+        PEOPLE_PLAYER = SceneID.PlayerViewer
+    }
     private static int screenWidth = 0;
     public static int ScreenWidth
     {

@@ -367,6 +367,17 @@ namespace UnityEngine
     }
 }
 
+namespace UnityEngine
+{
+    // an inspector attribute: limits a field's value in the editor
+    public class RangeAttribute : Attribute
+    {
+        public RangeAttribute(float min, float max)
+        {
+        }
+    }
+}
+
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();

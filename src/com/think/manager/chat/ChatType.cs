@@ -6,6 +6,7 @@ namespace com.think.manager.chat
         Country = 2,
         Private = 3,
         BroadCast = 4,
-        BroadcastMsg = 5
+        BroadcastMsg = 5,
+        GUILD = Country
     }
 }
