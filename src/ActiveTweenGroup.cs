@@ -5,11 +5,18 @@ using UnityEngine;
 /// </summary>
 public class ActiveTweenGroup : MonoBehaviour
 {
+    // 动画结束时收到通知的物体
+    public GameObject eventReceiver;
+
     public void OnStart()
     {
         UITweener[] tweeners = GetComponentsInChildren<UITweener>();
         for (int i = 0; i < tweeners.Length; i++)
         {
+            if (eventReceiver != null)
+            {
+                tweeners[i].eventReceiver = eventReceiver;
+            }
             tweeners[i].Reset();
             tweeners[i].Play(true);
         }

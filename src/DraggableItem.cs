@@ -8,6 +8,8 @@ public class DraggableItem : MonoBehaviour
     private Transform mParent;
     private Vector3 mPosition;
     private bool mIsDragging;
+    // 只显示不拖动
+    public bool SkipDragSelf;
 
     protected virtual void beginDrag()
     {
@@ -36,6 +38,10 @@ public class DraggableItem : MonoBehaviour
 
     void OnDrag(Vector2 delta)
     {
+        if (SkipDragSelf)
+        {
+            return;
+        }
         if (!mIsDragging)
         {
             beginDrag();

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using com.think.messages;
 using System.Collections.Generic;
+using com.think.data.prefab;
 
 public class GeneralFiveCountWin : MonoBehaviour
 {

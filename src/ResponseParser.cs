@@ -196,7 +196,7 @@ public class ResponseParser : MonoBehaviour
 	                com.think.manager.guide.GuideManager.instance.initFunctionState(GameCache.lastestGuideId);
 	                com.think.manager.guide.GuideManager.instance.loginSetPreId(GameCache.lastestGuideId);
 	                #endregion
-	                RequestFactory.GetPackageOperation(1);
+	                RequestFactory.GetPackageOperation(1, 0, 0, 0);
                     if (GameCache.IsFirstRole)
                     {
                         SceneManager.Instance.defaultSceneId = SceneID.FirstIntroView;
@@ -248,7 +248,7 @@ public class ResponseParser : MonoBehaviour
                     GeneralManager.instance.InitGeneralList(response);
 
 	                RequestWrapper wrapper1;
-	                RequestFactory.GetPlayerCityRequest(out wrapper1);
+	                RequestFactory.GetPlayerCityRequest(out wrapper1, 0, 0);
 	                QueueCache.instance.sendRequest(wrapper1);
 
                     RequestFactory.GetQuestRequest(0, TaskManager.TASK_Activity, 0);		
@@ -1582,7 +1582,7 @@ public class ResponseParser : MonoBehaviour
 					heroTacetViewer.strategyList.StrategyResponse = response;
 				}
 		            } else {
-		                RequestFactory.SendPlayerStrategyRequest(0, 0);
+		                RequestFactory.SendPlayerStrategyRequest(0, 0, 0);
 		            }
 		            break;
 		        }

@@ -65,6 +65,32 @@ public class Utils
     }
 
     /// <summary>
+    /// 实例化到parent下，放在at的位置。
+    /// </summary>
+    public static GameObject getInst(GameObject parent, Object prefab, Transform at)
+    {
+        GameObject go = getInst(parent, prefab);
+        if (go != null && at != null)
+        {
+            go.transform.position = at.position;
+        }
+        return go;
+    }
+
+    /// <summary>
+    /// 实例化到parent下的localPosition处。
+    /// </summary>
+    public static GameObject getInst(GameObject parent, Object prefab, Vector3 localPosition)
+    {
+        GameObject go = getInst(parent, prefab);
+        if (go != null)
+        {
+            go.transform.localPosition = localPosition;
+        }
+        return go;
+    }
+
+    /// <summary>
     /// 从t开始最多向上找depth层，返回第一个T组件。
     /// </summary>
     public static T findParent<T>(Transform t, int depth) where T : Component

@@ -32,5 +32,7 @@ namespace com.think.messages
         public AdvPropResponse AdvProp { get; set; }
         public List<BagResponse> EquipmentOnBody { get; set; }
         public GeneralPeirasmosResponse GeneralPeirasmos { get; set; }
+        public int ExchangePrice { get; set; }
+        public int ExchangePrice2 { get; set; }
     }
 }

@@ -5,6 +5,6 @@ namespace com.think.messages
     public class NationMapResponse : MessageBase
     {
         public Dictionary<string, int> CenterNode { get; set; }
-        public List<int> NodeInfo { get; set; }
+        public Dictionary<int, List<Dictionary<string, int>>> NodeInfo { get; set; }
     }
 }

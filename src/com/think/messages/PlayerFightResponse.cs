@@ -31,7 +31,7 @@ namespace com.think.messages
         public Dictionary<byte, FightFriendDataResponse> AttackerFriend { get; set; }
         public int AttackerLoss { get; set; }
         public string AttackerName { get; set; }
-        public Dictionary<int, int> AttackerStrategyAttributeMap { get; set; }
+        public Dictionary<byte, int> AttackerStrategyAttributeMap { get; set; }
         public List<GeneralResponse> BorrowGeneralList
         {
             get
@@ -117,7 +117,7 @@ namespace com.think.messages
         public Dictionary<byte, FightFriendDataResponse> TargetFriend { get; set; }
         public int TargetLoss { get; set; }
         public string TargetName { get; set; }
-        public Dictionary<int, int> TargetStrategyAttributeMap { get; set; }
+        public Dictionary<byte, int> TargetStrategyAttributeMap { get; set; }
         public int Technique { get; set; }
         public bool IsLast { get; set; }
 

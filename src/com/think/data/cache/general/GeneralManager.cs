@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using com.think.messages;
 
 namespace com.think.data.cache.general
@@ -13,14 +15,23 @@ namespace com.think.data.cache.general
         public static readonly GeneralManager instance = new GeneralManager();
 
         private List<GeneralResponse> generalList = new List<GeneralResponse>();
-        private List<IGeneralUpdater> updaters = new List<IGeneralUpdater>();
+        private List<IUpdater> updaters = new List<IUpdater>();
+        private SixSecGeneralList sixSecGeneralList = new SixSecGeneralList();
 
         public List<GeneralResponse> GeneralList
         {
             get { return generalList; }
         }
 
-        public void regist(IGeneralUpdater updater)
+        /// <summary>
+        /// 新手指引中六秒猜拳相关的指引编号。
+        /// </summary>
+        public SixSecGeneralList SixSecGeneralList
+        {
+            get { return sixSecGeneralList; }
+        }
+
+        public void regist(IUpdater updater)
         {
             if (updater != null && !updaters.Contains(updater))
             {
@@ -28,7 +39,7 @@ namespace com.think.data.cache.general
             }
         }
 
-        public void unregist(IGeneralUpdater updater)
+        public void unregist(IUpdater updater)
         {
             updaters.Remove(updater);
         }
@@ -45,7 +56,7 @@ namespace com.think.data.cache.general
             {
                 items.Add(item);
             }
-            IGeneralUpdater[] copy = updaters.ToArray();
+            IUpdater[] copy = updaters.ToArray();
             for (int i = 0; i < copy.Length; i++)
             {
                 copy[i].UpdateItemList(items);
@@ -133,10 +144,85 @@ namespace com.think.data.cache.general
             }
         }
 
+        /// <summary>
+        /// 单个武将属性变化：阵位，或与属性同名的武将字段。
+        /// </summary>
+        public void UpdateGeneral(UpdateGeneralAttributeResponse response)
+        {
+            if (response.Attribute_id == (byte)GeneralAttributeType.cell)
+            {
+                updateGeneralCell(response.General_id, response.Attribute_value);
+                return;
+            }
+            setAttribute(response.General_id, response.Attribute_id, response.Attribute_value);
+        }
+
+        public void UpdateGeneral(UpdateGeneralPropertyResponse response)
+        {
+            if (response.AttributeMap == null)
+            {
+                return;
+            }
+            foreach (KeyValuePair<byte, int> pair in response.AttributeMap)
+            {
+                setAttribute(response.General_id, pair.Key, pair.Value);
+            }
+        }
+
+        public void UpdateGeneral(UpdateGeneralPropertyListResponse response)
+        {
+            if (response.PropertyList == null)
+            {
+                return;
+            }
+            foreach (UpdateGeneralPropertyResponse property in response.PropertyList)
+            {
+                UpdateGeneral(property);
+            }
+        }
+
+        public GeneralAttributeType GetGeneralAttributeType(byte attributeId)
+        {
+            return (GeneralAttributeType)attributeId;
+        }
+
+        /// <summary>
+        /// 武将与属性同名的字段值，没有时为 0。
+        /// </summary>
+        public object GetGeneralAttributeByAttributeId(GeneralResponse general, GeneralAttributeType type)
+        {
+            PropertyInfo property = attributeProperty(type);
+            if (general == null || property == null)
+            {
+                return 0;
+            }
+            return property.GetValue(general, null);
+        }
+
+        private PropertyInfo attributeProperty(GeneralAttributeType type)
+        {
+            return typeof(GeneralResponse).GetProperty(type.ToString(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+        }
+
+        private void setAttribute(int generalId, byte attributeId, int value)
+        {
+            GeneralResponse general = GetGeneralById(generalId);
+            if (general == null)
+            {
+                return;
+            }
+            PropertyInfo property = attributeProperty(GetGeneralAttributeType(attributeId));
+            if (property != null)
+            {
+                property.SetValue(general, Convert.ChangeType(value, property.PropertyType), null);
+            }
+            notify(general, UpdateType.ChangeItem);
+        }
+
         private void notify(GeneralResponse general, UpdateType type)
         {
             GeneralItem item = new GeneralItem(general);
-            IGeneralUpdater[] copy = updaters.ToArray();
+            IUpdater[] copy = updaters.ToArray();
             for (int i = 0; i < copy.Length; i++)
             {
                 copy[i].UpdateItem(item, type);

@@ -130,6 +130,18 @@ namespace com.think.data.cache.player
             }
         }
 
+        public void UpdateAttribute(UpdatePLayerAttributeListResponse response)
+        {
+            if (response.AttrList == null)
+            {
+                return;
+            }
+            foreach (UpdatePlayerAttributeResponse attribute in response.AttrList)
+            {
+                UpdateAttribute(attribute.Attribute_id, attribute.Attribute_value, attribute.Attribute_value_long, attribute.Attribute_str);
+            }
+        }
+
         /// <summary>
         /// 进入游戏时的玩家数据。
         /// </summary>

@@ -1,0 +1,186 @@
+// The host: plays Unity's part for the game and no more. It builds the first scene's objects, points the
+// server address at the given machine, runs frames and, between them, carries out typed commands.
+using System;
+using System.IO;
+using System.Threading;
+using com.think.url;
+using UnityEngine;
+
+public static class Host
+{
+    // frames run after each command, and the real time each frame is given (for the network)
+    public const int FRAMES_PER_COMMAND = 20;
+    public const int FRAME_MILLISECONDS = 5;
+
+    public static void Start(string address)
+    {
+        string[] hostPort = address.Split(':');
+        URLSelector.instance.LoginServerIp = hostPort[0];
+        URLSelector.instance.LoginServerPort = int.Parse(hostPort[1]);
+        PlayerPrefs.SetString("SAVE_URL_KEY", address);
+
+        GameObject uiRoot = new GameObject("UIRoot");
+        uiRoot.AddComponent<UIRoot>();
+        GameObject camera = new GameObject("Camera");
+        camera.transform.parent = uiRoot.transform;
+        camera.AddComponent<Camera>();
+        camera.AddComponent<UICamera>();
+        AudioListener audioListener = camera.AddComponent<AudioListener>();
+        GameObject notice = (GameObject)UnityEngine.Object.Instantiate(EngineLoop.CreatePrefab(typeof(NoticeSceneView), "NoticeSceneView"));
+        notice.name = "NoticeSceneView";
+        notice.transform.parent = uiRoot.transform;
+        new GameObject("VersionController").AddComponent<VersionController>();
+
+        GameObject manager = new GameObject("Manager");
+        manager.SetActive(false);
+        SceneManager sceneManager = manager.AddComponent<SceneManager>();
+        manager.AddComponent<ResponseParser>();
+        manager.AddComponent<SecondUpdater>();
+        GameObject cached = new GameObject("CachedComponents");
+        cached.transform.parent = manager.transform;
+        sceneManager.root = uiRoot.GetComponent<UIRoot>();
+        sceneManager.noticeView = notice.GetComponent<NoticeSceneView>();
+        sceneManager.audioListener = audioListener;
+        sceneManager.cachedComponentParent = cached.transform;
+        manager.SetActive(true);
+        Frames(FRAMES_PER_COMMAND);
+    }
+
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count && !EngineLoop.QuitRequested; i++)
+        {
+            EngineLoop.Frame();
+            Thread.Sleep(FRAME_MILLISECONDS);
+        }
+    }
+
+    // carries out one command; false when the host should stop
+    public static bool Execute(string line, TextWriter output)
+    {
+        string[] words = line.Trim().Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
+        {
+            return true;
+        }
+        switch (words[0])
+        {
+            case "quit":
+                return false;
+            case "show":
+                Show(output);
+                return true;
+            case "wait":
+                Frames((int)(float.Parse(words[1]) / EngineLoop.Step));
+                break;
+            case "click":
+            case "type":
+                GameObject go = words.Length > 1 ? Find(words[1]) : null;
+                if (go == null)
+                {
+                    output.WriteLine("no active object " + (words.Length > 1 ? words[1] : string.Empty));
+                    return true;
+                }
+                if (words[0] == "click")
+                {
+                    go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                }
+                else
+                {
+                    UIInput input = go.GetComponentInChildren<UIInput>();
+                    if (input == null)
+                    {
+                        output.WriteLine("no input at " + words[1]);
+                        return true;
+                    }
+                    input.text = words.Length > 2 ? words[2] : string.Empty;
+                }
+                break;
+            default:
+                output.WriteLine("commands: click PATH, type PATH TEXT, show, wait SECONDS, quit");
+                return true;
+        }
+        Frames(FRAMES_PER_COMMAND);
+        return !EngineLoop.QuitRequested;
+    }
+
+    // the active object at a path from the root, as show prints it
+    public static GameObject Find(string path)
+    {
+        string[] names = path.Split('/');
+        foreach (GameObject root in EngineLoop.Roots)
+        {
+            if (root.name == names[0] && root.activeInHierarchy)
+            {
+                Transform t = root.transform;
+                for (int i = 1; i < names.Length && t != null; i++)
+                {
+                    Transform next = null;
+                    foreach (Transform child in t)
+                    {
+                        if (child.name == names[i] && child.gameObject.activeInHierarchy)
+                        {
+                            next = child;
+                            break;
+                        }
+                    }
+                    t = next;
+                }
+                if (t != null)
+                {
+                    return t.gameObject;
+                }
+            }
+        }
+        return null;
+    }
+
+    public static void Show(TextWriter output)
+    {
+        foreach (GameObject root in EngineLoop.Roots)
+        {
+            if (root.activeInHierarchy)
+            {
+                Show(root.transform, root.name, output);
+            }
+        }
+    }
+
+    private static void Show(Transform t, string path, TextWriter output)
+    {
+        string line = path;
+        UILabel label = t.GetComponent<UILabel>();
+        if (label != null)
+        {
+            line += "  label \"" + label.text + "\"";
+        }
+        UISprite sprite = t.GetComponent<UISprite>();
+        if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName))
+        {
+            line += "  sprite " + sprite.spriteName;
+        }
+        UISlider slider = t.GetComponent<UISlider>();
+        if (slider != null)
+        {
+            line += "  slider " + slider.sliderValue;
+        }
+        UICheckbox checkbox = t.GetComponent<UICheckbox>();
+        if (checkbox != null)
+        {
+            line += "  checkbox " + (checkbox.isChecked ? "on" : "off");
+        }
+        UIInput input = t.GetComponent<UIInput>();
+        if (input != null)
+        {
+            line += "  input \"" + input.text + "\"";
+        }
+        output.WriteLine(line);
+        foreach (Transform child in t)
+        {
+            if (child.gameObject.activeInHierarchy)
+            {
+                Show(child, path + "/" + child.name, output);
+            }
+        }
+    }
+}

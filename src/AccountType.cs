@@ -1,0 +1,4 @@
+public enum AccountType
+{
+    DEVICEID = 3
+}

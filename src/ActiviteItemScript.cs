@@ -1,0 +1,7 @@
+using UnityEngine;
+using com.think.messages;
+
+public class ActiviteItemScript : MonoBehaviour
+{
+    public SkipHintResponse Response { get; set; }
+}

@@ -1,0 +1,4 @@
+public class AndroidGetValueType
+{
+    public const int HAS_LOCAL_IP = 1;
+}

@@ -1,0 +1,5 @@
+public class AnnouncementDataItem
+{
+    public string title;
+    public string message;
+}

@@ -1,0 +1,6 @@
+using com.think.messages;
+
+public class BuildInfoViewScript : SceneViewer
+{
+    public ConstructResponse Response { get; set; }
+}

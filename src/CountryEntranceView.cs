@@ -1,0 +1,7 @@
+using UnityEngine;
+using com.think.messages;
+
+public class CountryEntranceView : MonoBehaviour
+{
+    public ClanInviteListResponse Response { get; set; }
+}

@@ -1,0 +1,6 @@
+using com.think.messages;
+
+public class CountryFightNoticeViewer : SceneViewer
+{
+    public ClanFightEnterInterfaceResponse Response { get; set; }
+}

@@ -1,0 +1,6 @@
+using com.think.messages;
+
+public class CountryFightSkillViewer : SceneViewer
+{
+    public ClanFightPlayerBuffResponse BuffResponse { get; set; }
+}

@@ -1,0 +1,6 @@
+using com.think.messages;
+
+public class CureWaterViewScript : SceneViewer
+{
+    public CureWaterResponse Response { get; set; }
+}

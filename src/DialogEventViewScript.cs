@@ -1,0 +1,6 @@
+using com.think.messages;
+
+public class DialogEventViewScript : SceneViewer
+{
+    public SkipHintResponse Response { get; set; }
+}

@@ -1,0 +1,12 @@
+using com.think.messages;
+using UnityEngine;
+
+/// <summary>
+/// 专属关卡的一条路线（ExclusiveLevel.mlevelroutes 的实例）。
+/// </summary>
+public class ExclusiveLevelRouteItem : MonoBehaviour
+{
+    public DoorsMapResponse Response { get; set; }
+
+    public DoorsSweepResponse DsResponse { get; set; }
+}

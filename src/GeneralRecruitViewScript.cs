@@ -1,0 +1,44 @@
+using com.think.messages;
+
+/// <summary>
+/// 武将招募界面（60017）。UseType 为 1 时用玉石，否则用元宝。
+/// </summary>
+public class GeneralRecruitViewScript : SceneViewer
+{
+    public GeneralFiveCountWin fiveCountWin;
+    public UILabel labelConsume;
+
+    public int MYuShiCost;
+    public int MYunBaoCost;
+    public byte UseType;
+
+    private PlayerRecruitGeneralResponse response;
+
+    public PlayerRecruitGeneralResponse Response
+    {
+        get { return response; }
+        set
+        {
+            response = value;
+            MYuShiCost = response.Refresh_consume;
+            MYunBaoCost = response.Refresh_gold;
+            SetConsumeLabel(UseType == 1 ? MYuShiCost : MYunBaoCost);
+        }
+    }
+
+    public void SetConsumeLabel(int cost)
+    {
+        labelConsume.text = cost.ToString();
+    }
+
+    public void SendPlayerRecruitGeneralRequest(byte type, int generalId)
+    {
+        RequestFactory.SendPlayerRecruitGeneralRequest(type, generalId, UseType);
+    }
+
+    public void OpenFiveCountWin(PlayerRecruitGeneralResponse response)
+    {
+        Utils.SetActive(fiveCountWin.gameObject, true);
+        fiveCountWin.Init(response);
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using com.think.messages;
+
+/// <summary>
+/// 副本地图上的一个关卡点。
+/// </summary>
+public class PointItemScript : MonoBehaviour
+{
+    public UISprite spritePoint;
+
+    private DungeonModelResponse response;
+
+    public DungeonMapViewScript MParnt { get; set; }
+
+    public PointListScript MParnt_ { get; set; }
+
+    public DungeonModelResponse Response
+    {
+        get { return response; }
+        set
+        {
+            response = value;
+            spritePoint.color = response.IsCapture || response.IsCanFight ? Color.white : Color.gray;
+        }
+    }
+
+    /// <summary>
+    /// 当前可以挑战的关卡。
+    /// </summary>
+    public void OnFight()
+    {
+        spritePoint.color = Color.white;
+    }
+}

@@ -1,0 +1,21 @@
+using com.think.messages;
+
+/// <summary>
+/// 签到。
+/// </summary>
+public class QianDaoViewScript : SceneViewer
+{
+    private QianDaoResponse response;
+
+    public QianDaoResponse Response
+    {
+        get { return response; }
+        set { response = value; }
+    }
+
+    protected override void _OnStart()
+    {
+        base._OnStart();
+        RequestFactory.SendQianDaoRequest(0, 0);
+    }
+}

@@ -1,0 +1,21 @@
+using com.think.messages;
+
+/// <summary>
+/// 修炼广场。
+/// </summary>
+public class TrainSquartView : SceneViewer
+{
+    private PlayerTrainListResponse trainResponse;
+
+    public PlayerTrainListResponse TrainResponse
+    {
+        get { return trainResponse; }
+        set { trainResponse = value; }
+    }
+
+    protected override void _OnStart()
+    {
+        base._OnStart();
+        RequestFactory.GetPlayerTrainRequest(9, 0, 0);
+    }
+}

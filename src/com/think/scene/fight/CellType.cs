@@ -1,0 +1,6 @@
+namespace com.think.scene.fight
+{
+    public enum CellType
+    {
+    }
+}

@@ -1,0 +1,218 @@
+// Stands in for the game's server: listens on 127.0.0.1 and answers each request with the responses ResponseParser handles for it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Thrift.Protocol;
+using com.think.data.protocol;
+using com.think.io;
+using com.think.net;
+
+public class Program
+{
+    /*
+     * "code RequestClass [type] -> ResponseType members": what answers each request that RequestFactory sends.
+     * A row with a type is taken when the request's Type (or ReqType) has that value; otherwise the row without one.
+     * No answer (no ResponseParser case): 9 ExitGame, 20 MapArea, 25 RecruitGeneralList, 39 FarmlandOre, 47 Alipay,
+     * 54 Buy, 57 DataCollection, 58 ExceptionCollection, 64 ToShowOff, 71 Question, 77 PlayerBelle, 85 ActivationCodes,
+     * 104 NationFight (its NationMapResponse has no case).
+     */
+    private static readonly string[] PAIRS =
+    {
+        "4 ServerRequest 0 -> ServerListResponse", "4 ServerRequest -> LoginResponse",
+        "5 LoginRequest -> AccountResponse ServerResponse",
+        "6 EnterGameRequest 1 -> OpenWorldMapResponse", "6 EnterGameRequest -> EnterGameResponse GeneralListResponse CDTimeListResponse",
+        "12 PlayerBagRequest -> PlayerBagResponse", "13 EquipmentIntensifyRequest -> EquipmentIntensifyResponse",
+        "14 PlayerKnowledgeRequest -> PlayerKnowledgeResponse", "15 PlayerKnowledgeUpgradeRequest -> PlayerKnowledgeUpgradeResponse",
+        "21 PlayerFightRequest -> PlayerFightResponse", "23 PlayerFightRerunRequest -> PlayerFightResponse",
+        "24 PlayerCityRequest -> PlayerCityResponse", "26 RecruitGeneralRequest -> RecruitGeneralResponse",
+        "27 ConfirmmationRequest -> ConfirmmationResponse", "28 CDTimeRequest -> CDTimeResponse",
+        "29 PlayerEmbattleRequest -> EmbattleListResponse", "30 PlayerWashPointRequest -> PlayerWashPointResponse",
+        "31 LegionFightRequest -> LegionFightResponse",
+        "32 DungeonRequest 0 -> DungeonMapResponse", "32 DungeonRequest -> DungeonModelResponse",
+        "33 GVE_FightCreateRequest -> Player_GVE_InfoListResponse", "34 CollectRequest -> CollectResponse",
+        "35 PlayerTrainRequest 0 -> PlayerTrainListResponse", "35 PlayerTrainRequest -> PlayerTrainResponse",
+        "36 ConscriptRequest -> ConscriptResponse", "37 FoodRequest -> FoodResponse",
+        "38 QuestRequest 0 -> QuestListResponse", "38 QuestRequest -> QuestResponse",
+        "40 RankingRequest 4 -> HeroRankingResponse", "40 RankingRequest -> RankingResponse",
+        "41 EquipmentSynthesizeRequest -> ItemSynthesizeMaterialResponse",
+        "42 BossDungeonRequest -> BossDungeonGeneralListResponse",
+        "43 PlayerOrdnanceRequest -> OrdnanceBusinessmanResponse", "44 PlayerOrdnanceBagRequest -> PlayerOrdnanceBagResponse",
+        "45 ActivityRequest -> ActiveteListResponse", "46 BossFightRequest -> BossFightMenuResponse",
+        "48 OprationRequest -> OprationNotifyResponse", "49 ShortMsgRequest -> ShortMsgListResponse",
+        "50 WordMapRequest -> MapItemsListResponse", "51 HaremRequest -> HaremListResponse",
+        "52 AwardMenuRequest -> AwardMenuListResponse", "53 CureWaterReqeust -> CureWaterResponse",
+        "55 UniqueSkillRequest -> UniqueSkillListResponse", "56 ServiceProblemRequest -> ServiceProblemListResponse",
+        "59 StoreRequest -> StoreListResponse", "60 QianDaoRequest -> QianDaoResponse",
+        "61 PersonsDungeonRequest -> PersonsDungeonListResponse", "62 PlayerStrategyRequest -> PlayerStrategyListResponse",
+        "63 ChatRequest -> ChatResponse", "65 WorldCollectRequest -> WorldCollectListResponse",
+        "66 PlayerTreasuryRequest -> PlayerTreasuryResponse", "67 ThroughDungeonRequest -> ThroughDungeonGeneralListResponse",
+        "68 YeePayRequest -> YeePayResponse", "70 PlayerRecruitGeneralRequest -> PlayerRecruitGeneralResponse",
+        "72 QueryPlayerDetailRequest -> QueryPlayerDetailResponse", "73 FriendsRequest -> MyFriendsResponse",
+        "74 ExpeditionRequest -> ExpeditionMenuResponse", "75 RollDiceRequest -> RollDiceResponse",
+        "76 PickPeachRequest -> PickPeachResponse", "78 TurnplateRequest -> TurnplateResponse",
+        "80 KingsFightRequest -> KingsFightResponse", "81 InheritRequest -> InheritResponse",
+        "82 KingsFightRequest -> KingsFightResponse", "82 GVGFightRequest -> GVGObjectResponse",
+        "83 TopRequest -> TopResponse", "84 InvestitureRequest -> InvestitureResponse",
+        "86 ArmyAdviserRequest -> ArmyAdviserListResponse", "102 ArmyAdviserRequest -> ArmyUnitsResponse",
+        "87 NewPlunderRequest -> NewPlunderResponse", "88 BloodyBattleRequest -> BloodyBattleResponse",
+        "89 PlayerStarBagRequest -> PlayerStarBagResponse", "90 ActiveDegreeRequest -> ActiveDegreeResponse",
+        "91 TurntableRequest -> TurnplateResponse1", "92 ClanRequest -> ClanResponse",
+        "93 ClanRankingRequest 3 -> KillNumRankListResponse", "93 ClanRankingRequest -> ClanRankingListResponse",
+        "94 ClanKnowledgeRequest -> PlayerClanKnowledgeResponse", "95 EquipmentWashRequest -> EquipmentWashResponse",
+        "96 ClanFightRequest -> ClanFightMapResponse", "97 NewCrossServerKingsFightRequest -> NewCrossServerKingsResponse",
+        "98 SpecialEquipmentRequest -> SpecialEquipmentPanelResponse", "99 SyceeStoreRequest -> PrivateListStoreResponse",
+        "100 DoorsRequest -> DoorsMapResponse", "101 PublicRequest -> PublicResponse",
+        "103 MiningRequest 0 -> MiningMainResponse", "103 MiningRequest 3 -> MiningLogsResponse", "103 MiningRequest -> MiningResponse",
+        "104 LivingStoneRequest 0 -> PlayerLivingStoneBagResponse", "104 LivingStoneRequest 1 -> LivingStoneShopResponse",
+        "104 LivingStoneRequest 3 -> LivingStoneUpgradeListResponse",
+        "105 OtherRequest -> PayRecordListResponse"
+    };
+
+    private static readonly object consoleLock = new object();
+    private static ResponseBuilder builder;
+    private static int connections;
+
+    public static void Main(string[] args)
+    {
+        int port = args.Length > 0 ? int.Parse(args[0]) : 8001;
+        ProtocolManager.instance.Init();
+        foreach (string row in PAIRS)
+        {
+            foreach (string name in Answers(row))
+            {
+                ResponseType code;
+                if (!Enum.TryParse(name, out code) || ProtocolManager.instance.GetResponseClass((byte)code) == null)
+                {
+                    Log("no response class for " + name);
+                }
+            }
+        }
+        builder = new ResponseBuilder(Path.Combine(AppContext.BaseDirectory, "sample.json"), "127.0.0.1", port);
+        TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+        listener.Start();
+        Log("listening on 127.0.0.1:" + port);
+        while (true)
+        {
+            TcpClient client = listener.AcceptTcpClient();
+            int id = Interlocked.Increment(ref connections);
+            Thread thread = new Thread(delegate() { Serve(client, id); });
+            thread.IsBackground = true;
+            thread.Start();
+        }
+    }
+
+    private static void Serve(TcpClient client, int id)
+    {
+        Log(id + " connected");
+        try
+        {
+            using (client)
+            {
+                NetworkStream stream = client.GetStream();
+                byte type;
+                byte[] body;
+                while (FrameCodec.Read(stream, out type, out body))
+                {
+                    if (type == 0 && body.Length == 0)
+                    {
+                        continue; // heartbeat
+                    }
+                    TBase request = Decode(type, body);
+                    if (request == null)
+                    {
+                        Log(id + " <- " + type + " (no request class)");
+                        continue;
+                    }
+                    Log(id + " <- " + type + " " + request.GetType().Name);
+                    foreach (string name in Answers(type, request))
+                    {
+                        byte code = (byte)(ResponseType)Enum.Parse(typeof(ResponseType), name);
+                        Type responseClass = ProtocolManager.instance.GetResponseClass(code);
+                        byte[] frame = FrameCodec.Encode(code, builder.Build(responseClass, request));
+                        stream.Write(frame, 0, frame.Length);
+                        Log(id + " -> " + code + " " + responseClass.Name);
+                    }
+                    builder.Remember(request);
+                }
+            }
+        }
+        catch (Exception e)
+        {
+            Log(id + " " + e.GetType().Name + ": " + e.Message);
+        }
+        Log(id + " closed");
+    }
+
+    // Of the classes sent under this code, the one whose decode writes back the same bytes.
+    private static TBase Decode(byte type, byte[] body)
+    {
+        List<Type> classes = ProtocolManager.instance.GetRequestClasses(type);
+        TBase first = null;
+        if (classes == null)
+        {
+            return null;
+        }
+        foreach (Type requestClass in classes)
+        {
+            TBase request = FrameCodec.Decode(requestClass, body);
+            if (first == null)
+            {
+                first = request;
+            }
+            byte[] again = FrameCodec.Encode(type, request);
+            bool same = again.Length == body.Length + 5;
+            for (int i = 0; same && i < body.Length; i++)
+            {
+                same = again[i + 5] == body[i];
+            }
+            if (same)
+            {
+                return request;
+            }
+        }
+        return first;
+    }
+
+    private static string[] Answers(byte type, TBase request)
+    {
+        string key = type + " " + request.GetType().Name;
+        object selector = null;
+        foreach (string name in new string[] { "Type", "ReqType" })
+        {
+            if (selector == null && request.GetType().GetProperty(name) != null)
+            {
+                selector = request.GetType().GetProperty(name).GetValue(request);
+            }
+        }
+        string[] answers = new string[0];
+        foreach (string row in PAIRS)
+        {
+            string head = row.Substring(0, row.IndexOf(" -> "));
+            if (selector != null && head == key + " " + selector)
+            {
+                return Answers(row);
+            }
+            if (head == key)
+            {
+                answers = Answers(row);
+            }
+        }
+        return answers;
+    }
+
+    private static string[] Answers(string row)
+    {
+        return row.Substring(row.IndexOf(" -> ") + 4).Split(' ');
+    }
+
+    private static void Log(string line)
+    {
+        lock (consoleLock)
+        {
+            Console.WriteLine(line);
+        }
+    }
+}
