@@ -118,7 +118,7 @@ public static class Host
                     Transform next = null;
                     foreach (Transform child in t)
                     {
-                        if (child.name == names[i] && child.gameObject.activeInHierarchy)
+                        if (child.gameObject.activeInHierarchy && ShownName(child) == names[i])
                         {
                             next = child;
                             break;
@@ -133,6 +133,27 @@ public static class Host
             }
         }
         return null;
+    }
+
+    // an active child's name, with #2, #3... after it where active siblings before it have the same name
+    private static string ShownName(Transform t)
+    {
+        int same = 1;
+        if (t.parent != null)
+        {
+            foreach (Transform sibling in t.parent)
+            {
+                if (sibling == t)
+                {
+                    break;
+                }
+                if (sibling.name == t.name && sibling.gameObject.activeInHierarchy)
+                {
+                    same++;
+                }
+            }
+        }
+        return same == 1 ? t.name : t.name + "#" + same;
     }
 
     public static void Show(TextWriter output)
@@ -179,7 +200,7 @@ public static class Host
         {
             if (child.gameObject.activeInHierarchy)
             {
-                Show(child, path + "/" + child.name, output);
+                Show(child, path + "/" + ShownName(child), output);
             }
         }
     }

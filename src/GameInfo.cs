@@ -11,7 +11,7 @@ public class GameInfo
     public byte ClientType = 1;
     public string ClientVersion = "1.0.0";
     public int SdkType = 0;
-    public int LoginType = 0;
+    public int LoginType = 1;
     public int LoginRequestType = 0;
     public byte LoginRequsetTypeNew = 0;
     public int PayType = 0;

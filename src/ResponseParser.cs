@@ -201,7 +201,7 @@ public class ResponseParser : MonoBehaviour
                     {
                         SceneManager.Instance.defaultSceneId = SceneID.FirstIntroView;
                     }
-					SceneManager.Instance.AddLockScene(SceneManager.Instance.defaultSceneId);//解决新手指引时的锁屏问题 
+					SceneManager.Instance.AddLockScene(SceneManager.Instance.defaultSceneId, 0);//解决新手指引时的锁屏问题 
 	                if (GameInfo.instance.StaticsticsInGame) 
 	                {
 		                Debug.LogError(response.Player.UserName + "  -----------------------------------------武将");
@@ -2642,7 +2642,7 @@ public class ResponseParser : MonoBehaviour
                     if (viewer == null)
 		            {
                         GameCache.FightMapResponse = response;
-                        SceneManager.Instance.AddLockScene(SceneID.CountryFightMapViewer);
+                        SceneManager.Instance.AddLockScene(SceneID.CountryFightMapViewer, 0);
 		            }
                     else
                     {

@@ -39,7 +39,7 @@ public class SceneID
     public const int BuildInfoView = 61012;
     public const int CollectSolider = 61013;
     public const int CollectView = 61014;
-    public const int ConquerMap = 61015;
+    public const int ConquerMap = 50110;
     public const int CountryAffairs = 61016;
     public const int CountryChoose = 61017;
     public const int CountryElection = 61018;

@@ -66,6 +66,7 @@ public class ServerListInfoScript : MonoBehaviour {
     private void AddServerItem(ServerResponse response, float x, float y) {
         GameObject temptITem = Utils.getInst(gameObject, prefabServerListItem);
         temptITem.transform.localPosition = new Vector3(x, y, temptITem.transform.localPosition.z);
+        temptITem.GetComponent<ServerItemInfoScript>().mParnt = GetComponentInParent<ServerViewScript>();
         temptITem.GetComponent<ServerItemInfoScript>().Response = response;
     }
 }

@@ -4,17 +4,13 @@ using com.think.messages;
 /// <summary>
 /// 登录界面上的服务器面板（1021）：上次登录的服务器，进入游戏或选择其他服务器。
 /// </summary>
-public class ServerScript : MonoBehaviour
+public class ServerScript : LoginManagerScript
 {
     public UILabel labelServerName;
     public UILabel labelServerState;
-    public UIButtonEventScript buttonEnter;
-    public UIButtonEventScript buttonServerList;
 
     private ServerResponse response;
     private string[] serverStater = new string[] { "维护", "通畅", "良好", "爆满" };
-
-    public GameObject LoginParent { get; set; }
 
     public ServerResponse SResponse
     {
@@ -29,14 +25,6 @@ public class ServerScript : MonoBehaviour
                 labelServerState.color = Color_.GetServerState(response.State);
             }
         }
-    }
-
-    void Start()
-    {
-        buttonEnter.receiver = gameObject;
-        buttonEnter.functionName = "OnEnter";
-        buttonServerList.receiver = gameObject;
-        buttonServerList.functionName = "OnServerList";
     }
 
     // 进入游戏

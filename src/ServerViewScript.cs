@@ -42,6 +42,8 @@ public class ServerViewScript : SceneViewer {
             receiveData = true;
             CancelInvoke("sendRequestHelper");
             Invoke("Init", 0.9f);
+            ServerListInfoScript listInfo = GetComponentInChildren<ServerListInfoScript>();
+            if (listInfo != null) listInfo.Response = value;
         }
     }
 

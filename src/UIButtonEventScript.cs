@@ -1,8 +1,9 @@
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
 /// 按钮事件：点击时把 keyEvent 发给 receiver 的 functionName 方法（方法可带一个 int 参数）。
-/// 没有指定 receiver 时，发给按钮所在的界面（最近的 ComponentViewer 或 SceneViewer）。
+/// 没有指定 receiver 时，发给最近的有 functionName 方法的上级物体。
 /// </summary>
 public class UIButtonEventScript : MonoBehaviour
 {
@@ -33,7 +34,7 @@ public class UIButtonEventScript : MonoBehaviour
         GameObject target = receiver;
         if (target == null)
         {
-            target = FindViewer();
+            target = FindReceiver();
         }
         if (target != null)
         {
@@ -41,13 +42,23 @@ public class UIButtonEventScript : MonoBehaviour
         }
     }
 
-    private GameObject FindViewer()
+    private GameObject FindReceiver()
     {
         for (Transform t = transform; t != null; t = t.parent)
         {
-            if (t.GetComponent<ComponentViewer>() != null || t.GetComponent<SceneViewer>() != null)
+            foreach (MonoBehaviour behaviour in t.GetComponents<MonoBehaviour>())
             {
-                return t.gameObject;
+                if (behaviour == this)
+                {
+                    continue;
+                }
+                foreach (MethodInfo method in behaviour.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+                {
+                    if (method.Name == functionName)
+                    {
+                        return t.gameObject;
+                    }
+                }
             }
         }
         return null;

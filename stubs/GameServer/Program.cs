@@ -72,12 +72,17 @@ public class Program
     };
 
     private static readonly object consoleLock = new object();
-    private static ResponseBuilder builder;
     private static int connections;
 
     public static void Main(string[] args)
     {
-        int port = args.Length > 0 ? int.Parse(args[0]) : 8001;
+        Listen(args.Length > 0 ? int.Parse(args[0]) : 8001);
+        Thread.Sleep(Timeout.Infinite);
+    }
+
+    // Starts a server with its own memory of what clients sent on 127.0.0.1:port (0: any free port); returns the port.
+    public static int Listen(int port)
+    {
         ProtocolManager.instance.Init();
         foreach (string row in PAIRS)
         {
@@ -90,21 +95,28 @@ public class Program
                 }
             }
         }
-        builder = new ResponseBuilder(Path.Combine(AppContext.BaseDirectory, "sample.json"), "127.0.0.1", port);
         TcpListener listener = new TcpListener(IPAddress.Loopback, port);
         listener.Start();
+        port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        ResponseBuilder builder = new ResponseBuilder(Path.Combine(AppContext.BaseDirectory, "sample.json"), "127.0.0.1", port);
         Log("listening on 127.0.0.1:" + port);
-        while (true)
+        Thread accept = new Thread(delegate()
         {
-            TcpClient client = listener.AcceptTcpClient();
-            int id = Interlocked.Increment(ref connections);
-            Thread thread = new Thread(delegate() { Serve(client, id); });
-            thread.IsBackground = true;
-            thread.Start();
-        }
+            while (true)
+            {
+                TcpClient client = listener.AcceptTcpClient();
+                int id = Interlocked.Increment(ref connections);
+                Thread thread = new Thread(delegate() { Serve(client, id, builder); });
+                thread.IsBackground = true;
+                thread.Start();
+            }
+        });
+        accept.IsBackground = true;
+        accept.Start();
+        return port;
     }
 
-    private static void Serve(TcpClient client, int id)
+    private static void Serve(TcpClient client, int id, ResponseBuilder builder)
     {
         Log(id + " connected");
         try

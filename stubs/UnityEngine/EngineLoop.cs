@@ -13,7 +13,7 @@ namespace UnityEngine
         public const float Step = 0.05f;
 
         public static string DataPath = Path.Combine(AppContext.BaseDirectory, "Resources");
-        public static string PrefsFile = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.json");
+        public static string PrefsFile = Path.GetFullPath("PlayerPrefs.json");
 
         // Set by Application.Quit; the host stops when it sees it.
         public static bool QuitRequested;

@@ -33,10 +33,17 @@ namespace UnityEngine
                 return found;
             }
             string name = path.Substring(path.LastIndexOf('/') + 1);
-            TextAsset text = LoadText(path, name);
+            string prefabFile = Path.Combine(EngineLoop.DataPath, path + ".prefab");
+            TextAsset text = File.Exists(prefabFile) ? null : LoadText(path, name);
             if (text != null)
             {
                 found = text;
+            }
+            else if (File.Exists(prefabFile) && (systemTypeInstance.IsAssignableFrom(typeof(GameObject)) || typeof(Component).IsAssignableFrom(systemTypeInstance)))
+            {
+                GameObject prefab = PrefabFile.Load(prefabFile, name);
+                found = systemTypeInstance == typeof(GameObject) || systemTypeInstance == typeof(Object)
+                    ? (Object)prefab : prefab.GetComponent(systemTypeInstance);
             }
             else if (systemTypeInstance.IsAssignableFrom(typeof(GameObject)) || typeof(Component).IsAssignableFrom(systemTypeInstance))
             {

@@ -14,7 +14,7 @@ namespace com.think.data.cache.lockscene
         /// </summary>
         public bool isUnlock(byte responseType, byte type)
         {
-            LoadingViewScript viewer = SceneManager.Instance.getSceneViewer<LoadingViewScript>(SceneID.SCENE_50001);
+            LoadingViewScript viewer = UnityEngine.Object.FindObjectOfType(typeof(LoadingViewScript)) as LoadingViewScript;
             if (viewer == null || viewer.LockSceneItem == null)
             {
                 return false;
