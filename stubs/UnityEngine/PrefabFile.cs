@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: a prefab's saved form. A file PATH.prefab under the data folder holds, as JSON,
 // what the Unity editor would have saved: {"component": class (default: the file's name), "fields": {name: value},
-// "active": false, "children": {name: {"component", "fields", "active", "children"}}}. The prefab is built as a prefab stand-in for that
+// "active": false, "add": [more component classes], "children": {name: {"component", "fields", "active", "add", "children"}}}. The prefab is built as a prefab stand-in for that
 // class, then the saved field values are set and the children added (or, for an existing child, filled in).
 // A field of GameObject or component type given as a string refers to another prefab by its Resources path, or,
 // as "#path", to an object inside this prefab by its path from the prefab's root ("#" alone: the root).
@@ -38,6 +38,14 @@ namespace UnityEngine
             if (node.TryGetProperty("active", out fields))
             {
                 go.SetActive(fields.GetBoolean());
+            }
+            JsonElement add;
+            if (node.TryGetProperty("add", out add))
+            {
+                foreach (JsonElement more in add.EnumerateArray())
+                {
+                    go.AddComponent(Resources.FindComponentType(more.GetString()));
+                }
             }
             JsonElement children;
             if (node.TryGetProperty("children", out children))
@@ -96,39 +104,75 @@ namespace UnityEngine
                 FieldInfo field = type.GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
                 if (field != null)
                 {
-                    if (value.ValueKind == JsonValueKind.String && field.FieldType != typeof(string))
-                    {
-                        Object blank = field.GetValue(target) as Object;
-                        Object asset = value.GetString().StartsWith("#") ? Inside(root, value.GetString().Substring(1), field.FieldType)
-                            : Resources.Load(value.GetString(), field.FieldType);
-                        field.SetValue(target, asset);
-                        Component part = blank as Component;
-                        if (blank != asset)
-                        {
-                            Object.DestroyImmediate(part != null ? part.gameObject : blank);
-                        }
-                        return;
-                    }
-                    field.SetValue(target, Convert(value, field.FieldType));
+                    object old = field.GetValue(target);
+                    object now = Convert(value, field.FieldType, root);
+                    field.SetValue(target, now);
+                    DestroyBlanks(old, now);
                     return;
                 }
                 PropertyInfo property = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
                 if (property != null && property.CanWrite)
                 {
-                    property.SetValue(target, Convert(value, property.PropertyType), null);
+                    property.SetValue(target, Convert(value, property.PropertyType, root), null);
                     return;
                 }
             }
             throw new ArgumentException("no field " + name + " on " + target.GetType().Name);
         }
 
-        static Object Inside(GameObject root, string path, Type type)
+        // the blank children made for a field that now refers elsewhere
+        static void DestroyBlanks(object old, object now)
         {
+            List<object> kept = new List<object>();
+            Array nowArray = now as Array;
+            if (nowArray != null)
+            {
+                foreach (object item in nowArray)
+                {
+                    kept.Add(item);
+                }
+            }
+            else
+            {
+                kept.Add(now);
+            }
+            Array oldArray = old as Array;
+            List<object> olds = new List<object>();
+            if (oldArray != null)
+            {
+                foreach (object item in oldArray)
+                {
+                    olds.Add(item);
+                }
+            }
+            else if (old != null)
+            {
+                olds.Add(old);
+            }
+            foreach (object item in olds)
+            {
+                Object blank = item as Object;
+                if (blank != null && !kept.Contains(item))
+                {
+                    Component part = blank as Component;
+                    Object.DestroyImmediate(part != null ? part.gameObject : blank);
+                }
+            }
+        }
+
+        // "#path": an object inside the prefab; any other string: a prefab by its Resources path
+        static Object Reference(GameObject root, string text, Type type)
+        {
+            if (!text.StartsWith("#"))
+            {
+                return Resources.Load(text, type);
+            }
+            string path = text.Substring(1);
             GameObject go = path.Length == 0 ? root : root.transform.Find(path).gameObject;
             return type == typeof(GameObject) ? (Object)go : go.GetComponent(type);
         }
 
-        static object Convert(JsonElement value, Type type)
+        static object Convert(JsonElement value, Type type, GameObject root)
         {
             if (type.IsArray)
             {
@@ -137,9 +181,13 @@ namespace UnityEngine
                 int i = 0;
                 foreach (JsonElement item in value.EnumerateArray())
                 {
-                    array.SetValue(Convert(item, element), i++);
+                    array.SetValue(Convert(item, element, root), i++);
                 }
                 return array;
+            }
+            if (typeof(Object).IsAssignableFrom(type))
+            {
+                return Reference(root, value.GetString(), type);
             }
             if (type == typeof(string))
             {

@@ -10,7 +10,7 @@ using com.think.data.protocol;
 using com.think.io;
 using com.think.net;
 
-public class Program
+public class GameServer
 {
     /*
      * "code RequestClass [type] -> ResponseType members": what answers each request that RequestFactory sends.

@@ -1,0 +1,51 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+// Plays the game as a player does: the game-server stand-in on a free loopback port, and the host (example/) started
+// as its own process in a fresh folder (so PlayerPrefs start empty), fed the given commands; returns what it printed.
+public static class Game
+{
+    public const string LOGIN = "UIRoot/LoginViewScript(Clone)/loginManagerParent/";
+    public const string CREATE = "UIRoot/CreatePlayerViewScript(Clone)/";
+    public const string MAIN_UI = "UIRoot/ConquerMapViewScript(Clone)/ComponentParents0/MainUI(Clone)/";
+
+    public static string Play(params string[] commands)
+    {
+        int port = GameServer.Listen(0);
+        string folder = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "GameHost.dll") + "\" 127.0.0.1:" + port);
+        start.WorkingDirectory = folder;
+        start.RedirectStandardInput = true;
+        start.RedirectStandardOutput = true;
+        start.RedirectStandardError = true;
+        using (Process host = Process.Start(start))
+        {
+            host.ErrorDataReceived += delegate { };
+            host.BeginErrorReadLine();
+            foreach (string command in commands)
+            {
+                host.StandardInput.WriteLine(command);
+            }
+            host.StandardInput.WriteLine("quit");
+            string output = host.StandardOutput.ReadToEnd();
+            host.WaitForExit(60000);
+            Directory.Delete(folder, true);
+            return output;
+        }
+    }
+
+    // from the start to the main city, creating a player of that name
+    public static string[] ToMainCity(string name)
+    {
+        return new string[]
+        {
+            "click " + LOGIN + "FastGameScript(Clone)/buttonStart",
+            "click " + LOGIN + "ServerScript(Clone)/buttonEnter",
+            "type " + CREATE + "labelName " + name,
+            "click " + CREATE + "buttonCreate",
+            "wait 2"
+        };
+    }
+}

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using Xunit;
+
+// J1, J4, J5, J6: from the start to the main city.
+public class StartTests
+{
+    [Fact]
+    public void J1_StartShowsTheLoginScreenWithItsQuickStartPanel()
+    {
+        string shown = Game.Play("show");
+        Assert.Contains("UIRoot/LoginViewScript(Clone)/labelVersion  label \"V1.0.0\"", shown);
+        Assert.Contains(Game.LOGIN + "FastGameScript(Clone)/buttonStart", shown);
+    }
+
+    [Fact]
+    public void J4_QuickStartLogsInAndTheLoginScreenShowsTheServer()
+    {
+        string shown = Game.Play("click " + Game.LOGIN + "FastGameScript(Clone)/buttonStart", "show");
+        Assert.Contains(Game.LOGIN + "ServerScript(Clone)/labelServerName  label \"Stand-in 1\"", shown);
+        Assert.Contains(Game.LOGIN + "ServerScript(Clone)/labelServerState  label \"通畅\"", shown);
+        Assert.DoesNotContain("FastGameScript(Clone)", shown);
+    }
+
+    [Fact]
+    public void J5_TheServerListShowsTheServersAndATileOpensCreateRole()
+    {
+        string shown = Game.Play(
+            "click " + Game.LOGIN + "FastGameScript(Clone)/buttonStart",
+            "click " + Game.LOGIN + "ServerScript(Clone)/buttonServerList",
+            "wait 1",
+            "show",
+            "click UIRoot/ServerViewScript(Clone)/serverListInfo/ServerItemInfoScript(Clone)#2/buttonSend",
+            "show");
+        string[] shows = shown.Split("UIRoot\n");
+        Assert.Contains("tableNew/ServerItemInfoScript(Clone)/labelServerName  label \"Stand-in 1\"", shows[1]);
+        Assert.Contains("serverListInfo/ServerItemInfoScript(Clone)#2/labelServerState  label \"良好\"", shows[1]);
+        Assert.Contains(Game.CREATE + "labelName", shows[2]);
+        Assert.DoesNotContain("ServerViewScript", shows[2]);
+    }
+
+    [Fact]
+    public void J6_ACreatedPlayerReachesTheMainCityUnderItsName()
+    {
+        List<string> commands = new List<string>(Game.ToMainCity("张飞"));
+        commands.Add("show");
+        string shown = Game.Play(commands.ToArray());
+        Assert.Contains(Game.MAIN_UI + "labelPlayerName  label \"张飞\"", shown);
+        Assert.Contains(Game.MAIN_UI + "labelPlayerLevel  label \"1\"", shown);
+        Assert.DoesNotContain("LoadingViewScript", shown);
+    }
+}
