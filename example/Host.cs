@@ -10,7 +10,7 @@ public static class Host
 {
     // frames run after each command, and the real time each frame is given (for the network)
     public const int FRAMES_PER_COMMAND = 20;
-    public const int FRAME_MILLISECONDS = 5;
+    public const int FRAME_MILLISECONDS = 50;
 
     public static void Start(string address)
     {
