@@ -1,12 +1,38 @@
+using System.Collections.Generic;
+using UnityEngine;
 using com.think.data.cache.lockscene;
+using com.think.messages;
 
 /// <summary>
-/// 进入战斗的加载画面（双方武将见 loadingFightPlayerItem）。
+/// 进入战斗的加载画面（双方武将见 loadingFightPlayerItem）；战斗场景加载后把战报交给它并开战。
 /// </summary>
 public class LoadingFightViewer2 : LoadingTypeViewer
 {
+    public loadingFightPlayerItem attackerItem;
+    public loadingFightPlayerItem targetItem;
+
     protected override void Init(LockSceneItem item)
     {
+        if (item.Style != (byte)LoadingType.Fight || GameCache.fightResp == null)
+        {
+            return;
+        }
+        InitItem(attackerItem, true, GameCache.fightResp.AttackerFriend);
+        InitItem(targetItem, false, GameCache.fightResp.TargetFriend);
+    }
+
+    private void InitItem(loadingFightPlayerItem playerItem, bool isPlayer, Dictionary<byte, FightFriendDataResponse> friends)
+    {
+        playerItem.MParnt = this;
+        playerItem.IsPlayer = isPlayer;
+        playerItem.InitView();
+        if (friends != null)
+        {
+            foreach (KeyValuePair<byte, FightFriendDataResponse> friend in friends)
+            {
+                playerItem.SetGeneralIcon(friend.Key, friend.Value.Icon, Color.white, 0);
+            }
+        }
     }
 
     public override void UnLockNet()
@@ -16,6 +42,12 @@ public class LoadingFightViewer2 : LoadingTypeViewer
 
     public override void UnLockScene()
     {
+        FightView fight = Item.Style == (byte)LoadingType.Fight ? SceneManager.Instance.getSceneViewer<FightView>(Item.SceneId) : null;
         ParentViewer.OnBack();
+        if (fight != null && GameCache.fightResp != null)
+        {
+            fight.Response = GameCache.fightResp;
+            fight.OnBeginFight();
+        }
     }
 }

@@ -36,7 +36,7 @@ public class GameServer
         "35 PlayerTrainRequest 0 -> PlayerTrainListResponse", "35 PlayerTrainRequest -> PlayerTrainResponse",
         "36 ConscriptRequest -> ConscriptResponse", "37 FoodRequest -> FoodResponse",
         "38 QuestRequest 0 -> QuestListResponse", "38 QuestRequest -> QuestResponse",
-        "40 RankingRequest 4 -> HeroRankingResponse", "40 RankingRequest -> RankingResponse",
+        "40 RankingRequest 4 -> HeroRankingResponse", "40 RankingRequest -> RankingResponse UpdatePLayerAttributeListResponse",
         "41 EquipmentSynthesizeRequest -> ItemSynthesizeMaterialResponse",
         "42 BossDungeonRequest -> BossDungeonGeneralListResponse",
         "43 PlayerOrdnanceRequest -> OrdnanceBusinessmanResponse", "44 PlayerOrdnanceBagRequest -> PlayerOrdnanceBagResponse",

@@ -12,7 +12,7 @@ public class ResponseBuilder
     // "Class.Field OtherName": a field that takes the value sent under another name
     private static readonly string[] ALIASES =
     {
-        "PlayerInfoResponse.Name NickName", "PlayerInfoResponse.UserName NickName", "PlayerInfoResponse.Icon HeadIcon",
+        "PlayerInfoResponse.Name NickName", "PlayerInfoResponse.UserName NickName", "PlayerInfoResponse.Icon HeadIcon", "PlayerFightResponse.AttackerName NickName",
         "AccountResponse.RespType ReqType", "EquipmentWashResponse.ResType ReqType"
     };
 
@@ -164,6 +164,20 @@ public class ResponseBuilder
                 }
             }
             return list;
+        }
+        if (json.ValueKind == JsonValueKind.Object && target.IsGenericType && target.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+        {
+            Type[] types = target.GetGenericArguments();
+            IDictionary map = (IDictionary)Activator.CreateInstance(target);
+            foreach (JsonProperty item in json.EnumerateObject())
+            {
+                object value = FromJson(item.Value, types[1], depth + 1);
+                if (value != null)
+                {
+                    map[ChangeTo(item.Name, types[0])] = value;
+                }
+            }
+            return map;
         }
         if (json.ValueKind == JsonValueKind.Object && typeof(TBase).IsAssignableFrom(target))
         {
