@@ -37,6 +37,17 @@ public class LoadingFightViewer2 : LoadingTypeViewer
 
     public override void UnLockNet()
     {
+        if (Item.Style == 8 && Item.SceneId == 0)
+        {
+            // 离开战斗：关掉战斗和战果场景，回到战斗前的场景
+            SceneManager.Instance.RemoveSceneId(60621);
+            SceneManager.Instance.RemoveScene(60621);
+            SceneManager.Instance.RemoveSceneId(50106);
+            SceneManager.Instance.RemoveScene(50106);
+            SceneManager.Instance.BackScene();
+            ParentViewer.OnBack();
+            return;
+        }
         loadNecessaryScene();
     }
 
