@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using Xunit;
+
+// J18, J19, J20: the arena, a battle played from an arena fight log, and the battle result.
+public class FightTests
+{
+    const string ARENA = "UIRoot/ArenaViewScript(Clone)/";
+    const string FIGHT = "UIRoot/FightView(Clone)/";
+    const string RESULT = "UIRoot/FightResultOperationScript2(Clone)/";
+
+    // from the start to the arena's fight log replay: the battle screen is up
+    static string[] ToBattle(params string[] more)
+    {
+        List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
+        commands.Add("click " + Game.MAIN_UI + "bottomButtons1");
+        commands.Add("click " + ARENA + "gridFightLog/ArenaFightInfoScript(Clone)/buttonBattle");
+        commands.AddRange(more);
+        return commands.ToArray();
+    }
+
+    [Fact]
+    public void J20_TheArenaListsOpponentsAndLogsAndRefusesToChallengeOneself()
+    {
+        List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
+        commands.Add("click " + Game.MAIN_UI + "bottomButtons1");
+        commands.Add("click " + ARENA + "gridPlayer/ArenaPlayerInfoScript(Clone)#2/buttonFight");
+        commands.Add("show");
+        string shown = Game.Play(commands.ToArray());
+        Assert.Contains(ARENA + "gridPlayer/ArenaPlayerInfoScript(Clone)/labelName  label \"Cao Cao\"", shown);
+        Assert.Contains(ARENA + "gridPlayer/ArenaPlayerInfoScript(Clone)/labelLevel  label \"12级\"", shown);
+        Assert.Contains(ARENA + "gridFightLog/ArenaFightInfoScript(Clone)/labelText  label \"你对Cao Cao发起挑战,[ffde01]你战胜了!\"", shown);
+        Assert.Contains("UIRoot/NoticeSceneView/labelContent  label \"不能挑战自己\"", shown);
+    }
+
+    [Fact]
+    public void J18_AReplayedBattlePlaysFasterWithoutSkillsAndEndsInTheResult()
+    {
+        string[] shows = Game.Play(ToBattle(
+            "click " + FIGHT + "buttonSpeed",
+            "click " + FIGHT + "buttonSkipSkill",
+            "show",
+            "wait 6",
+            "show")).Split("UIRoot\n");
+        Assert.Contains(FIGHT + "attLable  label \"Liubei\"", shows[1]);
+        Assert.Contains(FIGHT + "targetLabel  label \"Cao Cao\"", shows[1]);
+        Assert.Contains(FIGHT + "soliderParent/Attacker(Clone)-0/back_1,2,3", shows[1]);
+        Assert.Contains(FIGHT + "soliderParent/Defender(Clone)-0/front_1,2,3", shows[1]);
+        Assert.Contains(FIGHT + "labelSpeedRate  label \"加速0.5\"", shows[1]);
+        Assert.Contains(FIGHT + "labelSkipSkill  label \"显示技能\"", shows[1]);
+        Assert.DoesNotContain("FightResultOperationScript2", shows[1]);
+        Assert.Contains(RESULT + "labelItems0  label \"铜钱  +120\"", shows[2]);
+        Assert.Contains(RESULT + "mLblSunBing  label \"40\"", shows[2]);
+        Assert.Contains(RESULT + "starts2", shows[2]);
+        Assert.DoesNotContain(RESULT + "starts3", shows[2]);
+        Assert.Contains(RESULT + "mObjShare", shows[2]);
+    }
+
+    [Fact]
+    public void J19_TheResultReplaysThenAsksTheQuestionAndAnAnswerReturnsToTheCity()
+    {
+        string[] shows = Game.Play(ToBattle(
+            "wait 6",
+            "click " + RESULT + "buttonPlayBack",
+            "show",
+            "click " + FIGHT + "btnSeeResult",
+            "click " + RESULT + "buttonContinue",
+            "show",
+            "click " + RESULT + "mObjAnchor/QuestionView(Clone)/grid/AnswerItem(Clone)/buttonSelect",
+            "show")).Split("UIRoot\n");
+        Assert.Contains(FIGHT + "btnSeeResult", shows[1]);
+        Assert.DoesNotContain("FightResultOperationScript2", shows[1]);
+        string question = RESULT + "mObjAnchor/QuestionView(Clone)/";
+        Assert.Contains(question + "labelQuestion  label \"Who won at Red Cliffs?\"", shows[2]);
+        Assert.Contains(question + "grid/AnswerItem(Clone)#2/labelDesc  label \"Cao Cao\"", shows[2]);
+        Assert.Contains(question + "grid/AnswerItem(Clone)#2/spriteSplit", shows[2]);
+        Assert.DoesNotContain(question + "grid/AnswerItem(Clone)/spriteSplit", shows[2]);
+        Assert.Contains("UIRoot/ConquerMapViewScript(Clone)", shows[3]);
+        Assert.DoesNotContain("FightView", shows[3]);
+    }
+}
