@@ -17,13 +17,13 @@ public class GameServer
      * A row with a type is taken when the request's Type (or ReqType) has that value; otherwise the row without one.
      * No answer (no ResponseParser case): 9 ExitGame, 20 MapArea, 25 RecruitGeneralList, 39 FarmlandOre, 47 Alipay,
      * 54 Buy, 57 DataCollection, 58 ExceptionCollection, 64 ToShowOff, 71 Question, 77 PlayerBelle, 85 ActivationCodes,
-     * 104 NationFight (its NationMapResponse has no case).
+     * 104 NationFight (its NationMapResponse has no case); 56 ServiceProblem type 0 (the client lists a submitted question itself).
      */
     private static readonly string[] PAIRS =
     {
         "4 ServerRequest 0 -> ServerListResponse", "4 ServerRequest -> LoginResponse",
         "5 LoginRequest -> AccountResponse ServerResponse",
-        "6 EnterGameRequest 1 -> OpenWorldMapResponse", "6 EnterGameRequest -> EnterGameResponse GeneralListResponse CDTimeListResponse",
+        "6 EnterGameRequest 1 -> OpenWorldMapResponse", "6 EnterGameRequest -> EnterGameResponse GeneralListResponse CDTimeListResponse SystemAnnouncesResponse",
         "12 PlayerBagRequest -> PlayerBagResponse", "13 EquipmentIntensifyRequest -> EquipmentIntensifyResponse",
         "14 PlayerKnowledgeRequest -> PlayerKnowledgeResponse", "15 PlayerKnowledgeUpgradeRequest -> PlayerKnowledgeUpgradeResponse",
         "21 PlayerFightRequest -> PlayerFightResponse", "23 PlayerFightRerunRequest -> PlayerFightResponse",
@@ -44,7 +44,7 @@ public class GameServer
         "48 OprationRequest -> OprationNotifyResponse", "49 ShortMsgRequest -> ShortMsgListResponse",
         "50 WordMapRequest -> MapItemsListResponse", "51 HaremRequest -> HaremListResponse",
         "52 AwardMenuRequest -> AwardMenuListResponse", "53 CureWaterReqeust -> CureWaterResponse",
-        "55 UniqueSkillRequest -> UniqueSkillListResponse", "56 ServiceProblemRequest -> ServiceProblemListResponse",
+        "55 UniqueSkillRequest -> UniqueSkillListResponse", "56 ServiceProblemRequest 1 -> ServiceProblemListResponse",
         "59 StoreRequest -> StoreListResponse", "60 QianDaoRequest -> QianDaoResponse",
         "61 PersonsDungeonRequest -> PersonsDungeonListResponse", "62 PlayerStrategyRequest -> PlayerStrategyListResponse",
         "63 ChatRequest -> ChatResponse", "65 WorldCollectRequest -> WorldCollectListResponse",

@@ -630,11 +630,13 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(flags))
                 {
                     Type type = f.FieldType;
-                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(type))
+                    object value = f.GetValue(from);
+                    // a reference inside the copy is kept even where a stand-in marks the field NonSerialized (NGUI saves it)
+                    bool inside = value is Object && map.ContainsKey((Object)value);
+                    if (f.IsInitOnly || (f.IsDefined(typeof(NonSerializedAttribute), false) && !inside) || typeof(Delegate).IsAssignableFrom(type))
                     {
                         continue;
                     }
-                    object value = f.GetValue(from);
                     bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), false);
                     if (value is Object)
                     {
