@@ -73,6 +73,21 @@ public static class Host
             case "wait":
                 Frames((int)(float.Parse(words[1]) / EngineLoop.Step));
                 break;
+            case "drag":
+                GameObject dragged = words.Length > 2 ? Find(words[1]) : null;
+                GameObject target = words.Length > 2 ? Find(words[2]) : null;
+                if (dragged == null || target == null)
+                {
+                    output.WriteLine("no active object " + (dragged == null && words.Length > 1 ? words[1] : words.Length > 2 ? words[2] : string.Empty));
+                    return true;
+                }
+                // as NGUI's camera: press and drag the object, release over the target (OnPress(false), then OnDrop)
+                dragged.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                dragged.SendMessage("OnDrag", Vector2.zero, SendMessageOptions.DontRequireReceiver);
+                UICamera.lastHit.collider = target.collider;
+                dragged.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+                target.SendMessage("OnDrop", dragged, SendMessageOptions.DontRequireReceiver);
+                break;
             case "click":
             case "type":
                 GameObject go = words.Length > 1 ? Find(words[1]) : null;
@@ -97,7 +112,7 @@ public static class Host
                 }
                 break;
             default:
-                output.WriteLine("commands: click PATH, type PATH TEXT, show, wait SECONDS, quit");
+                output.WriteLine("commands: click PATH, type PATH TEXT, drag PATH TARGET, show, wait SECONDS, quit");
                 return true;
         }
         Frames(FRAMES_PER_COMMAND);

@@ -6,6 +6,7 @@ using UnityEngine;
 
 /// <summary>
 /// 武将列表（布阵、训练界面的部件）：玩家的全部武将，上阵或训练中的由界面隐藏。
+/// 选中的武将以 OnActivateGeneral 通知界面；建好后以 UpdateGeneralList 把全部武将交给界面（布阵界面放上阵的）。
 /// </summary>
 public class GeneralsListScript : ComponentViewer
 {
@@ -36,9 +37,19 @@ public class GeneralsListScript : ComponentViewer
             }
             item.generalList = this;
             item.Response = general;
+            if (ParentViewer != null)
+            {
+                item.EventReceiver = ParentViewer.gameObject;
+                item.FunctionName = "OnActivateGeneral";
+                item.GetComponent<UICheckbox>().radioButtonRoot = ParentViewer.transform;
+            }
             items.Add(item);
         }
         grid.Reposition();
+        if (ParentViewer != null)
+        {
+            ParentViewer.SendMessage("UpdateGeneralList", items, SendMessageOptions.DontRequireReceiver);
+        }
     }
 
     public GeneralListItemViewScript findGeneralListItem(int generalId)
@@ -59,22 +70,29 @@ public class GeneralsListScript : ComponentViewer
         Hide(general.General_id);
     }
 
+    /// <summary>
+    /// 从列表里拿掉：还在列表里的藏起来，已放到别处（阵型格子）的不动。
+    /// </summary>
     public void Hide(int generalId)
     {
-        setActive(generalId, false);
+        GeneralListItemViewScript item = findGeneralListItem(generalId);
+        if (item != null && item.transform.parent == grid.transform)
+        {
+            Utils.SetActive(item.gameObject, false);
+            grid.Reposition();
+        }
     }
 
+    /// <summary>
+    /// 放回列表。
+    /// </summary>
     public void Wake(int generalId)
-    {
-        setActive(generalId, true);
-    }
-
-    private void setActive(int generalId, bool active)
     {
         GeneralListItemViewScript item = findGeneralListItem(generalId);
         if (item != null)
         {
-            Utils.SetActive(item.gameObject, active);
+            item.transform.parent = grid.transform;
+            Utils.SetActive(item.gameObject, true);
             grid.Reposition();
         }
     }
