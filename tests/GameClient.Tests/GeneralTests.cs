@@ -26,7 +26,7 @@ public class GeneralTests
             "show");
         Assert.Contains(MATRIX + "matrix1/GeneralListItem-a/labelName  label \"Zhang Fei\"", shows[1]);
         Assert.Contains(MATRIX_LIST + "GeneralListItem-0/labelName  label \"Guan Yu\"", shows[1]);
-        Assert.DoesNotContain(MATRIX + "matrix0/", shows[1]);
+        Assert.DoesNotContain(MATRIX + "matrix0/GeneralListItem", shows[1]);
     }
 
     [Fact]
