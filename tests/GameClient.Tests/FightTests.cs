@@ -12,7 +12,7 @@ public class FightTests
     static string[] ToBattle(params string[] more)
     {
         List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
-        commands.Add("click " + Game.MAIN_UI + "bottomButtons1");
+        commands.Add(Game.FunctionButton(61089));
         commands.Add("click " + ARENA + "gridFightLog/ArenaFightInfoScript(Clone)/buttonBattle");
         commands.AddRange(more);
         return commands.ToArray();
@@ -22,7 +22,7 @@ public class FightTests
     public void J20_TheArenaListsOpponentsAndLogsAndRefusesToChallengeOneself()
     {
         List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
-        commands.Add("click " + Game.MAIN_UI + "bottomButtons1");
+        commands.Add(Game.FunctionButton(61089));
         commands.Add("click " + ARENA + "gridPlayer/ArenaPlayerInfoScript(Clone)#2/buttonFight");
         commands.Add("show");
         string shown = Game.Play(commands.ToArray());

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.Json;
 
 // Plays the game as a player does: the game-server stand-in on a free loopback port, and the host (example/) started
 // as its own process in a fresh folder (so PlayerPrefs start empty), fed the given commands; returns what it printed.
@@ -34,6 +35,36 @@ public static class Game
             Directory.Delete(folder, true);
             return output;
         }
+    }
+
+    // the click on the main city's button of a function: MainUI puts the function table's entries of each position
+    // (7 left, 1 top, 2 bottom, 3 right) on that row's buttons in table order
+    public static string FunctionButton(int functionId)
+    {
+        string text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "json", "function.txt"));
+        JsonElement items = JsonDocument.Parse(text).RootElement.GetProperty("items");
+        int position = -1;
+        int index = 0;
+        foreach (JsonElement item in items.EnumerateArray())
+        {
+            if (item.GetProperty("Event").GetInt32() == functionId)
+            {
+                position = item.GetProperty("Position").GetInt32();
+            }
+        }
+        foreach (JsonElement item in items.EnumerateArray())
+        {
+            if (item.GetProperty("Event").GetInt32() == functionId)
+            {
+                break;
+            }
+            if (item.GetProperty("Position").GetInt32() == position)
+            {
+                index++;
+            }
+        }
+        string row = position == 7 ? "leftButtons" : position == 1 ? "topButtons" : position == 2 ? "bottomButtons" : "rightButtons";
+        return "click " + MAIN_UI + row + index;
     }
 
     // from the start to the main city, creating a player of that name

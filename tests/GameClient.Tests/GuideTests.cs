@@ -18,25 +18,6 @@ public class GuideTests
         return all.ToArray();
     }
 
-    // MainUI puts the position-2 functions of the function table on bottomButtons0.. in table order
-    private static string ServiceButton()
-    {
-        string text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "json", "function.txt"));
-        int index = 0;
-        foreach (JsonElement item in JsonDocument.Parse(text).RootElement.GetProperty("items").EnumerateArray())
-        {
-            if (item.GetProperty("Position").GetInt32() == 2)
-            {
-                if (item.GetProperty("Event").GetInt32() == SceneID.OfflineCustomerServiceView)
-                {
-                    return "click " + Game.MAIN_UI + "bottomButtons" + index;
-                }
-                index++;
-            }
-        }
-        return null;
-    }
-
     [Fact]
     public void J16_TheBoardOpensOnEnteringTheGameAndItsTabsSwitch()
     {
@@ -84,7 +65,7 @@ public class GuideTests
     public void J17_CustomerServiceListsRepliesAndTheSubmittedQuestion()
     {
         string[] shows = Game.Play(InCity(
-            ServiceButton(), "show",
+            Game.FunctionButton(SceneID.OfflineCustomerServiceView), "show",
             "click " + SERVICE + "buttonIndex2",
             "type " + SERVICE + "inputInfo My city burned",
             "click " + SERVICE + "buttonAccept",
@@ -101,7 +82,7 @@ public class GuideTests
     [Fact]
     public void J17_AnEmptyQuestionIsNotSubmitted()
     {
-        string shown = Game.Play(InCity(ServiceButton(), "click " + SERVICE + "buttonAccept", "show"));
+        string shown = Game.Play(InCity(Game.FunctionButton(SceneID.OfflineCustomerServiceView), "click " + SERVICE + "buttonAccept", "show"));
         Assert.Contains(SERVICE + "labelInfo  label \"[00b7d9]Tester：[-]\n[ffffff]How do I recruit?", shown);
     }
 }
