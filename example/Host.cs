@@ -36,6 +36,7 @@ public static class Host
         SceneManager sceneManager = manager.AddComponent<SceneManager>();
         manager.AddComponent<ResponseParser>();
         manager.AddComponent<SecondUpdater>();
+        manager.AddComponent<AndroidSdkCallback>();
         GameObject cached = new GameObject("CachedComponents");
         cached.transform.parent = manager.transform;
         sceneManager.root = uiRoot.GetComponent<UIRoot>();

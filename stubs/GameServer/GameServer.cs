@@ -22,8 +22,8 @@ public class GameServer
     private static readonly string[] PAIRS =
     {
         "4 ServerRequest 0 -> ServerListResponse", "4 ServerRequest -> LoginResponse",
-        "5 LoginRequest -> AccountResponse ServerResponse",
-        "6 EnterGameRequest 1 -> OpenWorldMapResponse", "6 EnterGameRequest -> EnterGameResponse GeneralListResponse CDTimeListResponse",
+        "5 LoginRequest 254 -> AccountResponse", "5 LoginRequest -> AccountResponse ServerResponse",
+        "6 EnterGameRequest 1 -> OpenWorldMapResponse", "6 EnterGameRequest -> EnterGameResponse GeneralListResponse CDTimeListResponse MorrowAwardListResponse",
         "12 PlayerBagRequest -> PlayerBagResponse", "13 EquipmentIntensifyRequest -> EquipmentIntensifyResponse",
         "14 PlayerKnowledgeRequest -> PlayerKnowledgeResponse", "15 PlayerKnowledgeUpgradeRequest -> PlayerKnowledgeUpgradeResponse",
         "21 PlayerFightRequest -> PlayerFightResponse", "23 PlayerFightRerunRequest -> PlayerFightResponse",

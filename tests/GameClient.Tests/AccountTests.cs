@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// J2, J3, J7, J8, J9: intro movie, update prompt, e-mail binding, the SDK's account calls, the exit dialog.
+// The back key and the SDK's callbacks come from the phone: the test's own call delivers them (UnitySendMessage to
+// the Manager), so those jobs run the host in this process; the engine's statics allow one game at a time.
+[CollectionDefinition("one game in this process", DisableParallelization = true)]
+[Collection("one game in this process")]
+public class AccountTests
+{
+    // the host in this process: its frames and commands, and what the phone sends between them
+    private sealed class Phone : IDisposable
+    {
+        private readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
+        private readonly int loginType = GameInfo.instance.LoginType;
+        private readonly int sdkType = GameInfo.instance.SdkType;
+
+        // sdk: a channel's build, where the phone's SDK signs in, out and exits
+        public Phone(bool sdk)
+        {
+            if (sdk)
+            {
+                GameInfo.instance.LoginType = 4;
+                GameInfo.instance.SdkType = GameSdkType.WKTY_SDK_TYPE;
+                GameInfo.instance.LoginRequestType = 4;
+                GameInfo.instance.ChangeUserAccount = true;
+                GameInfo.instance.UseSdkExitUI = true;
+            }
+            // a new process: the engine, and the game's statics that say a player has entered
+            EngineLoop.Reset();
+            GameCache.IsInGame = false;
+            GameCache.MorrowAward = null;
+            EngineLoop.PrefsFile = prefs;
+            Host.Start("127.0.0.1:" + GameServer.Listen(0));
+        }
+
+        // what the commands printed
+        public string Play(params string[] commands)
+        {
+            StringWriter shown = new StringWriter();
+            foreach (string command in commands)
+            {
+                Host.Execute(command, shown);
+            }
+            return shown.ToString();
+        }
+
+        // a message the phone sends to the Manager object (back key, SDK callback), then a command's frames
+        public void Send(string method, string argument)
+        {
+            GameObject.Find("Manager").SendMessage(method, argument);
+            Host.Frames(Host.FRAMES_PER_COMMAND);
+        }
+
+        public void SdkCallback(string callbackType, int code)
+        {
+            Send("OnGameSdkCallback", "{\"callbackType\": \"" + callbackType + "\", \"code\": " + code + ", \"data\": \"\"}");
+        }
+
+        public void Dispose()
+        {
+            GameInfo.instance.LoginType = loginType;
+            GameInfo.instance.SdkType = sdkType;
+            GameInfo.instance.LoginRequestType = 0;
+            GameInfo.instance.ChangeUserAccount = false;
+            GameInfo.instance.UseSdkExitUI = false;
+            EngineLoop.Reset();
+            File.Delete(prefs);
+        }
+    }
+
+    private const string SDK = Game.LOGIN + "FastGameScript(Clone)/";
+    private const string EXIT = "UIRoot/ExitViewScript(Clone)/";
+
+    [Fact]
+    public void J8_TheSdkSignsInSignsOutAndSwitchesAccount()
+    {
+        using (Phone phone = new Phone(true))
+        {
+            phone.Play("click " + SDK + "buttonStart");
+            phone.SdkCallback("Login", 10);
+            string signedIn = phone.Play("show");
+            phone.Play("click " + Game.LOGIN + "ServerScript(Clone)/buttonEnter", "type " + Game.CREATE + "labelName 孙权",
+                "click " + Game.CREATE + "buttonCreate", "wait 2");
+            phone.SdkCallback("Logout", 10);
+            string signedOut = phone.Play("show");
+            phone.SdkCallback("ChangerAccunot", 10);
+            string switched = phone.Play("show");
+            Assert.Contains(Game.LOGIN + "ServerScript(Clone)/labelServerName  label \"Stand-in 1\"", signedIn);
+            Assert.Contains(SDK + "buttonStart", signedOut);
+            Assert.DoesNotContain("ConquerMapViewScript", signedOut);
+            Assert.Contains(Game.LOGIN + "ServerScript(Clone)/labelServerName  label \"Stand-in 1\"", switched);
+        }
+    }
+
+    [Fact]
+    public void J8_AFailedSdkSignInShowsATipAndTheSdkExitQuits()
+    {
+        using (Phone phone = new Phone(true))
+        {
+            phone.SdkCallback("Login", 12);
+            phone.Send("ProcessBackKey", "");
+            string shown = phone.Play("show");
+            Assert.Contains("UIRoot/NoticeSceneView/labelContent  label \"登录失败\"", shown);
+            Assert.DoesNotContain("ExitViewScript", shown);
+            Assert.False(EngineLoop.QuitRequested);
+            phone.SdkCallback("ExitSdk", 10);
+            Assert.True(EngineLoop.QuitRequested);
+        }
+    }
+
+    [Fact]
+    public void J9_TheBackKeyInTheCityOffersTomorrowsRewardsAndExitQuits()
+    {
+        using (Phone phone = new Phone(false))
+        {
+            phone.Play(Game.ToMainCity("刘备"));
+            phone.Send("ProcessBackKey", "");
+            string shown = phone.Play("click " + EXIT + "Awards0", "click " + EXIT + "Awards1", "show", "click " + EXIT + "buttonExit");
+            Assert.Contains(EXIT + "labelDesc  label \"主公，再签到7天，军师就会来投奔您！\"", shown);
+            Assert.Contains(EXIT + "labelViewInfo  label \"明日登录可领取以下奖励\"", shown);
+            Assert.Contains(EXIT + "Awards1/labelName  label \"元宝\"", shown);
+            Assert.Contains(EXIT + "Awards1/labelNum  label \"+50\"", shown);
+            // below VIP 5 one reward is kept: the second choice replaces the first
+            Assert.Contains(EXIT + "Awards0  checkbox off", shown);
+            Assert.Contains(EXIT + "Awards1  checkbox on", shown);
+            Assert.Contains(EXIT + "spriteExitButtonBackground  sprite 20751", shown);
+            Assert.True(EngineLoop.QuitRequested);
+        }
+    }
+
+    [Fact]
+    public void J9_BeforeLoginTheBackKeyOpensThePlainExitDialogAndBackClosesIt()
+    {
+        using (Phone phone = new Phone(false))
+        {
+            phone.Send("ProcessBackKey", "");
+            string shown = phone.Play("show", "click " + EXIT + "buttonBack", "show");
+            string[] shows = shown.Split("UIRoot\n");
+            Assert.Contains(EXIT + "buttonExit", shows[1]);
+            Assert.DoesNotContain("Awards0", shows[1]);
+            Assert.DoesNotContain("ExitViewScript", shows[2]);
+            Assert.False(EngineLoop.QuitRequested);
+        }
+    }
+}
