@@ -73,7 +73,26 @@ public class AccountTests
     }
 
     private const string SDK = Game.LOGIN + "FastGameScript(Clone)/";
+    private const string EMAIL = "UIRoot/ActiveEMailViewer(Clone)/";
     private const string EXIT = "UIRoot/ExitViewScript(Clone)/";
+
+    [Fact]
+    public void J7_AnEMailIsBoundAndOneWithoutAtGetsTheFormatTip()
+    {
+        List<string> commands = new List<string>(Game.ToMainCity("关羽"));
+        commands.Add("click " + Game.MAIN_UI + "bottomButtons1");
+        commands.Add("type " + EMAIL + "inputEmail guanyu@example.com");
+        commands.Add("click " + EMAIL + "tranEmails0/buttonActive");
+        commands.Add("show");
+        commands.Add("type " + EMAIL + "inputEmail guanyu.example.com");
+        commands.Add("click " + EMAIL + "tranEmails0/buttonActive");
+        commands.Add("show");
+        string[] shows = Game.Play(commands.ToArray()).Split("UIRoot\n");
+        Assert.Contains(Game.MAIN_UI + "bottomButtons1/spriteBackground  sprite 61001", shows[1]);
+        Assert.Contains(EMAIL + "tranEmails0/buttonActive", shows[1]);
+        Assert.Contains("UIRoot/NoticeSceneView/labelContent  label \"\"", shows[1]);
+        Assert.Contains("UIRoot/NoticeSceneView/labelContent  label \"邮箱格式不对！\"", shows[2]);
+    }
 
     [Fact]
     public void J8_TheSdkSignsInSignsOutAndSwitchesAccount()
