@@ -19,6 +19,10 @@ public static class Host
         URLSelector.instance.LoginServerPort = int.Parse(hostPort[1]);
         PlayerPrefs.SetString("SAVE_URL_KEY", address);
 
+        // the first level plays the intro movie and loads the level "Sync", whose objects follow
+        new GameObject("PlayMovie").AddComponent<PlayMovie>();
+        Frames(1);
+
         GameObject uiRoot = new GameObject("UIRoot");
         uiRoot.AddComponent<UIRoot>();
         GameObject camera = new GameObject("Camera");

@@ -77,6 +77,19 @@ public class AccountTests
     private const string EXIT = "UIRoot/ExitViewScript(Clone)/";
 
     [Fact]
+    public void J2_TheIntroMoviePlaysOnceMarkedThenTheGameLevelLoads()
+    {
+        using (Phone phone = new Phone(false))
+        {
+            string shown = phone.Play("show");
+            Assert.Equal("Sync", Application.loadedLevelName);
+            Assert.Equal(1, PlayerPrefs.GetInt("pmed"));
+            Assert.DoesNotContain("PlayMovie", shown);
+            Assert.Contains(Game.LOGIN + "FastGameScript(Clone)/buttonStart", shown);
+        }
+    }
+
+    [Fact]
     public void J7_AnEMailIsBoundAndOneWithoutAtGetsTheFormatTip()
     {
         List<string> commands = new List<string>(Game.ToMainCity("关羽"));
