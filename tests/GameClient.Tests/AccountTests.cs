@@ -4,7 +4,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// J2, J3, J7, J8, J9: intro movie, update prompt, e-mail binding, the SDK's account calls, the exit dialog.
+// J2, J7, J8, J9: intro movie, e-mail binding, the SDK's account calls, the exit dialog (J3, the update prompt, has no
+// trigger here: no version check says the app is old).
 // The back key and the SDK's callbacks come from the phone: the test's own call delivers them (UnitySendMessage to
 // the Manager), so those jobs run the host in this process; the engine's statics allow one game at a time.
 [CollectionDefinition("one game in this process", DisableParallelization = true)]
