@@ -19,6 +19,10 @@ public static class Host
         URLSelector.instance.LoginServerPort = int.Parse(hostPort[1]);
         PlayerPrefs.SetString("SAVE_URL_KEY", address);
 
+        // the first level plays the intro movie and loads the level "Sync", whose objects follow
+        new GameObject("PlayMovie").AddComponent<PlayMovie>();
+        Frames(1);
+
         GameObject uiRoot = new GameObject("UIRoot");
         uiRoot.AddComponent<UIRoot>();
         GameObject camera = new GameObject("Camera");
@@ -36,6 +40,7 @@ public static class Host
         SceneManager sceneManager = manager.AddComponent<SceneManager>();
         manager.AddComponent<ResponseParser>();
         manager.AddComponent<SecondUpdater>();
+        manager.AddComponent<AndroidSdkCallback>();
         GameObject cached = new GameObject("CachedComponents");
         cached.transform.parent = manager.transform;
         sceneManager.root = uiRoot.GetComponent<UIRoot>();
