@@ -75,6 +75,7 @@ public static class Host
                 break;
             case "click":
             case "type":
+            case "slide":
                 GameObject go = words.Length > 1 ? Find(words[1]) : null;
                 if (go == null)
                 {
@@ -84,6 +85,17 @@ public static class Host
                 if (words[0] == "click")
                 {
                     go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                }
+                else if (words[0] == "slide")
+                {
+                    // drags the slider on/under PATH to the value
+                    UISlider slider = go.GetComponentInChildren<UISlider>();
+                    if (slider == null)
+                    {
+                        output.WriteLine("no slider at " + words[1]);
+                        return true;
+                    }
+                    slider.sliderValue = float.Parse(words.Length > 2 ? words[2] : "0");
                 }
                 else
                 {
@@ -97,7 +109,7 @@ public static class Host
                 }
                 break;
             default:
-                output.WriteLine("commands: click PATH, type PATH TEXT, show, wait SECONDS, quit");
+                output.WriteLine("commands: click PATH, type PATH TEXT, slide PATH VALUE, show, wait SECONDS, quit");
                 return true;
         }
         Frames(FRAMES_PER_COMMAND);

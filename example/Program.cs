@@ -1,5 +1,5 @@
 // Starts the game as Unity would: `dotnet run --project example -- [host:port]` (default 127.0.0.1:8001),
-// then reads commands from standard input: click PATH, type PATH TEXT, show, wait SECONDS, quit.
+// then reads commands from standard input: click PATH, type PATH TEXT, slide PATH VALUE, show, wait SECONDS, quit.
 using System;
 
 public static class Program

@@ -29,7 +29,8 @@ public class GameCache
     public static bool IsFirstRole;
     public static int lastestGuideId;
     public static string installedapp;
-    public static string message;
+    // the text of the dialog shown when the connection to the server is lost
+    public static string message = "与服务器的连接已断开";
     #endregion
 
     #region 声音

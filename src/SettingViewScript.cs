@@ -7,7 +7,7 @@ public class SettingViewScript : SceneViewer {
 	public UISlider mslider;
 	public GameObject mBtnChangeUser;
 	void Start(){
-		float value = PlayerPrefs.GetFloat (GameCache.AUDIO_BGVOLUME);
+		float value = PlayerPrefs.GetFloat (GameCache.AUDIO_BGVOLUME, 1);
 		if (value <= 0)
 			value = 0.01f;
 		mslider.sliderValue =  value;

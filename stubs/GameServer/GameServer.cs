@@ -73,6 +73,8 @@ public class GameServer
 
     private static readonly object consoleLock = new object();
     private static int connections;
+    // the open connections of each port, for Drop
+    private static readonly Dictionary<int, List<TcpClient>> open = new Dictionary<int, List<TcpClient>>();
 
     public static void Main(string[] args)
     {
@@ -100,12 +102,21 @@ public class GameServer
         port = ((IPEndPoint)listener.LocalEndpoint).Port;
         ResponseBuilder builder = new ResponseBuilder(Path.Combine(AppContext.BaseDirectory, "sample.json"), "127.0.0.1", port);
         Log("listening on 127.0.0.1:" + port);
+        int listening = port;
+        lock (open)
+        {
+            open[listening] = new List<TcpClient>();
+        }
         Thread accept = new Thread(delegate()
         {
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
                 int id = Interlocked.Increment(ref connections);
+                lock (open)
+                {
+                    open[listening].Add(client);
+                }
                 Thread thread = new Thread(delegate() { Serve(client, id, builder); });
                 thread.IsBackground = true;
                 thread.Start();
@@ -114,6 +125,19 @@ public class GameServer
         accept.IsBackground = true;
         accept.Start();
         return port;
+    }
+
+    // Closes the connections open on that port, as a lost network would; the server goes on listening.
+    public static void Drop(int port)
+    {
+        lock (open)
+        {
+            foreach (TcpClient client in open[port])
+            {
+                client.Close();
+            }
+            open[port].Clear();
+        }
     }
 
     private static void Serve(TcpClient client, int id, ResponseBuilder builder)

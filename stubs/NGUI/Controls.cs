@@ -5,9 +5,15 @@ using UnityEngine;
 
 public class UISlider : MonoBehaviour
 {
-    // NonSerialized: prefab stand-ins leave it empty, as a new NGUI component does.
-    [NonSerialized]
-    public GameObject eventReceiver;
+    // Saved with the prefab (a private field, so prefab stand-ins leave it empty, as a new NGUI component does).
+    [SerializeField]
+    GameObject receiver;
+
+    public GameObject eventReceiver
+    {
+        get { return receiver; }
+        set { receiver = value; }
+    }
     public string functionName = "OnSliderChange";
 
     float mValue = 1f;

@@ -241,6 +241,15 @@ public class TweenVolume : UITweener
     public float from = 1f;
     public float to = 1f;
 
+    // NGUI's [RequireComponent(typeof(AudioSource))]
+    void Awake()
+    {
+        if (GetComponent<AudioSource>() == null)
+        {
+            gameObject.AddComponent<AudioSource>();
+        }
+    }
+
     protected override void OnUpdate(float factor, bool isFinished)
     {
         AudioSource source = GetComponent<AudioSource>();
