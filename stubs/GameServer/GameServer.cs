@@ -46,7 +46,13 @@ public class GameServer
         "52 AwardMenuRequest -> AwardMenuListResponse", "53 CureWaterReqeust -> CureWaterResponse",
         "55 UniqueSkillRequest -> UniqueSkillListResponse", "56 ServiceProblemRequest -> ServiceProblemListResponse",
         "59 StoreRequest -> StoreListResponse", "60 QianDaoRequest -> QianDaoResponse",
-        "61 PersonsDungeonRequest -> PersonsDungeonListResponse", "62 PlayerStrategyRequest -> PlayerStrategyListResponse",
+        "61 PersonsDungeonRequest -> PersonsDungeonListResponse",
+        "61 PersonsDungeonRequest 1 -> DungeonWarListResponse",
+        "61 PersonsDungeonRequest 2 -> PersonsDungeonListResponse PersonsDungeonPlayersListResponse",
+        "61 PersonsDungeonRequest 3 -> PersonsDungeonUpdateNumberResponse", "61 PersonsDungeonRequest 4 -> PersonsDungeonPlayersResponse",
+        "61 PersonsDungeonRequest 5 -> PersonsDungeonDeleteResponse", "61 PersonsDungeonRequest 6 -> PersonsDungeonPlayersResponse",
+        "61 PersonsDungeonRequest 7 -> PersonsDungeonPlayersResponse", "61 PersonsDungeonRequest 8 -> PlayerFightResponse",
+        "61 PersonsDungeonRequest 9 -> ", "62 PlayerStrategyRequest -> PlayerStrategyListResponse",
         "63 ChatRequest -> ChatResponse", "65 WorldCollectRequest -> WorldCollectListResponse",
         "66 PlayerTreasuryRequest -> PlayerTreasuryResponse", "67 ThroughDungeonRequest -> ThroughDungeonGeneralListResponse",
         "68 YeePayRequest -> YeePayResponse", "70 PlayerRecruitGeneralRequest -> PlayerRecruitGeneralResponse",
@@ -217,7 +223,7 @@ public class GameServer
 
     private static string[] Answers(string row)
     {
-        return row.Substring(row.IndexOf(" -> ") + 4).Split(' ');
+        return row.Substring(row.IndexOf(" -> ") + 4).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
     }
 
     private static void Log(string line)

@@ -13,7 +13,8 @@ public class ResponseBuilder
     private static readonly string[] ALIASES =
     {
         "PlayerInfoResponse.Name NickName", "PlayerInfoResponse.UserName NickName", "PlayerInfoResponse.Icon HeadIcon",
-        "AccountResponse.RespType ReqType", "EquipmentWashResponse.ResType ReqType"
+        "AccountResponse.RespType ReqType", "EquipmentWashResponse.ResType ReqType",
+        "PersonsDungeonUpdateNumberResponse.Dungeon_instance_id Instance_id", "PersonsDungeonDeleteResponse.Dungeon_instance_id Instance_id"
     };
 
     private const int MAX_DEPTH = 6;
@@ -62,15 +63,19 @@ public class ResponseBuilder
             Type target = p.PropertyType;
             object value = own.ContainsKey(p.Name) ? ChangeTo(own[p.Name], target) : null;
             List<string> names = Names(type, p.Name);
+            JsonElement json;
             if (value == null && request != null)
             {
                 value = FromRequest(request, names, target);
+                if (value == null)
+                {
+                    value = FromMemory(names, target);
+                }
+                else if (IsBlank(value) && hasClassSample && classSample.TryGetProperty(p.Name, out json))
+                {
+                    value = null; // a blank request value yields to the class's own sample
+                }
             }
-            if (value == null && request != null)
-            {
-                value = FromMemory(names, target);
-            }
-            JsonElement json;
             if (value == null && given.HasValue && given.Value.TryGetProperty(p.Name, out json))
             {
                 value = FromJson(json, target, depth);
