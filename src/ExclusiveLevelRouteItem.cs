@@ -9,4 +9,16 @@ public class ExclusiveLevelRouteItem : MonoBehaviour
     public DoorsMapResponse Response { get; set; }
 
     public DoorsSweepResponse DsResponse { get; set; }
+
+    /// <summary>
+    /// 挑战本章：打开选卡界面。
+    /// </summary>
+    void OnChallenge()
+    {
+        ExclusiveLevelSelect select = SceneManager.Instance.loadScene<ExclusiveLevelSelect>(SceneID.ExclusiveLevelSelect);
+        if (select != null && Response != null)
+        {
+            select.Init(Response.Chapter);
+        }
+    }
 }
