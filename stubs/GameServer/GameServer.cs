@@ -16,8 +16,8 @@ public class GameServer
      * "code RequestClass [type] -> ResponseType members": what answers each request that RequestFactory sends.
      * A row with a type is taken when the request's Type (or ReqType) has that value; otherwise the row without one.
      * No answer (no ResponseParser case): 9 ExitGame, 20 MapArea, 25 RecruitGeneralList, 39 FarmlandOre, 47 Alipay,
-     * 54 Buy, 57 DataCollection, 58 ExceptionCollection, 64 ToShowOff, 71 Question, 77 PlayerBelle, 85 ActivationCodes,
-     * 104 NationFight (its NationMapResponse has no case).
+     * 54 Buy, 57 DataCollection, 58 ExceptionCollection, 64 ToShowOff, 71 Question, 77 PlayerBelle, 85 ActivationCodes.
+     * 104 NationFight is answered with the fight; the map it would also bring (NationMapResponse) has no response code.
      */
     private static readonly string[] PAIRS =
     {
@@ -74,7 +74,7 @@ public class GameServer
         "100 DoorsRequest 2 -> DoorsSweepResponse PlayerFightResponse", "101 PublicRequest -> PublicResponse",
         "103 MiningRequest 0 -> MiningMainResponse", "103 MiningRequest 3 -> MiningLogsResponse", "103 MiningRequest -> MiningResponse",
         "104 LivingStoneRequest 0 -> PlayerLivingStoneBagResponse", "104 LivingStoneRequest 1 -> LivingStoneShopResponse",
-        "104 LivingStoneRequest 3 -> LivingStoneUpgradeListResponse",
+        "104 LivingStoneRequest 3 -> LivingStoneUpgradeListResponse", "104 NationFightRequest -> PlayerFightResponse",
         "105 OtherRequest -> PayRecordListResponse"
     };
 
