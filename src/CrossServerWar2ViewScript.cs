@@ -11,9 +11,32 @@ public class CrossServerWar2ViewScript : SceneViewer
     public NewCrossScoreRankResponse ScoreResponse { get; set; }
     public RefreshFoeResponse RefightResponse { get; set; }
 
+    /// <summary>
+    /// 淘汰赛结果到达时打开结果界面（CrossServerWar6ViewScript）
+    /// </summary>
     public NewCrossServerKingsFightWeedOutResultResponse WeedOutResponse
     {
         get { return weedOutResponse; }
-        set { weedOutResponse = value; }
+        set
+        {
+            weedOutResponse = value;
+            SceneManager.Instance.loadScene(SceneID.BattleCrossServerView6);
+        }
+    }
+
+    /// <summary>
+    /// 积分排行（CrossServerWar4ViewScript）
+    /// </summary>
+    void OnScoreRank()
+    {
+        RequestFactory.SendNewCrossServerKingsFightRequest(7);
+    }
+
+    /// <summary>
+    /// 淘汰赛结果
+    /// </summary>
+    void OnWeedOutResult()
+    {
+        RequestFactory.SendNewCrossServerKingsFightRequest(6);
     }
 }

@@ -35,6 +35,7 @@ public class SceneID
     public const int BattleCrossServerView1 = 61008;
     public const int BattleCrossServerView2 = 61009;
     public const int BattleCrossServerView4 = 61010;
+    public const int BattleCrossServerView6 = 61251;
     public const int BossFight = 61011;
     public const int BuildInfoView = 61012;
     public const int CollectSolider = 61013;
