@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using Xunit;
+
+// J23 multi-player dungeon, J24 exclusive dungeon, J25 country dungeon, J26 cross-server war.
+public class DungeonTests
+{
+    private const string LOBBY = "UIRoot/PeopleVierScript(Clone)/";
+    private const string TEAM = LOBBY + "teamList/objTeamList/";
+    private const string ROWS = LOBBY + "gridDungeonList/PropleListItemScript(Clone)";
+    private const string EXCLUSIVE = "UIRoot/ExclusiveLevel(Clone)/";
+    private const string SELECT = "UIRoot/ExclusiveLevelSelect(Clone)/";
+    private const string WAR2 = "UIRoot/CrossServerWar2ViewScript(Clone)/";
+    private const string WAR4 = "UIRoot/CrossServerWar4ViewScript(Clone)/";
+
+    // the main city, then the bottom function button that the function table gives this function
+    private static List<string> Open(int function)
+    {
+        JsonElement items = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "json", "function.txt"))).RootElement.GetProperty("items");
+        int index = 0;
+        foreach (JsonElement item in items.EnumerateArray())
+        {
+            if (item.GetProperty("Event").GetInt32() == function)
+            {
+                break;
+            }
+            if (item.GetProperty("Position").GetInt32() == 2)
+            {
+                index++;
+            }
+        }
+        List<string> commands = new List<string>(Game.ToMainCity("张飞"));
+        commands.Add("click " + Game.MAIN_UI + "bottomButtons" + index);
+        return commands;
+    }
+
+    // the lobby, then a team created for the second battle of the list
+    private static List<string> CreateTeam()
+    {
+        List<string> commands = Open(61085);
+        commands.Add("click " + LOBBY + "teamList/objButton");
+        commands.Add("click UIRoot/PropleDungeonListScript(Clone)/grid/PropleDungeonInfoScript(Clone)#2/buttonSelect");
+        return commands;
+    }
+
+    private static string[] Shows(List<string> commands)
+    {
+        return Game.Play(commands.ToArray()).Split("UIRoot\n");
+    }
+
+    [Fact]
+    public void J23_CreatingATeamListsTheOpenTeamsAndMakesThePlayerCaptain()
+    {
+        List<string> commands = CreateTeam();
+        commands.Add("show");
+        string shown = Game.Play(commands.ToArray());
+        Assert.Contains(ROWS + "/labelDuiZhang  label \"队长：关羽\"", shown);
+        Assert.Contains(ROWS + "/labelPlayerNum  label \"人数：1 / 3\"", shown);
+        Assert.Contains(ROWS + "/labelReward  label \"玉石+10,铜钱+500\"", shown);
+        Assert.Contains(ROWS + "#2/labelReward  label \"[ff0000]无奖励，助人为乐！\"", shown);
+        Assert.Contains(ROWS + "#2/spriteMe", shown);
+        Assert.DoesNotContain(ROWS + "/spriteMe", shown);
+        Assert.Contains(TEAM + "listInfo0/objButton/labelButton  label \"退出\"", shown);
+        Assert.Contains(TEAM + "listInfo1/labelName  label \"关羽\"", shown);
+        Assert.Contains(TEAM + "listInfo1/objButton/labelButton  label \"踢出\"", shown);
+        Assert.Contains(LOBBY + "teamList/objFight", shown);
+        Assert.DoesNotContain(LOBBY + "labelViewTips", shown);
+    }
+
+    [Fact]
+    public void J23_OutsideTheEventTheLobbyShowsItsTipAndTheCreateButtonOnly()
+    {
+        List<string> commands = Open(61085);
+        commands.Add("show");
+        string shown = Game.Play(commands.ToArray());
+        Assert.Contains(LOBBY + "labelViewTips", shown);
+        Assert.Contains(LOBBY + "teamList/objButton", shown);
+        Assert.DoesNotContain(LOBBY + "teamList/objTeamList", shown);
+        Assert.DoesNotContain(LOBBY + "teamList/objFight", shown);
+    }
+
+    [Fact]
+    public void J23_AKickedMemberLeavesAWaitingSlotAndTheCaptainStillFights()
+    {
+        List<string> commands = CreateTeam();
+        commands.Add("click " + LOBBY + "teamList/parentAutoFight");
+        commands.Add("click " + TEAM + "listInfo1/objButton");
+        commands.Add("show");
+        commands.Add("click " + LOBBY + "teamList/objFight");
+        commands.Add("show");
+        string[] shows = Shows(commands);
+        Assert.Contains(TEAM + "listInfo1/labelName  label \"?等待加入\"", shows[1]);
+        Assert.Contains(TEAM + "listInfo1/labelLv  label \"......\"", shows[1]);
+        Assert.DoesNotContain(TEAM + "listInfo1/objButton", shows[1]);
+        Assert.Contains("parentAutoFight/spriteAutoFightBackground  sprite 10116", shows[1]);
+        Assert.Contains("UIRoot/FightView(Clone)", shows[2]);
+    }
+
+    [Fact]
+    public void J23_JoiningATeamRaisesItsCountAndLeavingDissolvesTheOwnTeam()
+    {
+        List<string> commands = CreateTeam();
+        commands.Add("click " + ROWS + "/objButton");
+        commands.Add("click " + TEAM + "listInfo0/objButton");
+        commands.Add("show");
+        string shown = Game.Play(commands.ToArray());
+        Assert.Contains(ROWS + "/labelPlayerNum  label \"人数：2 / 3\"", shown);
+        Assert.DoesNotContain(ROWS + "#2", shown);
+        Assert.Contains(LOBBY + "teamList/objButton", shown);
+        Assert.DoesNotContain(LOBBY + "teamList/objTeamList", shown);
+        Assert.DoesNotContain(LOBBY + "teamList/objFight", shown);
+    }
+
+    [Fact]
+    public void J24_ThePickedCardRevealsTheGuardAndTheBattleFollows()
+    {
+        List<string> commands = Open(61039);
+        commands.Add("click " + EXCLUSIVE + "mBtnReset");
+        commands.Add("click " + EXCLUSIVE + "mAnchor/ExclusiveLevelRouteItem(Clone)/buttonChallenge");
+        commands.Add("click " + SELECT + "selectItem2/buttonPick");
+        commands.Add("show");
+        commands.Add("wait 2");
+        commands.Add("show");
+        string[] shows = Shows(commands);
+        Assert.Contains(EXCLUSIVE + "mLblCurrentLevel  label \"3\"", shows[1]);
+        Assert.Contains(SELECT + "mCurrenLevel  label \"3\"", shows[1]);
+        Assert.Contains(SELECT + "selectItem2/mSprResult  sprite 21065", shows[1]);
+        Assert.DoesNotContain(SELECT + "selectItem1/mSprResult", shows[1]);
+        Assert.Contains(SELECT + "mLblDesc  label \"选择一张卡牌，挑战对应的守将\"", shows[1]);
+        Assert.Contains("UIRoot/FightView(Clone)", shows[2]);
+    }
+
+    [Fact]
+    public void J24_BeforeTheMapArrivesThereIsNoRouteToChallenge()
+    {
+        List<string> commands = Open(61039);
+        commands.Add("show");
+        string shown = Game.Play(commands.ToArray());
+        Assert.Contains(EXCLUSIVE + "mBtnSaoDang", shown);
+        Assert.DoesNotContain("ExclusiveLevelRouteItem(Clone)", shown);
+    }
+
+    [Fact]
+    public void J25_TheCountryDungeonShowsItsFortsAndStartingTheFightOpensTheBattle()
+    {
+        List<string> commands = Open(61250);
+        commands.Add("show");
+        commands.Add("click UIRoot/CountryDungeonView(Clone)/buttonStartFight");
+        commands.Add("show");
+        string[] shows = Shows(commands);
+        Assert.Contains("UIRoot/CountryDungeonView(Clone)/tranCitys8", shows[1]);
+        Assert.Contains("UIRoot/CountryDungeonView(Clone)/progressText9", shows[1]);
+        Assert.Contains("UIRoot/FightView(Clone)", shows[2]);
+    }
+
+    [Fact]
+    public void J26_TheScoreRankingListsThePlayersAndTheRecordTabShowsTheFights()
+    {
+        List<string> commands = Open(61009);
+        commands.Add("click " + WAR2 + "buttonScoreRank");
+        commands.Add("show");
+        commands.Add("click " + WAR4 + "mBtnRecordView");
+        commands.Add("show");
+        string[] shows = Shows(commands);
+        string row = WAR4 + "mDragScoreList/mGriScoreList/CSkuaFuPlayerGradeItem(Clone)";
+        Assert.Contains(row + "/labelUserName  label \"吕布\"", shows[1]);
+        Assert.Contains(row + "#2/labelScore  label \"24\"", shows[1]);
+        Assert.Contains(WAR4 + "mBtnScoreView/mSprSelectBg0  sprite 10099", shows[1]);
+        Assert.DoesNotContain("mDragResultList", shows[1]);
+        Assert.Contains(WAR4 + "mDragResultList/mGriResultList/CSKuaFuPlayerResultItem(Clone)#2", shows[2]);
+        Assert.Contains(WAR4 + "mBtnRecordView/mSprSelectBg1  sprite 10099", shows[2]);
+        Assert.DoesNotContain("mDragScoreList", shows[2]);
+    }
+
+    [Fact]
+    public void J26_TheKnockOutResultShowsItsThreeFightsAndBackReturns()
+    {
+        List<string> commands = Open(61009);
+        commands.Add("click " + WAR2 + "buttonWeedOutResult");
+        commands.Add("show");
+        commands.Add("click UIRoot/CrossServerWar6ViewScript(Clone)/mBtnBack");
+        commands.Add("show");
+        string[] shows = Shows(commands);
+        Assert.Contains("UIRoot/CrossServerWar6ViewScript(Clone)/mCSResultItem3", shows[1]);
+        Assert.DoesNotContain("CrossServerWar6ViewScript", shows[2]);
+        Assert.Contains(WAR2 + "buttonWeedOutResult", shows[2]);
+    }
+}
