@@ -16,8 +16,9 @@ public class GameServer
      * "code RequestClass [type] -> ResponseType members": what answers each request that RequestFactory sends.
      * A row with a type is taken when the request's Type (or ReqType) has that value; otherwise the row without one.
      * No answer (no ResponseParser case): 9 ExitGame, 20 MapArea, 25 RecruitGeneralList, 39 FarmlandOre, 47 Alipay,
-     * 54 Buy, 57 DataCollection, 58 ExceptionCollection, 64 ToShowOff, 71 Question, 77 PlayerBelle, 85 ActivationCodes,
-     * 104 NationFight (its NationMapResponse has no case); 56 ServiceProblem type 0 (the client lists a submitted question itself).
+     * 54 Buy, 57 DataCollection, 58 ExceptionCollection, 64 ToShowOff, 71 Question, 77 PlayerBelle, 85 ActivationCodes;
+     * 56 ServiceProblem type 0 (the client lists a submitted question itself).
+     * 104 NationFight is answered with the fight; the map it would also bring (NationMapResponse) has no response code.
      */
     private static readonly string[] PAIRS =
     {
@@ -46,7 +47,13 @@ public class GameServer
         "52 AwardMenuRequest -> AwardMenuListResponse", "53 CureWaterReqeust -> CureWaterResponse",
         "55 UniqueSkillRequest -> UniqueSkillListResponse", "56 ServiceProblemRequest 1 -> ServiceProblemListResponse",
         "59 StoreRequest -> StoreListResponse", "60 QianDaoRequest -> QianDaoResponse",
-        "61 PersonsDungeonRequest -> PersonsDungeonListResponse", "62 PlayerStrategyRequest -> PlayerStrategyListResponse",
+        "61 PersonsDungeonRequest -> PersonsDungeonListResponse",
+        "61 PersonsDungeonRequest 1 -> DungeonWarListResponse",
+        "61 PersonsDungeonRequest 2 -> PersonsDungeonListResponse PersonsDungeonPlayersListResponse",
+        "61 PersonsDungeonRequest 3 -> PersonsDungeonUpdateNumberResponse", "61 PersonsDungeonRequest 4 -> PersonsDungeonPlayersResponse",
+        "61 PersonsDungeonRequest 5 -> PersonsDungeonDeleteResponse", "61 PersonsDungeonRequest 6 -> PersonsDungeonPlayersResponse",
+        "61 PersonsDungeonRequest 7 -> PersonsDungeonPlayersResponse", "61 PersonsDungeonRequest 8 -> PlayerFightResponse",
+        "61 PersonsDungeonRequest 9 -> ", "62 PlayerStrategyRequest -> PlayerStrategyListResponse",
         "63 ChatRequest -> ChatResponse", "65 WorldCollectRequest -> WorldCollectListResponse",
         "66 PlayerTreasuryRequest -> PlayerTreasuryResponse", "67 ThroughDungeonRequest -> ThroughDungeonGeneralListResponse",
         "68 YeePayRequest -> YeePayResponse", "70 PlayerRecruitGeneralRequest -> PlayerRecruitGeneralResponse",
@@ -64,10 +71,11 @@ public class GameServer
         "94 ClanKnowledgeRequest -> PlayerClanKnowledgeResponse", "95 EquipmentWashRequest -> EquipmentWashResponse",
         "96 ClanFightRequest -> ClanFightMapResponse", "97 NewCrossServerKingsFightRequest -> NewCrossServerKingsResponse",
         "98 SpecialEquipmentRequest -> SpecialEquipmentPanelResponse", "99 SyceeStoreRequest -> PrivateListStoreResponse",
-        "100 DoorsRequest -> DoorsMapResponse", "101 PublicRequest -> PublicResponse",
+        "100 DoorsRequest -> DoorsMapResponse", "100 DoorsRequest 1 -> DoorsMonsterResponse",
+        "100 DoorsRequest 2 -> DoorsSweepResponse PlayerFightResponse", "101 PublicRequest -> PublicResponse",
         "103 MiningRequest 0 -> MiningMainResponse", "103 MiningRequest 3 -> MiningLogsResponse", "103 MiningRequest -> MiningResponse",
         "104 LivingStoneRequest 0 -> PlayerLivingStoneBagResponse", "104 LivingStoneRequest 1 -> LivingStoneShopResponse",
-        "104 LivingStoneRequest 3 -> LivingStoneUpgradeListResponse",
+        "104 LivingStoneRequest 3 -> LivingStoneUpgradeListResponse", "104 NationFightRequest -> PlayerFightResponse",
         "105 OtherRequest -> PayRecordListResponse"
     };
 
@@ -241,7 +249,7 @@ public class GameServer
 
     private static string[] Answers(string row)
     {
-        return row.Substring(row.IndexOf(" -> ") + 4).Split(' ');
+        return row.Substring(row.IndexOf(" -> ") + 4).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
     }
 
     private static void Log(string line)
