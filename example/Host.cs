@@ -83,7 +83,10 @@ public static class Host
                 }
                 if (words[0] == "click")
                 {
-                    go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                    if (go.collider == null || go.collider.enabled) // NGUI's camera hits no disabled collider
+                    {
+                        go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                    }
                 }
                 else
                 {

@@ -127,8 +127,8 @@ public class ExclusiveEquipmentViewScript : SceneViewer
         if (exclusiveEquipment != null)
         {
             exclusiveEquipment.gameObject.SetActive(true);
-            RequestFactory.SendSpecialEquipmentRequest(0, exclusiveEquipment.currentId, 0);
         }
+        RequestFactory.SendSpecialEquipmentRequest(0, exclusiveEquipment != null ? exclusiveEquipment.currentId : 0, 0);
         if (silverIngotShop)
         {
             silverIngotShop.gameObject.SetActive(false);

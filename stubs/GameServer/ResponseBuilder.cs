@@ -77,6 +77,10 @@ public class ResponseBuilder
             }
             if (value == null && hasClassSample && classSample.TryGetProperty(p.Name, out json))
             {
+                if (json.ValueKind == JsonValueKind.Null)
+                {
+                    continue; // the sample says this answer leaves the field out
+                }
                 value = FromJson(json, target, depth);
             }
             if (value == null && isset != null && isset.FieldType.GetField(p.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase) != null)
@@ -164,6 +168,20 @@ public class ResponseBuilder
                 }
             }
             return list;
+        }
+        if (json.ValueKind == JsonValueKind.Object && target.IsGenericType && target.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+        {
+            Type[] types = target.GetGenericArguments();
+            IDictionary map = (IDictionary)Activator.CreateInstance(target);
+            foreach (JsonProperty item in json.EnumerateObject())
+            {
+                object value = FromJson(item.Value, types[1], depth + 1);
+                if (value != null)
+                {
+                    map[ChangeTo(item.Name, types[0])] = value;
+                }
+            }
+            return map;
         }
         if (json.ValueKind == JsonValueKind.Object && typeof(TBase).IsAssignableFrom(target))
         {
