@@ -39,6 +39,7 @@ public class GameServer
         "40 RankingRequest 4 -> HeroRankingResponse", "40 RankingRequest -> RankingResponse",
         "41 EquipmentSynthesizeRequest -> ItemSynthesizeMaterialResponse",
         "42 BossDungeonRequest -> BossDungeonGeneralListResponse",
+        "43 PlayerOrdnanceRequest 7 -> ListExchangeOrdnanceResponse",
         "43 PlayerOrdnanceRequest -> OrdnanceBusinessmanResponse", "44 PlayerOrdnanceBagRequest -> PlayerOrdnanceBagResponse",
         "45 ActivityRequest -> ActiveteListResponse", "46 BossFightRequest -> BossFightMenuResponse",
         "48 OprationRequest -> OprationNotifyResponse", "49 ShortMsgRequest -> ShortMsgListResponse",
