@@ -69,7 +69,8 @@ public class GameServer
         "100 DoorsRequest -> DoorsMapResponse", "101 PublicRequest -> PublicResponse",
         "103 MiningRequest 0 -> MiningMainResponse", "103 MiningRequest 3 -> MiningLogsResponse", "103 MiningRequest -> MiningResponse",
         "104 LivingStoneRequest 0 -> PlayerLivingStoneBagResponse", "104 LivingStoneRequest 1 -> LivingStoneShopResponse",
-        "104 LivingStoneRequest 3 -> LivingStoneUpgradeListResponse",
+        "104 LivingStoneRequest 2 -> LivingStoneShopResponse",
+        "104 LivingStoneRequest 3 -> LivingStoneUpgradeListResponse", "104 LivingStoneRequest 4 -> LivingStoneUpgradeListResponse",
         "105 OtherRequest -> PayRecordListResponse"
     };
 
