@@ -40,6 +40,7 @@ public class GameServer
         "40 RankingRequest 4 -> HeroRankingResponse", "40 RankingRequest -> RankingResponse UpdatePLayerAttributeListResponse",
         "41 EquipmentSynthesizeRequest -> ItemSynthesizeMaterialResponse",
         "42 BossDungeonRequest -> BossDungeonGeneralListResponse",
+        "43 PlayerOrdnanceRequest 7 -> ListExchangeOrdnanceResponse",
         "43 PlayerOrdnanceRequest -> OrdnanceBusinessmanResponse", "44 PlayerOrdnanceBagRequest -> PlayerOrdnanceBagResponse",
         "45 ActivityRequest -> ActiveteListResponse", "46 BossFightRequest -> BossFightMenuResponse",
         "48 OprationRequest -> OprationNotifyResponse", "49 ShortMsgRequest -> ShortMsgListResponse",
@@ -70,12 +71,15 @@ public class GameServer
         "93 ClanRankingRequest 3 -> KillNumRankListResponse", "93 ClanRankingRequest -> ClanRankingListResponse",
         "94 ClanKnowledgeRequest -> PlayerClanKnowledgeResponse", "95 EquipmentWashRequest -> EquipmentWashResponse",
         "96 ClanFightRequest -> ClanFightMapResponse", "97 NewCrossServerKingsFightRequest -> NewCrossServerKingsResponse",
-        "98 SpecialEquipmentRequest -> SpecialEquipmentPanelResponse", "99 SyceeStoreRequest -> PrivateListStoreResponse",
+        "98 SpecialEquipmentRequest 3 -> PlayerDebrisBagResponse", "98 SpecialEquipmentRequest 4 -> PlayerDebrisBagResponse",
+        "98 SpecialEquipmentRequest 5 -> PlayerDebrisBagResponse", "98 SpecialEquipmentRequest -> SpecialEquipmentPanelResponse", "99 SyceeStoreRequest -> PrivateListStoreResponse",
         "100 DoorsRequest -> DoorsMapResponse", "100 DoorsRequest 1 -> DoorsMonsterResponse",
         "100 DoorsRequest 2 -> DoorsSweepResponse PlayerFightResponse", "101 PublicRequest -> PublicResponse",
         "103 MiningRequest 0 -> MiningMainResponse", "103 MiningRequest 3 -> MiningLogsResponse", "103 MiningRequest -> MiningResponse",
         "104 LivingStoneRequest 0 -> PlayerLivingStoneBagResponse", "104 LivingStoneRequest 1 -> LivingStoneShopResponse",
-        "104 LivingStoneRequest 3 -> LivingStoneUpgradeListResponse", "104 NationFightRequest -> PlayerFightResponse",
+        "104 LivingStoneRequest 2 -> LivingStoneShopResponse",
+        "104 LivingStoneRequest 3 -> LivingStoneUpgradeListResponse", "104 LivingStoneRequest 4 -> LivingStoneUpgradeListResponse",
+        "104 NationFightRequest -> PlayerFightResponse",
         "105 OtherRequest -> PayRecordListResponse"
     };
 

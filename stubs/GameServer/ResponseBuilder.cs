@@ -82,6 +82,10 @@ public class ResponseBuilder
             }
             if (value == null && hasClassSample && classSample.TryGetProperty(p.Name, out json))
             {
+                if (json.ValueKind == JsonValueKind.Null)
+                {
+                    continue; // the sample says this answer leaves the field out
+                }
                 value = FromJson(json, target, depth);
             }
             if (value == null && isset != null && isset.FieldType.GetField(p.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase) != null)
