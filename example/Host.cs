@@ -23,7 +23,7 @@ public static class Host
         new GameObject("PlayMovie").AddComponent<PlayMovie>();
         Frames(1);
 
-        GameObject uiRoot = new GameObject("UIRoot");
+        GameObject uiRoot = new GameObject("UI Root");
         uiRoot.AddComponent<UIRoot>();
         GameObject camera = new GameObject("Camera");
         camera.transform.parent = uiRoot.transform;
@@ -63,10 +63,17 @@ public static class Host
     // carries out one command; false when the host should stop
     public static bool Execute(string line, TextWriter output)
     {
-        string[] words = line.Trim().Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        string[] words = line.Trim().Split(new char[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0)
         {
             return true;
+        }
+        if (words.Length > 1 && words[0] != "wait")
+        {
+            // a path may hold spaces ("UI Root/..."): the longest start that names an active object
+            string rest;
+            string path = PathAt(words[1], out rest);
+            words = rest.Length > 0 ? new string[] { words[0], path, rest } : new string[] { words[0], path };
         }
         switch (words[0])
         {
@@ -137,6 +144,27 @@ public static class Host
         }
         Frames(FRAMES_PER_COMMAND);
         return !EngineLoop.QuitRequested;
+    }
+
+    // the longest start of the text that is an active object's path (else its first word), and what follows it
+    private static string PathAt(string text, out string rest)
+    {
+        string path = text.Split(' ')[0];
+        rest = text.Substring(path.Length).Trim();
+        for (int i = text.IndexOf(' '); i > 0; i = text.IndexOf(' ', i + 1))
+        {
+            if (Find(text.Substring(0, i)) != null)
+            {
+                path = text.Substring(0, i);
+                rest = text.Substring(i + 1).Trim();
+            }
+        }
+        if (Find(text) != null)
+        {
+            path = text;
+            rest = string.Empty;
+        }
+        return path;
     }
 
     // the active object at a path from the root, as show prints it

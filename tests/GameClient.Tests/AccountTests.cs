@@ -74,8 +74,8 @@ public class AccountTests
     }
 
     private const string SDK = Game.LOGIN + "FastGameScript(Clone)/";
-    private const string EMAIL = "UIRoot/ActiveEMailViewer(Clone)/";
-    private const string EXIT = "UIRoot/ExitViewScript(Clone)/";
+    private const string EMAIL = "UI Root/ActiveEMailViewer(Clone)/";
+    private const string EXIT = "UI Root/ExitViewScript(Clone)/";
 
     [Fact]
     public void J2_TheIntroMoviePlaysOnceMarkedThenTheGameLevelLoads()
@@ -101,11 +101,11 @@ public class AccountTests
         commands.Add("type " + EMAIL + "inputEmail guanyu.example.com");
         commands.Add("click " + EMAIL + "tranEmails0/buttonActive");
         commands.Add("show");
-        string[] shows = Game.Play(commands.ToArray()).Split("UIRoot\n");
+        string[] shows = Game.Play(commands.ToArray()).Split("UI Root\n");
         Assert.Contains(Game.FunctionButton(61001).Substring("click ".Length) + "/spriteBackground  sprite 61001", shows[1]);
         Assert.Contains(EMAIL + "tranEmails0/buttonActive", shows[1]);
-        Assert.Contains("UIRoot/NoticeSceneView/labelContent  label \"\"", shows[1]);
-        Assert.Contains("UIRoot/NoticeSceneView/labelContent  label \"邮箱格式不对！\"", shows[2]);
+        Assert.Contains("UI Root/NoticeSceneView/labelContent  label \"\"", shows[1]);
+        Assert.Contains("UI Root/NoticeSceneView/labelContent  label \"邮箱格式不对！\"", shows[2]);
     }
 
     [Fact]
@@ -137,7 +137,7 @@ public class AccountTests
             phone.SdkCallback("Login", 12);
             phone.Send("ProcessBackKey", "");
             string shown = phone.Play("show");
-            Assert.Contains("UIRoot/NoticeSceneView/labelContent  label \"登录失败\"", shown);
+            Assert.Contains("UI Root/NoticeSceneView/labelContent  label \"登录失败\"", shown);
             Assert.DoesNotContain("ExitViewScript", shown);
             Assert.False(EngineLoop.QuitRequested);
             phone.SdkCallback("ExitSdk", 10);
@@ -172,7 +172,7 @@ public class AccountTests
         {
             phone.Send("ProcessBackKey", "");
             string shown = phone.Play("show", "click " + EXIT + "buttonBack", "show");
-            string[] shows = shown.Split("UIRoot\n");
+            string[] shows = shown.Split("UI Root\n");
             Assert.Contains(EXIT + "buttonExit", shows[1]);
             Assert.DoesNotContain("Awards0", shows[1]);
             Assert.DoesNotContain("ExitViewScript", shows[2]);

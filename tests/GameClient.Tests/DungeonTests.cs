@@ -7,13 +7,13 @@ using Xunit;
 // J23 multi-player dungeon, J24 exclusive dungeon, J25 country dungeon, J26 cross-server war.
 public class DungeonTests
 {
-    private const string LOBBY = "UIRoot/PeopleVierScript(Clone)/";
+    private const string LOBBY = "UI Root/PeopleVierScript(Clone)/";
     private const string TEAM = LOBBY + "teamList/objTeamList/";
     private const string ROWS = LOBBY + "gridDungeonList/PropleListItemScript(Clone)";
-    private const string EXCLUSIVE = "UIRoot/ExclusiveLevel(Clone)/";
-    private const string SELECT = "UIRoot/ExclusiveLevelSelect(Clone)/";
-    private const string WAR2 = "UIRoot/CrossServerWar2ViewScript(Clone)/";
-    private const string WAR4 = "UIRoot/CrossServerWar4ViewScript(Clone)/";
+    private const string EXCLUSIVE = "UI Root/ExclusiveLevel(Clone)/";
+    private const string SELECT = "UI Root/ExclusiveLevelSelect(Clone)/";
+    private const string WAR2 = "UI Root/CrossServerWar2ViewScript(Clone)/";
+    private const string WAR4 = "UI Root/CrossServerWar4ViewScript(Clone)/";
 
     // the main city, then the function's button
     private static List<string> Open(int function)
@@ -28,13 +28,13 @@ public class DungeonTests
     {
         List<string> commands = Open(61085);
         commands.Add("click " + LOBBY + "teamList/objButton");
-        commands.Add("click UIRoot/PropleDungeonListScript(Clone)/grid/PropleDungeonInfoScript(Clone)#2/buttonSelect");
+        commands.Add("click UI Root/PropleDungeonListScript(Clone)/grid/PropleDungeonInfoScript(Clone)#2/buttonSelect");
         return commands;
     }
 
     private static string[] Shows(List<string> commands)
     {
-        return Game.Play(commands.ToArray()).Split("UIRoot\n");
+        return Game.Play(commands.ToArray()).Split("UI Root\n");
     }
 
     [Fact]
@@ -82,7 +82,7 @@ public class DungeonTests
         Assert.Contains(TEAM + "listInfo1/labelLv  label \"......\"", shows[1]);
         Assert.DoesNotContain(TEAM + "listInfo1/objButton", shows[1]);
         Assert.Contains("parentAutoFight/spriteAutoFightBackground  sprite 10116", shows[1]);
-        Assert.Contains("UIRoot/FightView(Clone)", shows[2]);
+        Assert.Contains("UI Root/FightView(Clone)", shows[2]);
     }
 
     [Fact]
@@ -116,7 +116,7 @@ public class DungeonTests
         Assert.Contains(SELECT + "selectItem2/mSprResult  sprite 21065", shows[1]);
         Assert.DoesNotContain(SELECT + "selectItem1/mSprResult", shows[1]);
         Assert.Contains(SELECT + "mLblDesc  label \"选择一张卡牌，挑战对应的守将\"", shows[1]);
-        Assert.Contains("UIRoot/FightView(Clone)", shows[2]);
+        Assert.Contains("UI Root/FightView(Clone)", shows[2]);
     }
 
     [Fact]
@@ -134,12 +134,12 @@ public class DungeonTests
     {
         List<string> commands = Open(61250);
         commands.Add("show");
-        commands.Add("click UIRoot/CountryDungeonView(Clone)/buttonStartFight");
+        commands.Add("click UI Root/CountryDungeonView(Clone)/buttonStartFight");
         commands.Add("show");
         string[] shows = Shows(commands);
-        Assert.Contains("UIRoot/CountryDungeonView(Clone)/tranCitys8", shows[1]);
-        Assert.Contains("UIRoot/CountryDungeonView(Clone)/progressText9", shows[1]);
-        Assert.Contains("UIRoot/FightView(Clone)", shows[2]);
+        Assert.Contains("UI Root/CountryDungeonView(Clone)/tranCitys8", shows[1]);
+        Assert.Contains("UI Root/CountryDungeonView(Clone)/progressText9", shows[1]);
+        Assert.Contains("UI Root/FightView(Clone)", shows[2]);
     }
 
     [Fact]
@@ -167,10 +167,10 @@ public class DungeonTests
         List<string> commands = Open(61009);
         commands.Add("click " + WAR2 + "buttonWeedOutResult");
         commands.Add("show");
-        commands.Add("click UIRoot/CrossServerWar6ViewScript(Clone)/mBtnBack");
+        commands.Add("click UI Root/CrossServerWar6ViewScript(Clone)/mBtnBack");
         commands.Add("show");
         string[] shows = Shows(commands);
-        Assert.Contains("UIRoot/CrossServerWar6ViewScript(Clone)/mCSResultItem3", shows[1]);
+        Assert.Contains("UI Root/CrossServerWar6ViewScript(Clone)/mCSResultItem3", shows[1]);
         Assert.DoesNotContain("CrossServerWar6ViewScript", shows[2]);
         Assert.Contains(WAR2 + "buttonWeedOutResult", shows[2]);
     }

@@ -4,9 +4,9 @@ using Xunit;
 // J18, J19, J20: the arena, a battle played from an arena fight log, and the battle result.
 public class FightTests
 {
-    const string ARENA = "UIRoot/ArenaViewScript(Clone)/";
-    const string FIGHT = "UIRoot/FightView(Clone)/";
-    const string RESULT = "UIRoot/FightResultOperationScript2(Clone)/";
+    const string ARENA = "UI Root/ArenaViewScript(Clone)/";
+    const string FIGHT = "UI Root/FightView(Clone)/";
+    const string RESULT = "UI Root/FightResultOperationScript2(Clone)/";
 
     // from the start to the arena's fight log replay: the battle screen is up
     static string[] ToBattle(params string[] more)
@@ -29,7 +29,7 @@ public class FightTests
         Assert.Contains(ARENA + "gridPlayer/ArenaPlayerInfoScript(Clone)/labelName  label \"Cao Cao\"", shown);
         Assert.Contains(ARENA + "gridPlayer/ArenaPlayerInfoScript(Clone)/labelLevel  label \"12级\"", shown);
         Assert.Contains(ARENA + "gridFightLog/ArenaFightInfoScript(Clone)/labelText  label \"你对Cao Cao发起挑战,[ffde01]你战胜了!\"", shown);
-        Assert.Contains("UIRoot/NoticeSceneView/labelContent  label \"不能挑战自己\"", shown);
+        Assert.Contains("UI Root/NoticeSceneView/labelContent  label \"不能挑战自己\"", shown);
     }
 
     [Fact]
@@ -40,7 +40,7 @@ public class FightTests
             "click " + FIGHT + "buttonSkipSkill",
             "show",
             "wait 6",
-            "show")).Split("UIRoot\n");
+            "show")).Split("UI Root\n");
         Assert.Contains(FIGHT + "attLable  label \"Liubei\"", shows[1]);
         Assert.Contains(FIGHT + "targetLabel  label \"Cao Cao\"", shows[1]);
         Assert.Contains(FIGHT + "soliderParent/Attacker(Clone)-0/back_1,2,3", shows[1]);
@@ -66,7 +66,7 @@ public class FightTests
             "click " + RESULT + "buttonContinue",
             "show",
             "click " + RESULT + "mObjAnchor/QuestionView(Clone)/grid/AnswerItem(Clone)/buttonSelect",
-            "show")).Split("UIRoot\n");
+            "show")).Split("UI Root\n");
         Assert.Contains(FIGHT + "btnSeeResult", shows[1]);
         Assert.DoesNotContain("FightResultOperationScript2", shows[1]);
         string question = RESULT + "mObjAnchor/QuestionView(Clone)/";
@@ -74,7 +74,7 @@ public class FightTests
         Assert.Contains(question + "grid/AnswerItem(Clone)#2/labelDesc  label \"Cao Cao\"", shows[2]);
         Assert.Contains(question + "grid/AnswerItem(Clone)#2/spriteSplit", shows[2]);
         Assert.DoesNotContain(question + "grid/AnswerItem(Clone)/spriteSplit", shows[2]);
-        Assert.Contains("UIRoot/ConquerMapViewScript(Clone)", shows[3]);
+        Assert.Contains("UI Root/ConquerMapViewScript(Clone)", shows[3]);
         Assert.DoesNotContain("FightView", shows[3]);
     }
 }

@@ -7,9 +7,9 @@ using System.Text.Json;
 // as its own process in a fresh folder (so PlayerPrefs start empty), fed the given commands; returns what it printed.
 public static class Game
 {
-    public const string LOGIN = "UIRoot/LoginViewScript(Clone)/loginManagerParent/";
-    public const string CREATE = "UIRoot/CreatePlayerViewScript(Clone)/";
-    public const string MAIN_UI = "UIRoot/ConquerMapViewScript(Clone)/ComponentParents0/MainUI(Clone)/";
+    public const string LOGIN = "UI Root/LoginViewScript(Clone)/loginManagerParent/";
+    public const string CREATE = "UI Root/CreatePlayerViewScript(Clone)/";
+    public const string MAIN_UI = "UI Root/ConquerMapViewScript(Clone)/ComponentParents0/MainUI(Clone)/";
 
     public static string Play(params string[] commands)
     {

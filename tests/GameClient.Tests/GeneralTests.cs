@@ -4,7 +4,7 @@ using Xunit;
 // J27-J32: the generals' screens, from the main city's buttons.
 public class GeneralTests
 {
-    const string MATRIX = "UIRoot/MatrixViewScript(Clone)/";
+    const string MATRIX = "UI Root/MatrixViewScript(Clone)/";
     const string MATRIX_LIST = MATRIX + "ComponentParents0/GeneralsListScript(Clone)/grid/";
 
     // the main city, then the commands; returns each show's output
@@ -12,7 +12,7 @@ public class GeneralTests
     {
         List<string> all = new List<string>(Game.ToMainCity("张飞"));
         all.AddRange(commands);
-        return Game.Play(all.ToArray()).Split("UIRoot\n");
+        return Game.Play(all.ToArray()).Split("UI Root\n");
     }
 
     [Fact]

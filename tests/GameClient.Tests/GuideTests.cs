@@ -7,8 +7,8 @@ using Xunit;
 // J16 announcements, J17 offline customer service.
 public class GuideTests
 {
-    private const string BOARD = "UIRoot/AnnouncementViewer2(Clone)/";
-    private const string SERVICE = "UIRoot/CustomerServiceViewScript(Clone)/";
+    private const string BOARD = "UI Root/AnnouncementViewer2(Clone)/";
+    private const string SERVICE = "UI Root/CustomerServiceViewScript(Clone)/";
 
     // the main city, then these commands
     private static string[] InCity(params string[] commands)
@@ -21,7 +21,7 @@ public class GuideTests
     [Fact]
     public void J16_TheBoardOpensOnEnteringTheGameAndItsTabsSwitch()
     {
-        string[] shows = Game.Play(InCity("show", "click " + BOARD + "annTypeButtons1", "wait 1", "show")).Split("UIRoot\n");
+        string[] shows = Game.Play(InCity("show", "click " + BOARD + "annTypeButtons1", "wait 1", "show")).Split("UI Root\n");
         Assert.Contains(BOARD + "labelTitle  label \"天下大事\"", shows[1]);
         Assert.Contains(BOARD + "labelTempContent  label \"Server maintenance at 10:00.\"", shows[1]);
         Assert.Contains(BOARD + "annTypeButtons2/spriteForce  sprite 20851", shows[1]);
@@ -42,7 +42,7 @@ public class GuideTests
             "click " + BOARD + "table/AnnouncementItem(Clone)00/spriteArrow",
             "show",
             "click " + BOARD + "mBtnBack",
-            "show")).Split("UIRoot\n");
+            "show")).Split("UI Root\n");
         Assert.Contains(BOARD + "labelTitle  label \"新服活动\"", shows[1]);
         Assert.Contains(BOARD + "labelInfoButton  label \"折叠\"", shows[1]);
         Assert.Contains(BOARD + "table/AnnouncementItem(Clone)00/labelTitle  label \"New server race\"", shows[1]);
@@ -69,7 +69,7 @@ public class GuideTests
             "click " + SERVICE + "buttonIndex2",
             "type " + SERVICE + "inputInfo My city burned",
             "click " + SERVICE + "buttonAccept",
-            "show")).Split("UIRoot\n");
+            "show")).Split("UI Root\n");
         string listed = "[00b7d9]Tester：[-]\n[ffffff]How do I recruit?\n[ffa03b]游戏客服：[-]\n[ffef80]Open the tavern.[-]\n"
             + "[9c9c9c]----------------------------\n[00b7d9]Tester：[-]\n[ffffff]Lost my items[-]\n"
             + "[ffef80]您的信息已提交成功，请耐心等待游戏客服回复[-]\n[9c9c9c]----------------------------\n";

@@ -7,12 +7,12 @@ using Xunit;
 // J33 soul-stone shop and merge, J34 exclusive weapon, J35 silver-ingot shop, J36 bag, J37 ordnance exchange list.
 public class ItemTests
 {
-    private const string BAG = "UIRoot/NewPackageBagViewer(Clone)/";
-    private const string EXCLUSIVE = "UIRoot/ExclusiveEquipmentViewScript(Clone)/";
+    private const string BAG = "UI Root/NewPackageBagViewer(Clone)/";
+    private const string EXCLUSIVE = "UI Root/ExclusiveEquipmentViewScript(Clone)/";
     private const string WEAPON = EXCLUSIVE + "mAnchor/ExclusiveEquipment(Clone)/";
     private const string STUFF = EXCLUSIVE + "mAnchor/StuffPackage(Clone)/";
     private const string SHOP = EXCLUSIVE + "mAnchor/SilverIngotShop(Clone)/";
-    private const string STONES = "UIRoot/SoulStoneExchangeView(Clone)/";
+    private const string STONES = "UI Root/SoulStoneExchangeView(Clone)/";
 
     // the main city, then the left function button of that scene (MainUI fills the left buttons in table order)
     private static string[] Open(int sceneId, params string[] more)
@@ -36,15 +36,15 @@ public class ItemTests
     [Fact]
     public void J36_TheBagShowsItemsInTheirSlotsAndATabFiltersThem()
     {
-        string[] shows = Game.Play(Open(60007, "click UIRoot/NewPackageViewer(Clone)/buttonBag", "show",
-            "click " + BAG + "buttonProp", "show", "click " + BAG + "grid/NewPackageItem_Bag(Clone)", "show")).Split("UIRoot\n");
+        string[] shows = Game.Play(Open(60007, "click UI Root/NewPackageViewer(Clone)/buttonBag", "show",
+            "click " + BAG + "buttonProp", "show", "click " + BAG + "grid/NewPackageItem_Bag(Clone)", "show")).Split("UI Root\n");
         Assert.Contains(BAG + "grid/NewPackageItem_Bag(Clone)/icon  sprite 2001", shows[1]);
         Assert.Contains(BAG + "grid/NewPackageItem_Bag(Clone)#5/num  label \"5\"", shows[1]);
         Assert.Contains(BAG + "labelPackageCell  label \"2/40\"", shows[1]);
         Assert.Contains(BAG + "grid/NewPackageItem_Bag(Clone)/icon  sprite 3001", shows[2]);
         Assert.DoesNotContain("sprite 2001", shows[2]);
-        Assert.Contains("UIRoot/ItemDetailViewScript(Clone)/labelName  label \"Herb\"", shows[3]);
-        Assert.Contains("UIRoot/ItemDetailViewScript(Clone)/labelPrice  label \"10\"", shows[3]);
+        Assert.Contains("UI Root/ItemDetailViewScript(Clone)/labelName  label \"Herb\"", shows[3]);
+        Assert.Contains("UI Root/ItemDetailViewScript(Clone)/labelPrice  label \"10\"", shows[3]);
     }
 
     [Fact]
@@ -65,13 +65,13 @@ public class ItemTests
     public void J34_TheMaterialBagListsFragmentsAndSellingClosesTheDetail()
     {
         string[] shows = Game.Play(Open(61038, "click " + EXCLUSIVE + "tab2", "click " + STUFF + "mGrid/StuffItem(Clone)#2", "show",
-            "click UIRoot/FragItemDetailViewScript(Clone)/buttonSellOne", "show")).Split("UIRoot\n");
+            "click UI Root/FragItemDetailViewScript(Clone)/buttonSellOne", "show")).Split("UI Root\n");
         Assert.Contains(STUFF + "mGrid/StuffItem(Clone)/mLblName  label \"Blade Shard\"", shows[1]);
         Assert.Contains(STUFF + "mGrid/StuffItem(Clone)#2/mLblNum  label \"7\"", shows[1]);
         Assert.DoesNotContain(STUFF + "mGrid/StuffItem(Clone)#2/mTexFrag", shows[1]);
         Assert.DoesNotContain(WEAPON, shows[1]);
-        Assert.Contains("UIRoot/FragItemDetailViewScript(Clone)/m_LblName  label \"Iron Ore\"", shows[1]);
-        Assert.Contains("UIRoot/FragItemDetailViewScript(Clone)/m_LblPrice  label \"2\"", shows[1]);
+        Assert.Contains("UI Root/FragItemDetailViewScript(Clone)/m_LblName  label \"Iron Ore\"", shows[1]);
+        Assert.Contains("UI Root/FragItemDetailViewScript(Clone)/m_LblPrice  label \"2\"", shows[1]);
         Assert.DoesNotContain("FragItemDetailViewScript", shows[2]);
         Assert.Contains(STUFF + "mGrid/StuffItem(Clone)#2/mLblName  label \"Iron Ore\"", shows[2]);
     }
@@ -81,7 +81,7 @@ public class ItemTests
     {
         string item = SHOP + "mGrid/SilverIngotShopItem(Clone)";
         string[] shows = Game.Play(Open(61038, "click " + EXCLUSIVE + "tab3", "show", "click " + SHOP + "mBtnRefresh", "show",
-            "click " + item + "#2/mBtnBuy", "show", "click " + item + "/mBtnBuy", "show")).Split("UIRoot\n");
+            "click " + item + "#2/mBtnBuy", "show", "click " + item + "/mBtnBuy", "show")).Split("UI Root\n");
         Assert.Contains(item + "/mLblPriceType  label \"银锭\"", shows[1]);
         Assert.Contains(item + "#2/mLblPriceType  label \"元宝\"", shows[1]);
         Assert.Contains(item + "#2/mBtnBuy/label  label \"已兑换\"", shows[1]);
@@ -97,28 +97,28 @@ public class ItemTests
     public void J37_TheOrdnanceExchangeListShowsARowPerOffer()
     {
         string shown = Game.Play(Open(61110, "show"));
-        Assert.Contains("UIRoot/WeiPaiViewScript1(Clone)/grid/WeiPaiDuiHuanScript(Clone)#3", shown);
+        Assert.Contains("UI Root/WeiPaiViewScript1(Clone)/grid/WeiPaiDuiHuanScript(Clone)#3", shown);
         Assert.DoesNotContain("WeiPaiDuiHuanScript(Clone)#4", shown);
     }
 
     [Fact]
     public void J33_TheSoulStoneShopListsStonesWithTheirCostAndDetail()
     {
-        string[] shows = Game.Play(Open(60638, "click UIRoot/SoulStonePackageViewScript(Clone)/buttonShop", "show",
-            "click " + STONES + "ExchangeItemPanle/item1", "show")).Split("UIRoot\n");
+        string[] shows = Game.Play(Open(60638, "click UI Root/SoulStonePackageViewScript(Clone)/buttonShop", "show",
+            "click " + STONES + "ExchangeItemPanle/item1", "show")).Split("UI Root\n");
         Assert.Contains(STONES + "ExchangeItemPanle/item0/Name  label \"Fierce Stone\"", shows[1]);
         Assert.Contains(STONES + "ExchangeItemPanle/item0/ConsumeType  label \"消耗将魂:\"", shows[1]);
         Assert.Contains(STONES + "ExchangeItemPanle/item1/ConsumeSource  label \"60\"", shows[1]);
         Assert.Contains(STONES + "ExchangeItemPanle/item0/HaveNumber  label \"2\"", shows[1]);
         Assert.DoesNotContain(STONES + "MergeGrid/", shows[1]);
-        Assert.Contains("UIRoot/SoulStoneDetailView(Clone)/Name  label \"Guard Stone\"", shows[2]);
+        Assert.Contains("UI Root/SoulStoneDetailView(Clone)/Name  label \"Guard Stone\"", shows[2]);
     }
 
     [Fact]
     public void J33_AMergeRecipeShowsTooFewStonesInRed()
     {
         string row = STONES + "MergeGrid/HuenShiHeCheng(Clone)/";
-        string shown = Game.Play(Open(60638, "click UIRoot/SoulStonePackageViewScript(Clone)/buttonArrangement", "show"));
+        string shown = Game.Play(Open(60638, "click UI Root/SoulStonePackageViewScript(Clone)/buttonArrangement", "show"));
         Assert.Contains(row + "Attribute  label \"普攻+40\"", shown);
         Assert.Contains(row + "HaveNumber  label \"[FF0000]2[FFEA00]/3\"", shown);
         Assert.Contains(row + "Previous  label \"1级魂石拥有数量\"", shown);

@@ -8,9 +8,9 @@ using Xunit;
 // J10 settings, J11 connection lost, J12 main city HUD, J13 screen navigation.
 public class NavigationTests
 {
-    private const string SETTING = "UIRoot/SettingViewScript(Clone)/";
+    private const string SETTING = "UI Root/SettingViewScript(Clone)/";
     private const string FRAME = SETTING + "ComponentParents0/FrameWorkViewScript(Clone)/";
-    private const string NOTICE = "UIRoot/NoticeSceneView/";
+    private const string NOTICE = "UI Root/NoticeSceneView/";
 
     // The host against a fresh server, one command at a time, so a test can look before it clicks.
     private class Session : IDisposable
@@ -106,7 +106,7 @@ public class NavigationTests
         using (Session game = InMainCity())
         {
             string shown = game.Run("click " + game.Button(61220), "click " + SETTING + "mBtnChangeUser", "show");
-            Assert.Contains("UIRoot/ExitViewScript(Clone)/labelDesc", shown);
+            Assert.Contains("UI Root/ExitViewScript(Clone)/labelDesc", shown);
         }
     }
 
@@ -167,9 +167,9 @@ public class NavigationTests
         using (Session game = InMainCity())
         {
             string help = game.Run("click " + game.Button(61220), "click " + FRAME + "btnHelp", "show");
-            string closed = game.Run("click UIRoot/HelpViewer(Clone)/buttonBack", "show");
+            string closed = game.Run("click UI Root/HelpViewer(Clone)/buttonBack", "show");
             string back = game.Run("click " + FRAME + "btnBack", "show");
-            Assert.Contains("UIRoot/HelpViewer(Clone)/labelHelp  label \"拖动滑块调节背景音乐音量；更换账号回到登录。\"", help);
+            Assert.Contains("UI Root/HelpViewer(Clone)/labelHelp  label \"拖动滑块调节背景音乐音量；更换账号回到登录。\"", help);
             Assert.DoesNotContain("HelpViewer", closed);
             Assert.Contains(SETTING + "mslider", closed);
             Assert.DoesNotContain("SettingViewScript", back);

@@ -8,7 +8,7 @@ public class StartTests
     public void J1_StartShowsTheLoginScreenWithItsQuickStartPanel()
     {
         string shown = Game.Play("show");
-        Assert.Contains("UIRoot/LoginViewScript(Clone)/labelVersion  label \"V1.0.0\"", shown);
+        Assert.Contains("UI Root/LoginViewScript(Clone)/labelVersion  label \"V1.0.0\"", shown);
         Assert.Contains(Game.LOGIN + "FastGameScript(Clone)/buttonStart", shown);
     }
 
@@ -29,9 +29,9 @@ public class StartTests
             "click " + Game.LOGIN + "ServerScript(Clone)/buttonServerList",
             "wait 1",
             "show",
-            "click UIRoot/ServerViewScript(Clone)/serverListInfo/ServerItemInfoScript(Clone)#2/buttonSend",
+            "click UI Root/ServerViewScript(Clone)/serverListInfo/ServerItemInfoScript(Clone)#2/buttonSend",
             "show");
-        string[] shows = shown.Split("UIRoot\n");
+        string[] shows = shown.Split("UI Root\n");
         Assert.Contains("tableNew/ServerItemInfoScript(Clone)/labelServerName  label \"Stand-in 1\"", shows[1]);
         Assert.Contains("serverListInfo/ServerItemInfoScript(Clone)#2/labelServerState  label \"良好\"", shows[1]);
         Assert.Contains(Game.CREATE + "labelName", shows[2]);
