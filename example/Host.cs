@@ -12,11 +12,13 @@ public static class Host
     public const int FRAMES_PER_COMMAND = 20;
     public const int FRAME_MILLISECONDS = 50;
 
-    public static void Start(string address)
+    // address: the game server's host:port; resourceHost: where the version file is read (default: the data folder)
+    public static void Start(string address, string resourceHost = null)
     {
         string[] hostPort = address.Split(':');
         URLSelector.instance.LoginServerIp = hostPort[0];
         URLSelector.instance.LoginServerPort = int.Parse(hostPort[1]);
+        URLSelector.instance.ResourceServerHost = resourceHost ?? "file://" + EngineLoop.DataPath + "/";
         PlayerPrefs.SetString("SAVE_URL_KEY", address);
 
         // the first level plays the intro movie and loads the level "Sync", whose objects follow

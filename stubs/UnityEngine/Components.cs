@@ -174,6 +174,11 @@ namespace UnityEngine
             get { return data; }
         }
 
+        public string text
+        {
+            get { return data == null ? null : System.Text.Encoding.UTF8.GetString(data); }
+        }
+
         public AssetBundle assetBundle
         {
             get { return data == null ? null : new AssetBundle(); }

@@ -99,6 +99,14 @@ namespace UnityEngine
             EngineLoop.QuitRequested = true;
         }
 
+        // the page the player was sent to (no browser here)
+        public static string openedURL;
+
+        public static void OpenURL(string url)
+        {
+            openedURL = url;
+        }
+
         // The level's own objects are not made here; at the end of the frame the old scene's
         // root objects go, but for those marked DontDestroyOnLoad.
         public static void LoadLevel(string name)
@@ -116,6 +124,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             levelName = "";
+            openedURL = null;
             targetFrameRate = -1;
             runInBackground = false;
             EngineLoop.QuitRequested = false;
