@@ -14,7 +14,7 @@ public class GameInfo
     public int LoginType = 1;
     public int LoginRequestType = 0;
     public byte LoginRequsetTypeNew = 0;
-    public int PayType = 0;
+    public int PayType = 1;
     public bool IsAgreement = false;
     public bool UserCenter = false;
     public bool UseSdkExitUI = false;
