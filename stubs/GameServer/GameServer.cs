@@ -24,7 +24,7 @@ public class GameServer
     {
         "4 ServerRequest 0 -> ServerListResponse", "4 ServerRequest -> LoginResponse",
         "5 LoginRequest 254 -> AccountResponse", "5 LoginRequest -> AccountResponse ServerResponse",
-        "6 EnterGameRequest 1 -> OpenWorldMapResponse", "6 EnterGameRequest -> EnterGameResponse GeneralListResponse CDTimeListResponse MorrowAwardListResponse SystemAnnouncesResponse",
+        "6 EnterGameRequest 1 -> OpenWorldMapResponse", "6 EnterGameRequest -> EnterGameResponse GeneralListResponse CDTimeListResponse MorrowAwardListResponse SystemAnnouncesResponse UpdatePLayerAttributeListResponse",
         "12 PlayerBagRequest -> PlayerBagResponse", "13 EquipmentIntensifyRequest -> EquipmentIntensifyResponse",
         "14 PlayerKnowledgeRequest -> PlayerKnowledgeResponse", "15 PlayerKnowledgeUpgradeRequest -> PlayerKnowledgeUpgradeResponse",
         "21 PlayerFightRequest -> PlayerFightResponse", "23 PlayerFightRerunRequest -> PlayerFightResponse",
@@ -35,7 +35,7 @@ public class GameServer
         "32 DungeonRequest 0 -> DungeonMapResponse", "32 DungeonRequest -> DungeonModelResponse",
         "33 GVE_FightCreateRequest -> Player_GVE_InfoListResponse", "34 CollectRequest -> CollectResponse",
         "35 PlayerTrainRequest 0 -> PlayerTrainListResponse", "35 PlayerTrainRequest -> PlayerTrainResponse",
-        "36 ConscriptRequest -> ConscriptResponse", "37 FoodRequest -> UpdatePLayerAttributeListResponse FoodResponse",
+        "36 ConscriptRequest -> ConscriptResponse", "37 FoodRequest -> FoodResponse",
         "38 QuestRequest 0 -> QuestListResponse", "38 QuestRequest -> QuestResponse",
         "40 RankingRequest 4 -> HeroRankingResponse", "40 RankingRequest -> RankingResponse UpdatePLayerAttributeListResponse",
         "41 EquipmentSynthesizeRequest -> ItemSynthesizeMaterialResponse",
