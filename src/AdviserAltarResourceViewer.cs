@@ -154,7 +154,7 @@ public class AdviserAltarResourceViewer : SceneViewer, IUpdater, ICDUpdater, Pla
 				{
 					response.MiningList[i] = mr;
 					
-					SetCdTime(mr.Id + 150, mrO.Remain, 0);
+					SetCdTime(mr.Id + 150, mr.Remain, 0);
 				}
 			}
 		}
