@@ -1,4 +1,5 @@
-// Stands in for the game's server: fills each answer from the request, what clients sent before, sample.json, then defaults.
+// Stands in for the game's server: fills each answer from the request, what clients sent before, sample.json ("Class",
+// or "Class value" for a request of that Type), then defaults.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -56,7 +57,7 @@ public class ResponseBuilder
     {
         TBase message = (TBase)Activator.CreateInstance(type);
         JsonElement classSample;
-        bool hasClassSample = sample.TryGetProperty(type.Name, out classSample);
+        bool hasClassSample = sample.TryGetProperty(type.Name + " " + Selector(request), out classSample) || sample.TryGetProperty(type.Name, out classSample);
         FieldInfo isset = type.GetField("__isset");
         foreach (PropertyInfo p in Fields(type))
         {
@@ -102,6 +103,19 @@ public class ResponseBuilder
             }
         }
         return message;
+    }
+
+    // the request's Type (or ReqType), by which sample.json may give "Class value" apart from "Class"
+    private static object Selector(TBase request)
+    {
+        foreach (string name in new string[] { "Type", "ReqType" })
+        {
+            if (request != null && request.GetType().GetProperty(name) != null)
+            {
+                return request.GetType().GetProperty(name).GetValue(request);
+            }
+        }
+        return null;
     }
 
     private static List<string> Names(Type type, string field)

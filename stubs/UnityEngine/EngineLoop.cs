@@ -642,7 +642,7 @@ namespace UnityEngine
                     {
                         f.SetValue(to, Remap(value, map));
                     }
-                    else if (value is Array)
+                    else if (value is Array && ((Array)value).Rank == 1)
                     {
                         Array array = (Array)((Array)value).Clone();
                         for (int i = 0; i < array.Length; i++)
