@@ -151,13 +151,13 @@ public class NavigationTests
     }
 
     [Fact]
-    public void J12_TheRechargeButtonTellsThatPayingIsNotOpen()
+    public void J12_TheRechargeButtonOpensThePayScreen()
     {
         using (Session game = InMainCity())
         {
             string shown = game.Run("click " + game.Button(90002), "show");
-            Assert.Contains(NOTICE + "labelContent  label \"充值功能暂未开放\"", shown);
-            Assert.DoesNotContain("PayViewer", shown);
+            Assert.Contains(NOTICE + "labelContent  label \"\"", shown);
+            Assert.Contains("UIRoot/PayViewer(Clone)/labelMethod", shown);
         }
     }
 
