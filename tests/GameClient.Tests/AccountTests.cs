@@ -4,8 +4,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// J2, J7, J8, J9: intro movie, e-mail binding, the SDK's account calls, the exit dialog (J3, the update prompt, has no
-// trigger here: no version check says the app is old).
+// J2, J3, J7, J8, J9: intro movie, update prompt, e-mail binding, the SDK's account calls, the exit dialog.
 // The back key and the SDK's callbacks come from the phone: the test's own call delivers them (UnitySendMessage to
 // the Manager), so those jobs run the host in this process; the engine's statics allow one game at a time.
 [CollectionDefinition("one game in this process", DisableParallelization = true)]
@@ -20,7 +19,7 @@ public class AccountTests
         private readonly int sdkType = GameInfo.instance.SdkType;
 
         // sdk: a channel's build, where the phone's SDK signs in, out and exits
-        public Phone(bool sdk)
+        public Phone(bool sdk, string resourceHost = null)
         {
             if (sdk)
             {
@@ -35,7 +34,7 @@ public class AccountTests
             GameCache.IsInGame = false;
             GameCache.MorrowAward = null;
             EngineLoop.PrefsFile = prefs;
-            Host.Start("127.0.0.1:" + GameServer.Listen(0));
+            Host.Start("127.0.0.1:" + GameServer.Listen(0), resourceHost);
         }
 
         // what the commands printed
@@ -74,6 +73,43 @@ public class AccountTests
     }
 
     private const string SDK = Game.LOGIN + "FastGameScript(Clone)/";
+    private const string UPDATE = "UI Root/UpadateGame/UpadateGameScript(Clone)/";
+
+    // a resource server (a folder) whose version file offers version 1.0.1
+    private static string NewerVersion(bool isMust)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "res-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "checktest.txt"), "{\"version\":\"1.0.1\",\"isMust\":" + (isMust ? "true" : "false") + ",\"importTip\":\"新武将上线\",\"otherTip\":\"\"}");
+        return "file://" + folder + "/";
+    }
+
+    [Fact]
+    public void J3_ANewerVersionOffersTheUpdateOrLater()
+    {
+        using (Phone phone = new Phone(false, NewerVersion(false)))
+        {
+            string shown = phone.Play("show", "click " + UPDATE + "mBtnCancle", "show");
+            string[] shows = shown.Split("UI Root\n");
+            Assert.Contains(UPDATE + "mlblTitle  label \"更新至1.0.1\"", shows[1]);
+            Assert.Contains(UPDATE + "mBtnCancle/label  label \"下一次\"", shows[1]);
+            Assert.DoesNotContain("UpadateGame", shows[2]);
+            Assert.Contains(SDK + "buttonStart", shows[2]);
+        }
+    }
+
+    [Fact]
+    public void J3_AMustUpdateStopsTheLoginAndOffersUpdateOrQuit()
+    {
+        using (Phone phone = new Phone(false, NewerVersion(true)))
+        {
+            string shown = phone.Play("click " + SDK + "buttonStart", "show", "click " + UPDATE + "mBtnUpdate");
+            Assert.Contains(UPDATE + "mBtnCancle/label  label \"退出\"", shown);
+            Assert.DoesNotContain("ServerScript", shown);
+            Assert.Equal(com.think.url.URLSelector.instance.MUpdateApkUrl, Application.openedURL);
+        }
+    }
+
     private const string EMAIL = "UI Root/ActiveEMailViewer(Clone)/";
     private const string EXIT = "UI Root/ExitViewScript(Clone)/";
 
