@@ -4,13 +4,13 @@ using Xunit;
 // J39 recharge, J40 grain market, J41 adviser altar, J42 mines, J43 dice game.
 public class EconomyTests
 {
-    private const string PAY = "UIRoot/PayViewer(Clone)/";
-    private const string GRAIN = "UIRoot/GarinViewScript(Clone)/";
-    private const string ALTAR = "UIRoot/AdviserAltarViewer(Clone)/";
-    private const string MINES = "UIRoot/AdviserAltarResourceViewer(Clone)/";
-    private const string MINE = "UIRoot/MineDetailViewer(Clone)/";
-    private const string DICE = "UIRoot/TouZiViewScript(Clone)/";
-    private const string NOTICE = "UIRoot/NoticeSceneView/";
+    private const string PAY = "UI Root/PayViewer(Clone)/";
+    private const string GRAIN = "UI Root/GarinViewScript(Clone)/";
+    private const string ALTAR = "UI Root/AdviserAltarViewer(Clone)/";
+    private const string MINES = "UI Root/AdviserAltarResourceViewer(Clone)/";
+    private const string MINE = "UI Root/MineDetailViewer(Clone)/";
+    private const string DICE = "UI Root/TouZiViewScript(Clone)/";
+    private const string NOTICE = "UI Root/NoticeSceneView/";
 
     // from the start into the main city, then the function's button, then the commands; the shows' outputs
     private static string[] Play(int functionId, params string[] commands)
@@ -18,7 +18,7 @@ public class EconomyTests
         List<string> all = new List<string>(Game.ToMainCity("孙尚香"));
         all.Add(Game.FunctionButton(functionId));
         all.AddRange(commands);
-        return Game.Play(all.ToArray()).Split("UIRoot\n");
+        return Game.Play(all.ToArray()).Split("UI Root\n");
     }
 
     [Fact]
@@ -126,7 +126,7 @@ public class EconomyTests
         Assert.DoesNotContain("MineDetailViewer", shows[2]);
         Assert.Contains(MINES + "fightLog/gridFightLog/ResourceFightLogItem/labelLog  label \"您 占领曹操矿点   [00ff00]成功，您 获得了矿点[-]。\"", shows[2]);
         Assert.Contains(MINES + "fightLog/gridFightLog/ResourceFightLogItem(Clone)/labelLog  label \"孙权占领", shows[2]);
-        Assert.Contains("UIRoot/FightView(Clone)", shows[3]);
+        Assert.Contains("UI Root/FightView(Clone)", shows[3]);
     }
 
     [Fact]

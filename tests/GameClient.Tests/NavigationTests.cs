@@ -157,7 +157,7 @@ public class NavigationTests
         {
             string shown = game.Run("click " + game.Button(90002), "show");
             Assert.Contains(NOTICE + "labelContent  label \"\"", shown);
-            Assert.Contains("UIRoot/PayViewer(Clone)/labelMethod", shown);
+            Assert.Contains("UI Root/PayViewer(Clone)/labelMethod", shown);
         }
     }
 
