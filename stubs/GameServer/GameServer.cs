@@ -16,7 +16,7 @@ public class GameServer
      * "code RequestClass [type] -> ResponseType members": what answers each request that RequestFactory sends.
      * A row with a type is taken when the request's Type (or ReqType) has that value; otherwise the row without one.
      * No answer (no ResponseParser case): 9 ExitGame, 20 MapArea, 25 RecruitGeneralList, 39 FarmlandOre, 47 Alipay,
-     * 54 Buy, 57 DataCollection, 58 ExceptionCollection, 64 ToShowOff, 71 Question, 77 PlayerBelle, 85 ActivationCodes;
+     * 57 DataCollection, 58 ExceptionCollection, 64 ToShowOff, 71 Question, 77 PlayerBelle, 85 ActivationCodes;
      * 56 ServiceProblem type 0 (the client lists a submitted question itself).
      * 104 NationFight is answered with the fight; the map it would also bring (NationMapResponse) has no response code.
      */
@@ -44,8 +44,9 @@ public class GameServer
         "43 PlayerOrdnanceRequest -> OrdnanceBusinessmanResponse", "44 PlayerOrdnanceBagRequest -> PlayerOrdnanceBagResponse",
         "45 ActivityRequest -> ActiveteListResponse", "46 BossFightRequest -> BossFightMenuResponse",
         "48 OprationRequest -> OprationNotifyResponse", "49 ShortMsgRequest -> ShortMsgListResponse",
-        "50 WordMapRequest -> MapItemsListResponse", "51 HaremRequest -> HaremListResponse",
-        "52 AwardMenuRequest -> AwardMenuListResponse", "53 CureWaterReqeust -> CureWaterResponse",
+        "50 WordMapRequest -> MapItemsListResponse", "50 WordMapRequest 2 -> PlayerMapItemsResponse",
+        "51 HaremRequest -> HaremListResponse",
+        "52 AwardMenuRequest -> AwardMenuListResponse", "53 CureWaterReqeust -> CureWaterResponse", "54 BuyRequest -> UpdatePlayerAttributeResponse",
         "55 UniqueSkillRequest -> UniqueSkillListResponse", "56 ServiceProblemRequest 1 -> ServiceProblemListResponse",
         "59 StoreRequest -> StoreListResponse", "60 QianDaoRequest -> QianDaoResponse",
         "61 PersonsDungeonRequest -> PersonsDungeonListResponse",
@@ -56,6 +57,7 @@ public class GameServer
         "61 PersonsDungeonRequest 7 -> PersonsDungeonPlayersResponse", "61 PersonsDungeonRequest 8 -> PlayerFightResponse",
         "61 PersonsDungeonRequest 9 -> ", "62 PlayerStrategyRequest -> PlayerStrategyListResponse",
         "63 ChatRequest -> ChatResponse", "65 WorldCollectRequest -> WorldCollectListResponse",
+        "65 WorldCollectRequest 2 -> WorldMapInfluenceResponse",
         "66 PlayerTreasuryRequest -> PlayerTreasuryResponse", "67 ThroughDungeonRequest -> ThroughDungeonGeneralListResponse",
         "68 YeePayRequest -> YeePayResponse", "70 PlayerRecruitGeneralRequest -> PlayerRecruitGeneralResponse",
         "72 QueryPlayerDetailRequest -> QueryPlayerDetailResponse", "73 FriendsRequest -> MyFriendsResponse",
@@ -228,7 +230,7 @@ public class GameServer
     {
         string key = type + " " + request.GetType().Name;
         object selector = null;
-        foreach (string name in new string[] { "Type", "ReqType" })
+        foreach (string name in new string[] { "Type", "ReqType", "CollectType" })
         {
             if (selector == null && request.GetType().GetProperty(name) != null)
             {
