@@ -89,6 +89,7 @@ public class GameServer
     private static int connections;
     // the open connections of each port, for Drop
     private static readonly Dictionary<int, List<TcpClient>> open = new Dictionary<int, List<TcpClient>>();
+    private static readonly Dictionary<int, ResponseBuilder> builders = new Dictionary<int, ResponseBuilder>();
 
     public static void Main(string[] args)
     {
@@ -120,6 +121,7 @@ public class GameServer
         lock (open)
         {
             open[listening] = new List<TcpClient>();
+            builders[listening] = builder;
         }
         Thread accept = new Thread(delegate()
         {
@@ -154,6 +156,26 @@ public class GameServer
         }
     }
 
+    // Sends a message the server sends unasked (a push: a country's new notice...), from the sample, to the clients on that port.
+    public static void Push(int port, string responseType)
+    {
+        byte code = (byte)(ResponseType)Enum.Parse(typeof(ResponseType), responseType);
+        byte[] frame = FrameCodec.Encode(code, builders[port].Build(ProtocolManager.instance.GetResponseClass(code), null));
+        lock (open)
+        {
+            foreach (TcpClient client in open[port])
+            {
+                lock (client)
+                {
+                    if (client.Connected)
+                    {
+                        client.GetStream().Write(frame, 0, frame.Length);
+                    }
+                }
+            }
+        }
+    }
+
     private static void Serve(TcpClient client, int id, ResponseBuilder builder)
     {
         Log(id + " connected");
@@ -182,7 +204,10 @@ public class GameServer
                         byte code = (byte)(ResponseType)Enum.Parse(typeof(ResponseType), name);
                         Type responseClass = ProtocolManager.instance.GetResponseClass(code);
                         byte[] frame = FrameCodec.Encode(code, builder.Build(responseClass, request));
-                        stream.Write(frame, 0, frame.Length);
+                        lock (client)
+                        {
+                            stream.Write(frame, 0, frame.Length);
+                        }
                         Log(id + " -> " + code + " " + responseClass.Name);
                     }
                     builder.Remember(request);

@@ -185,6 +185,15 @@ namespace UnityEngine
                 }
                 return array;
             }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(type);
+                foreach (JsonElement item in value.EnumerateArray())
+                {
+                    list.Add(Convert(item, type.GetGenericArguments()[0], root));
+                }
+                return list;
+            }
             if (typeof(Object).IsAssignableFrom(type))
             {
                 return Reference(root, value.GetString(), type);
