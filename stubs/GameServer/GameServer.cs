@@ -14,10 +14,12 @@ public class GameServer
 {
     /*
      * "code RequestClass [type] -> ResponseType members": what answers each request that RequestFactory sends.
-     * A row with a type is taken when the request's Type (or ReqType) has that value; otherwise the row without one.
+     * A row with a type is taken when the request's Type (or ReqType, IsRecruit) has that value; otherwise the row without one.
      * No answer (no ResponseParser case): 9 ExitGame, 20 MapArea, 25 RecruitGeneralList, 39 FarmlandOre, 47 Alipay,
      * 54 Buy, 57 DataCollection, 58 ExceptionCollection, 64 ToShowOff, 71 Question, 77 PlayerBelle, 85 ActivationCodes;
      * 56 ServiceProblem type 0 (the client lists a submitted question itself).
+     * 26 RecruitGeneral with IsRecruit False (a dismissal) asks how to smelt the general's weapon (PublicResponse opens
+     * GeneralFireViewer); the choice (101 Public, sent only from there) dismisses him.
      * 104 NationFight is answered with the fight; the map it would also bring (NationMapResponse) has no response code.
      */
     private static readonly string[] PAIRS =
@@ -29,6 +31,7 @@ public class GameServer
         "14 PlayerKnowledgeRequest -> PlayerKnowledgeResponse", "15 PlayerKnowledgeUpgradeRequest -> PlayerKnowledgeUpgradeResponse",
         "21 PlayerFightRequest -> PlayerFightResponse", "23 PlayerFightRerunRequest -> PlayerFightResponse",
         "24 PlayerCityRequest -> PlayerCityResponse", "26 RecruitGeneralRequest -> RecruitGeneralResponse",
+        "26 RecruitGeneralRequest False -> PublicResponse",
         "27 ConfirmmationRequest -> ConfirmmationResponse", "28 CDTimeRequest -> CDTimeResponse",
         "29 PlayerEmbattleRequest -> EmbattleListResponse", "30 PlayerWashPointRequest -> PlayerWashPointResponse",
         "31 LegionFightRequest -> LegionFightResponse",
@@ -74,7 +77,7 @@ public class GameServer
         "98 SpecialEquipmentRequest 3 -> PlayerDebrisBagResponse", "98 SpecialEquipmentRequest 4 -> PlayerDebrisBagResponse",
         "98 SpecialEquipmentRequest 5 -> PlayerDebrisBagResponse", "98 SpecialEquipmentRequest -> SpecialEquipmentPanelResponse", "99 SyceeStoreRequest -> PrivateListStoreResponse",
         "100 DoorsRequest -> DoorsMapResponse", "100 DoorsRequest 1 -> DoorsMonsterResponse",
-        "100 DoorsRequest 2 -> DoorsSweepResponse PlayerFightResponse", "101 PublicRequest -> PublicResponse",
+        "100 DoorsRequest 2 -> DoorsSweepResponse PlayerFightResponse", "101 PublicRequest -> RecruitGeneralResponse",
         "103 MiningRequest 0 -> MiningMainResponse", "103 MiningRequest 3 -> MiningLogsResponse", "103 MiningRequest -> MiningResponse",
         "104 LivingStoneRequest 0 -> PlayerLivingStoneBagResponse", "104 LivingStoneRequest 1 -> LivingStoneShopResponse",
         "104 LivingStoneRequest 2 -> LivingStoneShopResponse",
@@ -228,7 +231,7 @@ public class GameServer
     {
         string key = type + " " + request.GetType().Name;
         object selector = null;
-        foreach (string name in new string[] { "Type", "ReqType" })
+        foreach (string name in new string[] { "Type", "ReqType", "IsRecruit" })
         {
             if (selector == null && request.GetType().GetProperty(name) != null)
             {
