@@ -30,6 +30,8 @@ public class GameServer
         "21 PlayerFightRequest -> PlayerFightResponse", "23 PlayerFightRerunRequest -> PlayerFightResponse",
         "24 PlayerCityRequest -> PlayerCityResponse", "26 RecruitGeneralRequest -> RecruitGeneralResponse",
         "27 ConfirmmationRequest -> ConfirmmationResponse", "28 CDTimeRequest -> CDTimeResponse",
+        "29 PlayerEmbattleRequest 1 -> EmbattleListResponse UpdateGeneralAttributeResponse",
+        "29 PlayerEmbattleRequest 3 -> EmbattleListResponse UpdateGeneralAttributeResponse",
         "29 PlayerEmbattleRequest -> EmbattleListResponse", "30 PlayerWashPointRequest -> PlayerWashPointResponse",
         "31 LegionFightRequest -> LegionFightResponse",
         "32 DungeonRequest 0 -> DungeonMapResponse", "32 DungeonRequest -> DungeonModelResponse",

@@ -13,7 +13,7 @@ public class ResponseBuilder
     private static readonly string[] ALIASES =
     {
         "PlayerInfoResponse.Name NickName", "PlayerInfoResponse.UserName NickName", "PlayerInfoResponse.Icon HeadIcon", "PlayerFightResponse.AttackerName NickName",
-        "AccountResponse.RespType ReqType", "EquipmentWashResponse.ResType ReqType",
+        "AccountResponse.RespType ReqType", "UpdateGeneralAttributeResponse.Attribute_value Site", "EquipmentWashResponse.ResType ReqType",
         "PersonsDungeonUpdateNumberResponse.Dungeon_instance_id Instance_id", "PersonsDungeonDeleteResponse.Dungeon_instance_id Instance_id"
     };
 
