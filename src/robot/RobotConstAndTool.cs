@@ -237,15 +237,7 @@ namespace robot
 
         public bool IsChanceByProbability(int probabilityData)
         {
-            int num = 0;
-            for (int i = 0; i < 100; i++)
-            {                
-                if (Utils.GetRand(0, 1000) < probabilityData * 10)
-                {
-                    num++;
-                }
-            }
-            return num > probabilityData;
+            return Utils.GetRand(0, 99) < probabilityData;
         }
 
         private void LoadGeneralEvent()
