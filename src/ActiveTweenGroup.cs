@@ -8,6 +8,12 @@ public class ActiveTweenGroup : MonoBehaviour
     // 动画结束时收到通知的物体
     public GameObject eventReceiver;
 
+    // 启用时播放（PointListScript 打开地图时启用）
+    void Start()
+    {
+        OnStart();
+    }
+
     public void OnStart()
     {
         UITweener[] tweeners = GetComponentsInChildren<UITweener>();

@@ -39,7 +39,26 @@ public class DungeonMapViewScript : SceneViewer
 
     public DungeonGeneralListResponse GeneralListResponse { get; set; }
 
-    public AwardBoxListRensponse RewardResponse { get; set; }
+    /// <summary>
+    /// 领取地图宝箱：打开宝箱界面（RewardViewer），领完后它回调 EndBox。
+    /// </summary>
+    public AwardBoxListRensponse RewardResponse
+    {
+        set
+        {
+            RewardViewer viewer = SceneManager.Instance.loadScene<RewardViewer>(SceneID.RewardView);
+            if (viewer != null)
+            {
+                viewer.EventReceiver = gameObject;
+                viewer.AwardLis = value.AwardBoxList;
+            }
+        }
+    }
+
+    private void EndBox()
+    {
+        pointList.DelReward();
+    }
 
     /// <summary>
     /// 关卡武将已被击败：重新取地图的关卡状态。

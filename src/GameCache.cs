@@ -64,7 +64,7 @@ public class GameCache
     public static int dungeonMapID;
     public static DungeonMapResponse dungeonMapResponse;
     public static BossDungeonRequest saveDugeon;
-    public static bool IsNewDungeon;
+    public static bool IsNewDungeon = true;
     public static bool IsLockFightResult;
     public static PlayerFightResponse fightResp;
     public static int bloodBattleFightLogId;

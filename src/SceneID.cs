@@ -22,6 +22,7 @@ public class SceneID
     public const int PayViewer = 60080;
     public const int ExitView = 60103;
     public const int NewDungeon = 60220;
+    public const int RewardView = 61310;
     public const int SCENE_60501 = 60501;
     public const int AdviserAltarResourceView = 60636;
     public const int SoulStonePackageView = 60638;

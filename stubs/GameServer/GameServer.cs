@@ -18,6 +18,7 @@ public class GameServer
      * No answer (no ResponseParser case): 9 ExitGame, 20 MapArea, 25 RecruitGeneralList, 39 FarmlandOre, 47 Alipay,
      * 54 Buy, 57 DataCollection, 58 ExceptionCollection, 64 ToShowOff, 71 Question, 77 PlayerBelle, 85 ActivationCodes;
      * 56 ServiceProblem type 0 (the client lists a submitted question itself).
+     * A row "type award" is taken when the request also names an Award_id (a box's reward taken, not the box opened).
      * 104 NationFight is answered with the fight; the map it would also bring (NationMapResponse) has no response code.
      */
     private static readonly string[] PAIRS =
@@ -33,6 +34,7 @@ public class GameServer
         "29 PlayerEmbattleRequest -> EmbattleListResponse", "30 PlayerWashPointRequest -> PlayerWashPointResponse",
         "31 LegionFightRequest -> LegionFightResponse",
         "32 DungeonRequest 0 -> DungeonMapResponse", "32 DungeonRequest -> DungeonModelResponse",
+        "32 DungeonRequest 6 -> AwardBoxListRensponse", "32 DungeonRequest 6 award -> UIHintListResponse",
         "33 GVE_FightCreateRequest -> Player_GVE_InfoListResponse", "34 CollectRequest -> CollectResponse",
         "35 PlayerTrainRequest 0 -> PlayerTrainListResponse", "35 PlayerTrainRequest -> PlayerTrainResponse",
         "36 ConscriptRequest -> ConscriptResponse", "37 FoodRequest -> FoodResponse",
@@ -236,19 +238,30 @@ public class GameServer
             }
         }
         string[] answers = new string[0];
+        string[] typed = null;
         foreach (string row in PAIRS)
         {
             string head = row.Substring(0, row.IndexOf(" -> "));
-            if (selector != null && head == key + " " + selector)
+            if (selector != null && head == key + " " + selector + " award" && Awarded(request))
             {
                 return Answers(row);
+            }
+            if (selector != null && head == key + " " + selector && typed == null)
+            {
+                typed = Answers(row);
             }
             if (head == key)
             {
                 answers = Answers(row);
             }
         }
-        return answers;
+        return typed != null ? typed : answers;
+    }
+
+    private static bool Awarded(TBase request)
+    {
+        System.Reflection.PropertyInfo award = request.GetType().GetProperty("Award_id");
+        return award != null && (int)award.GetValue(request) != 0;
     }
 
     private static string[] Answers(string row)

@@ -11,6 +11,7 @@ namespace com.think.data.cache.player
     {
         private PlayerManager()
         {
+            ConquerCurrentMapId = 1;
             resetConquerAnimationState();
         }
 
