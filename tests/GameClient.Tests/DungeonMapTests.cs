@@ -27,8 +27,8 @@ public class DungeonMapTests
         commands.Add("wait 1");
         commands.Add("show");
         string[] shows = Game.Play(commands.ToArray()).Split("UI Root\n");
-        Assert.Contains(MAP + "labelMapName0  label \"兖\"", shows[1]);
-        Assert.Contains(MAP + "labelMapName1  label \"州\"", shows[1]);
+        Assert.Contains(MAP + "labelMapName0  label \"司\"", shows[1]);
+        Assert.Contains(MAP + "labelMapName1  label \"隶\"", shows[1]);
         Assert.Contains(MAP + "grid/PointItemScript(Clone)  checkbox off", shows[1]);
         Assert.Contains(MAP + "grid/PointItemScript(Clone)#2  checkbox on", shows[1]);
         Assert.Contains(MAP + "grid/PointItemScript(Clone)#2/objFire", shows[1]);
