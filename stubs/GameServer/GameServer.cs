@@ -228,7 +228,7 @@ public class GameServer
     {
         string key = type + " " + request.GetType().Name;
         object selector = null;
-        foreach (string name in new string[] { "Type", "ReqType" })
+        foreach (string name in new string[] { "Type", "ReqType", "CollectType" })
         {
             if (selector == null && request.GetType().GetProperty(name) != null)
             {

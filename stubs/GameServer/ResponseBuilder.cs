@@ -105,10 +105,10 @@ public class ResponseBuilder
         return message;
     }
 
-    // the request's Type (or ReqType), by which sample.json may give "Class value" apart from "Class"
+    // the request's Type (or ReqType, CollectType), by which sample.json may give "Class value" apart from "Class"
     private static object Selector(TBase request)
     {
-        foreach (string name in new string[] { "Type", "ReqType" })
+        foreach (string name in new string[] { "Type", "ReqType", "CollectType" })
         {
             if (request != null && request.GetType().GetProperty(name) != null)
             {

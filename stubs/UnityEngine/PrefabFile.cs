@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: a prefab's saved form. A file PATH.prefab under the data folder holds, as JSON,
-// what the Unity editor would have saved: {"component": class (default: the file's name), "fields": {name: value},
+// what the Unity editor would have saved: {"component": class (default: the file's name), "fields": {name: value}
+// ("Class.name": a field of another component of that object),
 // "active": false, "add": [more component classes], "children": {name: {"component", "fields", "active", "add", "children"}}}. The prefab is built as a prefab stand-in for that
 // class, then the saved field values are set and the children added (or, for an existing child, filled in).
 // A field of GameObject or component type given as a string refers to another prefab by its Resources path, or,
@@ -79,7 +80,9 @@ namespace UnityEngine
                 Component target = type != null ? go.GetComponent(type) : MainComponent(go);
                 foreach (JsonProperty field in fields.EnumerateObject())
                 {
-                    Set(target, field.Name, field.Value, root);
+                    int dot = field.Name.IndexOf('.');
+                    Component owner = dot > 0 ? go.GetComponent(Resources.FindComponentType(field.Name.Substring(0, dot))) : target;
+                    Set(owner, field.Name.Substring(dot + 1), field.Value, root);
                 }
             }
         }

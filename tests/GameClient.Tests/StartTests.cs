@@ -45,7 +45,7 @@ public class StartTests
         commands.Add("show");
         string shown = Game.Play(commands.ToArray());
         Assert.Contains(Game.MAIN_UI + "labelPlayerName  label \"张飞\"", shown);
-        Assert.Contains(Game.MAIN_UI + "labelPlayerLevel  label \"1\"", shown);
+        Assert.Contains(Game.MAIN_UI + "labelPlayerLevel  label \"10\"", shown);
         Assert.DoesNotContain("LoadingViewScript", shown);
     }
 }

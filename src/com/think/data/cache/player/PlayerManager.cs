@@ -154,6 +154,7 @@ namespace com.think.data.cache.player
             SetProperty(Property.gold, response.Player.Gold);
             SetProperty(Property.clan, response.Player.Clan);
             SetProperty(Property.fight_capacity, response.Player.Fighting_capacity);
+            ConquerCurrentMapId = response.Player.Map_id;
         }
     }
 }
