@@ -44,7 +44,8 @@ public class CountryTests
     [Fact]
     public void J48_AConqueredRegionListsItsMaterialsAndSendingNeedsTokens()
     {
-        string[] shows = Game.Play(InCity("click " + MAP + "conquerMaps1", "click " + ITEM + "buttonSend", "show",
+        // the first click collects the region's produce, the second opens its materials
+        string[] shows = Game.Play(InCity("click " + MAP + "conquerMaps1", "click " + MAP + "conquerMaps1", "click " + ITEM + "buttonSend", "show",
             "click " + COLLECT + "buttonBuyToken", "click " + ITEM + "buttonSend", "show")).Split("UI Root\n");
         Assert.Contains(COLLECT + "labelTitle  label \"豫州特产\"", shows[1]);
         Assert.Contains(ITEM + "labelName  label \"Iron ore\"", shows[1]);
