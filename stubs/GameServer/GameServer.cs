@@ -24,7 +24,8 @@ public class GameServer
     {
         "4 ServerRequest 0 -> ServerListResponse", "4 ServerRequest -> LoginResponse",
         "5 LoginRequest 254 -> AccountResponse", "5 LoginRequest -> AccountResponse ServerResponse",
-        "6 EnterGameRequest 1 -> OpenWorldMapResponse", "6 EnterGameRequest -> EnterGameResponse GeneralListResponse CDTimeListResponse MorrowAwardListResponse SystemAnnouncesResponse",
+        "6 EnterGameRequest 1 -> OpenWorldMapResponse", "6 EnterGameRequest -> EnterGameResponse GeneralListResponse CDTimeListResponse MorrowAwardListResponse SystemAnnouncesResponse"
+            + " UpdatePLayerAttributeListResponse QuestNotifyResponse ShortMsgListResponse",
         "12 PlayerBagRequest -> PlayerBagResponse", "13 EquipmentIntensifyRequest -> EquipmentIntensifyResponse",
         "14 PlayerKnowledgeRequest -> PlayerKnowledgeResponse", "15 PlayerKnowledgeUpgradeRequest -> PlayerKnowledgeUpgradeResponse",
         "21 PlayerFightRequest -> PlayerFightResponse", "23 PlayerFightRerunRequest -> PlayerFightResponse",
