@@ -36,6 +36,15 @@ public class GeneralRecruitViewScript : SceneViewer
         RequestFactory.SendPlayerRecruitGeneralRequest(type, generalId, UseType);
     }
 
+    /// <summary>
+    /// 点将5次：回应交给五次窗口（GameCache.isClickFive），窗口关闭时复位。
+    /// </summary>
+    private void OnClickFive()
+    {
+        GameCache.isClickFive = true;
+        fiveCountWin.ClickFive();
+    }
+
     public void OpenFiveCountWin(PlayerRecruitGeneralResponse response)
     {
         Utils.SetActive(fiveCountWin.gameObject, true);

@@ -1,8 +1,9 @@
 using System.Collections.Generic;
+using com.think.data.cache.general;
 using com.think.messages;
 
 /// <summary>
-/// 训练：每个训练位一个TrainItemView。
+/// 训练：每个训练位一个TrainItemView；有武将的训练位的冷却和武将显示在 trainCd、generalInfo。
 /// </summary>
 public class TrainView : SceneViewer
 {
@@ -12,6 +13,8 @@ public class TrainView : SceneViewer
     public static Dictionary<byte, int> GeneralIds = new Dictionary<byte, int>();
 
     public TrainItemView[] trainItems;
+    public TrainCdScript trainCd;
+    public TrainGeneralInfoViewScript generalInfo;
 
     private PlayerTrainListResponse responses;
 
@@ -25,6 +28,8 @@ public class TrainView : SceneViewer
             if (value.General_id != 0)
             {
                 GeneralIds[value.Site] = value.General_id;
+                trainCd.Response = value;
+                generalInfo.Response = GeneralManager.instance.GetGeneralById(value.General_id);
             }
             else
             {
@@ -38,12 +43,19 @@ public class TrainView : SceneViewer
     }
 
     /// <summary>
-    /// 训练位列表。
+    /// 训练位列表：每个训练位交给它的TrainItemView。
     /// </summary>
     public PlayerTrainListResponse Responses
     {
         get { return responses; }
-        set { responses = value; }
+        set
+        {
+            responses = value;
+            foreach (PlayerTrainResponse train in value.TrainList)
+            {
+                Response = train;
+            }
+        }
     }
 
     protected override void _OnStart()

@@ -34,7 +34,7 @@ public class GameServer
         "31 LegionFightRequest -> LegionFightResponse",
         "32 DungeonRequest 0 -> DungeonMapResponse", "32 DungeonRequest -> DungeonModelResponse",
         "33 GVE_FightCreateRequest -> Player_GVE_InfoListResponse", "34 CollectRequest -> CollectResponse",
-        "35 PlayerTrainRequest 0 -> PlayerTrainListResponse", "35 PlayerTrainRequest -> PlayerTrainResponse",
+        "35 PlayerTrainRequest 2 -> PlayerTrainResponse", "35 PlayerTrainRequest -> PlayerTrainListResponse",
         "36 ConscriptRequest -> ConscriptResponse", "37 FoodRequest -> FoodResponse",
         "38 QuestRequest 0 -> QuestListResponse", "38 QuestRequest -> QuestResponse",
         "40 RankingRequest 4 -> HeroRankingResponse", "40 RankingRequest -> RankingResponse UpdatePLayerAttributeListResponse",

@@ -18,9 +18,12 @@ namespace com.think.data.cache.general
         private List<IUpdater> updaters = new List<IUpdater>();
         private SixSecGeneralList sixSecGeneralList = new SixSecGeneralList();
 
+        /// <summary>
+        /// 全部武将的副本（RecruitListViewScript 从中删去已标记的）。
+        /// </summary>
         public List<GeneralResponse> GeneralList
         {
-            get { return generalList; }
+            get { return new List<GeneralResponse>(generalList); }
         }
 
         /// <summary>
