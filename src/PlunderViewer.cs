@@ -17,10 +17,4 @@ public class PlunderViewer : SceneViewer
         get { return response; }
         set { response = value; }
     }
-
-    protected override void _OnStart()
-    {
-        base._OnStart();
-        RequestFactory.sendPlayerTreasuryRequest(0, 0, 0);
-    }
 }

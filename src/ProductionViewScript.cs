@@ -20,10 +20,4 @@ public class ProductionViewScript : SceneViewer
             itemInfo.Bag = bag;
         }
     }
-
-    protected override void _OnStart()
-    {
-        base._OnStart();
-        RequestFactory.SendEquipmentWashRequest(0);
-    }
 }

@@ -12,10 +12,4 @@ public class QianDaoViewScript : SceneViewer
         get { return response; }
         set { response = value; }
     }
-
-    protected override void _OnStart()
-    {
-        base._OnStart();
-        RequestFactory.SendQianDaoRequest(0, 0);
-    }
 }

@@ -22,10 +22,4 @@ public class ShopView : SceneViewer
         get { return updateSingle; }
         set { updateSingle = value; }
     }
-
-    protected override void _OnStart()
-    {
-        base._OnStart();
-        RequestFactory.SendStoreRequest(0, 0, 0);
-    }
 }

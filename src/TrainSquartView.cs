@@ -12,10 +12,4 @@ public class TrainSquartView : SceneViewer
         get { return trainResponse; }
         set { trainResponse = value; }
     }
-
-    protected override void _OnStart()
-    {
-        base._OnStart();
-        RequestFactory.GetPlayerTrainRequest(9, 0, 0);
-    }
 }

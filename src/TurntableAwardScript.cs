@@ -12,10 +12,4 @@ public class TurntableAwardScript : SceneViewer
         get { return response; }
         set { response = value; }
     }
-
-    protected override void _OnStart()
-    {
-        base._OnStart();
-        RequestFactory.SendTurntableRequest(0);
-    }
 }

@@ -22,10 +22,4 @@ public class TurntableViewScript : SceneViewer
         get { return rankListResponse; }
         set { rankListResponse = value; }
     }
-
-    protected override void _OnStart()
-    {
-        base._OnStart();
-        RequestFactory.SendTurnplateRequest(0);
-    }
 }

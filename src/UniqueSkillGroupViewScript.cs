@@ -32,10 +32,4 @@ public class UniqueSkillGroupViewScript : SceneViewer
         get { return page; }
         set { page = value; }
     }
-
-    protected override void _OnStart()
-    {
-        base._OnStart();
-        RequestFactory.SendUniqueSkillRequest(0, 0);
-    }
 }

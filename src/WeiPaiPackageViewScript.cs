@@ -30,10 +30,4 @@ public class WeiPaiPackageViewScript : SceneViewer
     {
         delListResponse = response;
     }
-
-    protected override void _OnStart()
-    {
-        base._OnStart();
-        RequestFactory.SendPlayerOrdnanceBagRequest(2, 0);
-    }
 }

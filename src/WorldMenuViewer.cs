@@ -12,10 +12,4 @@ public class WorldMenuViewer : SceneViewer
         get { return response; }
         set { response = value; }
     }
-
-    protected override void _OnStart()
-    {
-        base._OnStart();
-        RequestFactory.SendExpeditionRequest(0, 0, null);
-    }
 }
