@@ -62,6 +62,18 @@ public class ItemTests
     }
 
     [Fact]
+    public void J34_AnUnsealedWeaponUpgradesUntilItsMaterialsRunShort()
+    {
+        string[] shows = Game.Play(Open(61038, "click " + WEAPON + "mBtnCastOrUpdate", "show", "click " + WEAPON + "mBtnCastOrUpdate", "show")).Split("UI Root\n");
+        Assert.Contains(WEAPON + "mBtnCastOrUpdate/labelButtonName  label \"强化\"", shows[1]);
+        Assert.Contains(WEAPON + "mLblMoney  label \"铜钱 : 500\"", shows[1]);
+        Assert.Contains(WEAPON + "mBtnCastOrUpdate/spriteBackground  sprite 10095", shows[1]);
+        Assert.Contains(WEAPON + "mLblMoney  label \"铜钱 : 800\"", shows[2]);
+        Assert.Contains(WEAPON + "material0/num  label \"4\"", shows[2]);
+        Assert.Contains(WEAPON + "mBtnCastOrUpdate/spriteBackground  sprite 10100", shows[2]);
+    }
+
+    [Fact]
     public void J34_TheMaterialBagListsFragmentsAndSellingClosesTheDetail()
     {
         string[] shows = Game.Play(Open(61038, "click " + EXCLUSIVE + "tab2", "click " + STUFF + "mGrid/StuffItem(Clone)#2", "show",
