@@ -68,7 +68,7 @@ public class CountryTests
     [Fact]
     public void J50_ACountryNoticeButtonOpensTheNoticesAndEntersTheCountry()
     {
-        using (Server server = new Server())
+        using (Game.Server server = new Game.Server())
         {
             server.Play(InCity());
             server.Push("ClanNoticeListResponse");
@@ -93,7 +93,7 @@ public class CountryTests
     [Fact]
     public void J50_InvitationsShowTheEntranceAndTheCountryListReplacesItWithTheDetail()
     {
-        using (Server server = new Server())
+        using (Game.Server server = new Game.Server())
         {
             server.Play(InCity());
             server.Push("ClanInviteListResponse");
@@ -104,44 +104,6 @@ public class CountryTests
             Assert.DoesNotContain("CountryDetail", invites);
             Assert.DoesNotContain("CountryEntranceView", list);
             Assert.Contains(COUNTRY + "CountryDetail(Clone)", list);
-        }
-    }
-
-    // the host in this process and its own stand-in server, which can push what a server sends unasked
-    private sealed class Server : IDisposable
-    {
-        private readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
-        private readonly int port = GameServer.Listen(0);
-
-        public Server()
-        {
-            EngineLoop.Reset();
-            GameCache.IsInGame = false;
-            AnnouncementViewer2.mResponse = null;
-            EngineLoop.PrefsFile = prefs;
-            Host.Start("127.0.0.1:" + port);
-        }
-
-        public string Play(params string[] commands)
-        {
-            StringWriter shown = new StringWriter();
-            foreach (string command in commands)
-            {
-                Host.Execute(command, shown);
-            }
-            return shown.ToString();
-        }
-
-        public void Push(string response)
-        {
-            GameServer.Push(port, response);
-            Host.Frames(Host.FRAMES_PER_COMMAND);
-        }
-
-        public void Dispose()
-        {
-            EngineLoop.Reset();
-            File.Delete(prefs);
         }
     }
 }

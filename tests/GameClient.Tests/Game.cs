@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text.Json;
+using UnityEngine;
 
 // Plays the game as a player does: the game-server stand-in on a free loopback port, and the host (example/) started
 // as its own process in a fresh folder (so PlayerPrefs start empty), fed the given commands; returns what it printed.
@@ -78,5 +79,44 @@ public static class Game
             "click " + CREATE + "buttonCreate",
             "wait 2"
         };
+    }
+
+    // the host in this process and its own stand-in server, which can push what a server sends unasked
+    // (tests that use it belong to the collection "one game in this process")
+    public sealed class Server : IDisposable
+    {
+        private readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
+        private readonly int port = GameServer.Listen(0);
+
+        public Server()
+        {
+            EngineLoop.Reset();
+            GameCache.IsInGame = false;
+            AnnouncementViewer2.mResponse = null;
+            EngineLoop.PrefsFile = prefs;
+            Host.Start("127.0.0.1:" + port);
+        }
+
+        public string Play(params string[] commands)
+        {
+            StringWriter shown = new StringWriter();
+            foreach (string command in commands)
+            {
+                Host.Execute(command, shown);
+            }
+            return shown.ToString();
+        }
+
+        public void Push(string response)
+        {
+            GameServer.Push(port, response);
+            Host.Frames(Host.FRAMES_PER_COMMAND);
+        }
+
+        public void Dispose()
+        {
+            EngineLoop.Reset();
+            File.Delete(prefs);
+        }
     }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J28 recruit (five at once, exchange-recruit) and J29 train generals, from the main city's buttons.
+// J28 recruit (five at once, exchange-recruit, first-pay preview) and J29 train generals, from the main city's buttons.
 public class RecruitTests
 {
     const string RECRUIT = "UI Root/GeneralRecruitViewScript(Clone)/";
@@ -66,5 +66,24 @@ public class RecruitTests
         Assert.Contains("UI Root/NoticeSceneView/labelContent  label \"该武将已达等级上限无法训练\"", shows[1]);
         Assert.Contains(SELECT + "generalListGroup", shows[1]);
         Assert.DoesNotContain(TRAIN + "trainItems0/cdGroup", shows[1]);
+    }
+}
+
+// J28's first-pay generals preview comes unasked from the server: the test's own call has the stand-in push it.
+[Collection("one game in this process")]
+public class FirstPayTests
+{
+    [Fact]
+    public void J28_TheFirstPayPreviewListsItsGeneralsAndShowsThePickedOne()
+    {
+        using (Game.Server server = new Game.Server())
+        {
+            server.Play(Game.ToMainCity("赵云"));
+            server.Push("FirstPayGeneralListResponse");
+            server.Play("click UI Root/GeneralListAttributeViewScript(Clone)/grid/GeneralListItem-0#2");
+            string shown = server.Play("show");
+            Assert.Contains("UI Root/GeneralListAttributeViewScript(Clone)/grid/GeneralListItem-0/labelName  label \"Lu Bu\"", shown);
+            Assert.Contains("UI Root/GeneralListAttributeViewScript(Clone)/labelName  label \"Diao Chan\"", shown);
+        }
     }
 }
