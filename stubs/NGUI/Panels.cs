@@ -3,18 +3,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UIGrid : MonoBehaviour
+// what UIGrid and UITable share: they lay out their children once started and whenever repositionNow is set
+public abstract class UILayout : MonoBehaviour
 {
-    public enum Arrangement
-    {
-        Horizontal,
-        Vertical
-    }
-
-    public Arrangement arrangement = Arrangement.Horizontal;
-    public int maxPerLine;
-    public float cellWidth = 200f;
-    public float cellHeight = 200f;
     public bool repositionNow;
     public bool sorted;
     public bool hideInactive = true;
@@ -44,6 +35,27 @@ public class UIGrid : MonoBehaviour
             return;
         }
         List<Transform> list = NGUITools.Children(transform, sorted, hideInactive);
+        Layout(list);
+    }
+
+    protected abstract void Layout(List<Transform> list);
+}
+
+public class UIGrid : UILayout
+{
+    public enum Arrangement
+    {
+        Horizontal,
+        Vertical
+    }
+
+    public Arrangement arrangement = Arrangement.Horizontal;
+    public int maxPerLine;
+    public float cellWidth = 200f;
+    public float cellHeight = 200f;
+
+    protected override void Layout(List<Transform> list)
+    {
         int x = 0;
         int y = 0;
         foreach (Transform t in list)
@@ -61,40 +73,14 @@ public class UIGrid : MonoBehaviour
     }
 }
 
-public class UITable : MonoBehaviour
+public class UITable : UILayout
 {
     public int columns;
     public Vector2 padding = Vector2.zero;
-    public bool repositionNow;
-    public bool sorted;
-    public bool hideInactive = true;
-
-    bool mStarted;
-
-    void Start()
-    {
-        mStarted = true;
-        Reposition();
-    }
-
-    void Update()
-    {
-        if (repositionNow)
-        {
-            repositionNow = false;
-            Reposition();
-        }
-    }
 
     // Rows go down, each as high as its tallest child; a child is as big as its widgets' scaled sizes.
-    public void Reposition()
+    protected override void Layout(List<Transform> list)
     {
-        if (!mStarted)
-        {
-            repositionNow = true;
-            return;
-        }
-        List<Transform> list = NGUITools.Children(transform, sorted, hideInactive);
         float x = 0f;
         float y = 0f;
         float rowHeight = 0f;

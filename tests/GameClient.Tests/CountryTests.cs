@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
 using Xunit;
 
 // J48 region intro and material collection, J50 country notices and the country screen (J49, the area cities, has no
