@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using com.think.data.cache;
+using com.think.data.cache.general;
 using com.think.data.cache.package;
 using com.think.data.resource.image;
 using com.think.data.resource.prefab;
@@ -15,6 +16,8 @@ public class NewPackageBagViewer : SceneViewer, IPackageUpdater
     public UIGrid grid;
     public GameObject objPrfabs;
     public UILabel labelPackageCell;//背包格子数量
+    public UIGrid gridGeneral;
+    public GameObject objGeneral;
 
     private Vector3 vPanel;
     private Vector4 vPanelClip;
@@ -31,6 +34,7 @@ public class NewPackageBagViewer : SceneViewer, IPackageUpdater
         {
             InitPackage();
         }
+        InitGenerals();
         if(PackageManager.instance.piPack == null)
         {
             RequestFactory.GetPackageOperation(1, 0, 0, 0);
@@ -243,6 +247,24 @@ public class NewPackageBagViewer : SceneViewer, IPackageUpdater
             item.BagIndex = (short)index;
             items.Add(item);
         }
+    }
+
+    /// <summary>
+    /// 实例化侠客列表
+    /// </summary>
+    private void InitGenerals()
+    {
+        foreach (GeneralResponse general in GeneralManager.instance.GeneralList)
+        {
+            var go = Utils.getInst(gridGeneral.gameObject, objGeneral);
+            if (go)
+            {
+                var item = go.GetComponent<NewGeneralListItem>();
+                item.MParnt = this.gameObject;
+                item.Response = general;
+            }
+        }
+        gridGeneral.Reposition();
     }
 
     /// <summary>
