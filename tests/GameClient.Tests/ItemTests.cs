@@ -48,6 +48,24 @@ public class ItemTests
     }
 
     [Fact]
+    public void J36_APickedGeneralEquipsTheSwordOfHisVocationThenAHerbIsUsedAndSold()
+    {
+        string detail = "click UI Root/ItemDetailViewScript(Clone)/";
+        string[] shows = Game.Play(Open(60007, "click UI Root/NewPackageViewer(Clone)/buttonBag",
+            "click " + BAG + "gridGeneral/NewGeneralListItem(Clone)", "click " + BAG + "grid/NewPackageItem_Bag(Clone)", detail + "buttonEquip", "show",
+            "click " + BAG + "gridGeneral/NewGeneralListItem(Clone)#2", "click " + BAG + "grid/NewPackageItem_Bag(Clone)", detail + "buttonEquip", "show",
+            "click " + BAG + "grid/NewPackageItem_Bag(Clone)#5", detail + "buttonUse", "show",
+            "click " + BAG + "grid/NewPackageItem_Bag(Clone)#5", detail + "buttonSell", "show")).Split("UI Root\n");
+        Assert.Contains("UI Root/NoticeSceneView/labelContent  label \"职业不符,请选择合适武器\"", shows[1]);
+        Assert.Contains(BAG + "grid/NewPackageItem_Bag(Clone)/icon  sprite 2001", shows[1]);
+        Assert.Contains(BAG + "gridGeneral/NewGeneralListItem(Clone)#2/labelName  label \"Zhang Fei\"", shows[2]);
+        Assert.DoesNotContain("sprite 2001", shows[2]);
+        Assert.Contains(BAG + "grid/NewPackageItem_Bag(Clone)#5/num  label \"4\"", shows[3]);
+        Assert.Contains(BAG + "labelPackageCell  label \"0/40\"", shows[4]);
+        Assert.DoesNotContain("ItemDetailViewScript", shows[4]);
+    }
+
+    [Fact]
     public void J34_TheExclusiveWeaponOpensOnItsFirstTabReadyToUnseal()
     {
         string shown = Game.Play(Open(61038, "show"));
