@@ -134,14 +134,16 @@ public class ItemTests
     [Fact]
     public void J33_TheSoulStoneShopListsStonesWithTheirCostAndDetail()
     {
-        string[] shows = Game.Play(Open(60638, "click UI Root/SoulStonePackageViewScript(Clone)/buttonShop", "show",
-            "click " + STONES + "ExchangeItemPanle/item1", "show")).Split("UI Root\n");
+        string[] shows = Game.Play(Open(60638, "click UI Root/SoulStonePackageViewScript(Clone)/buttonShop", "click " + STONES + "ExchangeItemPanle/item2/buttonBuy", "show",
+            "click " + STONES + "ExchangeItemPanle/item1", "show", "click UI Root/SoulStoneDetailView(Clone)/buttonClose", "show")).Split("UI Root\n");
         Assert.Contains(STONES + "ExchangeItemPanle/item0/Name  label \"Fierce Stone\"", shows[1]);
         Assert.Contains(STONES + "ExchangeItemPanle/item0/ConsumeType  label \"消耗将魂:\"", shows[1]);
         Assert.Contains(STONES + "ExchangeItemPanle/item1/ConsumeSource  label \"60\"", shows[1]);
         Assert.Contains(STONES + "ExchangeItemPanle/item0/HaveNumber  label \"2\"", shows[1]);
         Assert.DoesNotContain(STONES + "MergeGrid/", shows[1]);
         Assert.Contains("UI Root/SoulStoneDetailView(Clone)/Name  label \"Guard Stone\"", shows[2]);
+        Assert.Contains(STONES + "ExchangeItemPanle/item2/Name  label \"Blade Stone\"", shows[3]);
+        Assert.DoesNotContain("SoulStoneDetailView", shows[3]);
     }
 
     [Fact]
