@@ -97,6 +97,8 @@ public class EconomyTests
             "show",
             "click " + MINE + "buttonEvent0",
             "click " + MINES + "tranResources/resource1",
+            "show",
+            "click " + MINE + "buttonClose",
             "show");
         Assert.Contains(MINES + "tranResources/resource2/labelButtonName  label \"银矿\"", shows[1]);
         Assert.Contains(MINES + "labelInfo8  label \"1级矿点开采中\"", shows[1]);
@@ -105,6 +107,8 @@ public class EconomyTests
         Assert.Contains(MINE + "labelInfo0  label \"Player\"", shows[2]);
         Assert.Contains(MINE + "labelInfo1  label \"30:00\"", shows[2]);
         Assert.DoesNotContain(MINE + "buttonEvent0", shows[2]);
+        Assert.DoesNotContain("MineDetailViewer", shows[3]);
+        Assert.Contains(MINES + "labelInfo8", shows[3]);
     }
 
     [Fact]
