@@ -42,7 +42,11 @@ public class DungeonTests
     {
         List<string> commands = CreateTeam();
         commands.Add("show");
-        string shown = Game.Play(commands.ToArray());
+        commands.Add("click " + TEAM + "listInfo1");
+        commands.Add("show");
+        string[] shows = Shows(commands);
+        string shown = shows[1];
+        Assert.Contains("UI Root/PlayerViewer(Clone)", shows[2]);
         Assert.Contains(ROWS + "/labelDuiZhang  label \"队长：关羽\"", shown);
         Assert.Contains(ROWS + "/labelPlayerNum  label \"人数：1 / 3\"", shown);
         Assert.Contains(ROWS + "/labelReward  label \"玉石+10,铜钱+500\"", shown);
