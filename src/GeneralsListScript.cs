@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.think.data.cache;
 using com.think.data.cache.general;
 using com.think.data.prefab;
 using com.think.messages;
@@ -6,9 +7,10 @@ using UnityEngine;
 
 /// <summary>
 /// 武将列表（布阵、训练界面的部件）：玩家的全部武将，上阵或训练中的由界面隐藏。
-/// 选中的武将以 OnActivateGeneral 通知界面；建好后以 UpdateGeneralList 把全部武将交给界面（布阵界面放上阵的）。
+/// 选中的武将以 OnActivateGeneral 通知界面；建好后以 UpdateGeneralList 把全部武将交给界面（布阵界面放上阵的）；
+/// 武将被删（解雇）时从列表拿掉，以 OnDeleteGeneral 通知界面。
 /// </summary>
-public class GeneralsListScript : ComponentViewer
+public class GeneralsListScript : ComponentViewer, IGeneralUpdater
 {
     public UIGrid grid;
 
@@ -17,6 +19,36 @@ public class GeneralsListScript : ComponentViewer
     void Start()
     {
         init();
+        GeneralManager.instance.regist(this);
+    }
+
+    void OnDestroy()
+    {
+        GeneralManager.instance.unregist(this);
+    }
+
+    public void UpdateItem(IUpdateItem item, UpdateType type)
+    {
+        if (type != UpdateType.Delete || item.GetUpdateItemType() != UpdateItemType.General)
+        {
+            return;
+        }
+        GeneralResponse general = ((GeneralItem)item).Response;
+        GeneralListItemViewScript listItem = findGeneralListItem(general.General_id);
+        if (listItem != null)
+        {
+            items.Remove(listItem);
+            Destroy(listItem.gameObject);
+            grid.Reposition();
+        }
+        if (ParentViewer != null)
+        {
+            ParentViewer.SendMessage("OnDeleteGeneral", general, SendMessageOptions.DontRequireReceiver);
+        }
+    }
+
+    public void UpdateItemList(List<IUpdateItem> items)
+    {
     }
 
     private void init()

@@ -41,6 +41,7 @@ public class StarTests
             "click " + MATRIX + "objButtonArrage",
             "show",
             "click " + FIRE + "buttonFunctions1",
+            "show",
             Game.FunctionButton(60638),
             "show");
         Assert.Contains(FIRE + "labelInfo1  label \"Zhang Fei\"", shows[1]);
@@ -48,8 +49,10 @@ public class StarTests
         Assert.Contains(FIRE + "buttonFunctions0/labelButtonName  label \"普通熔炼免费\"", shows[1]);
         Assert.Contains(FIRE + "buttonFunctions1/labelButtonName  label \"完美熔炼(20)元宝\"", shows[1]);
         Assert.DoesNotContain(FIRE, shows[2]);
-        Assert.Contains("GeneralListItem-0/labelName  label \"Guan Yu\"", shows[2]);
-        Assert.DoesNotContain("Zhang Fei", shows[2]);
+        Assert.DoesNotContain(MATRIX + "objButtonArrage", shows[2]);
+        Assert.DoesNotContain("GeneralsListScript(Clone)/grid/GeneralListItem-a/labelName  label \"Zhang Fei\"", shows[2]);
+        Assert.Contains("GeneralListItem-0/labelName  label \"Guan Yu\"", shows[3]);
+        Assert.DoesNotContain("Zhang Fei", shows[3]);
     }
 
     [Fact]
