@@ -32,9 +32,11 @@ public class RecruitTests
     public void J28_ExchangeTabGroupsGeneralsByPriceAndMarksOwnedOnesWithoutLosingThem()
     {
         string[] shows = Play(Game.FunctionButton(60017), "click " + RECRUIT + "buttonFive", "click " + RECRUIT + "fiveCountWin/buttonNormal",
-            "click " + RECRUIT + "ComponentParents0/FrameWorkViewScript(Clone)/navipanes1", "show", Game.FunctionButton(61102),
+            "click " + RECRUIT + "ComponentParents0/FrameWorkViewScript(Clone)/navipanes1", "click " + EXCHANGE + "RecruitListViewScript(Clone)#2",
+            "show", Game.FunctionButton(61102),
             "click " + TRAIN + "trainItems0/openGroup", "show");
         Assert.Contains(EXCHANGE + "RecruitListViewScript(Clone)/labelTip  label \"100将魂\"", shows[1]);
+        Assert.Contains("UI Root/RecruitViewScript(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/btnHelp/hightLight", shows[1]);
         Assert.Contains(EXCHANGE + "RecruitListViewScript(Clone)#3/grid/RecruitItemViewScript(Clone)/labelName  label \"Zhuge Liang\"", shows[1]);
         Assert.Contains(EXCHANGE + "RecruitListViewScript(Clone)/grid/RecruitItemViewScript(Clone)/spriteHasRecruit", shows[1]);
         Assert.DoesNotContain(EXCHANGE + "RecruitListViewScript(Clone)/grid/RecruitItemViewScript(Clone)#2/spriteHasRecruit", shows[1]);
