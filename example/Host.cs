@@ -138,6 +138,7 @@ public static class Host
                         return true;
                     }
                     input.text = words.Length > 2 ? words[2] : string.Empty;
+                    input.Submit();
                 }
                 break;
             default:

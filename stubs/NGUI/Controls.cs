@@ -122,6 +122,8 @@ public class UICheckbox : MonoBehaviour
 public class UIInput : MonoBehaviour
 {
     public UILabel label;
+    public GameObject eventReceiver;
+    public string functionName = "OnSubmit";
 
     public string text
     {
@@ -140,6 +142,16 @@ public class UIInput : MonoBehaviour
     void Awake()
     {
         FindLabel();
+    }
+
+    // The keyboard's done (the phone's keyboard, or Enter): the text goes to the receiver, by default the input itself.
+    public void Submit()
+    {
+        if (eventReceiver == null)
+        {
+            eventReceiver = gameObject;
+        }
+        eventReceiver.SendMessage(functionName, text, SendMessageOptions.DontRequireReceiver);
     }
 
     // The typed text lives in the input's label; a blank input gets one.
@@ -185,6 +197,42 @@ public class UIEventListener : MonoBehaviour
             listener = go.AddComponent<UIEventListener>();
         }
         return listener;
+    }
+}
+
+// Sends functionName(this object) to the target (or itself) when pressed or released, as its trigger says.
+public class UIButtonMessage : MonoBehaviour
+{
+    public enum Trigger
+    {
+        OnClick,
+        OnPress,
+        OnRelease
+    }
+
+    public GameObject target;
+    public string functionName;
+    public Trigger trigger = Trigger.OnClick;
+
+    void OnPress(bool isPressed)
+    {
+        if (enabled && ((isPressed && trigger == Trigger.OnPress) || (!isPressed && trigger == Trigger.OnRelease)))
+        {
+            Send();
+        }
+    }
+
+    void Send()
+    {
+        if (string.IsNullOrEmpty(functionName))
+        {
+            return;
+        }
+        if (target == null)
+        {
+            target = gameObject;
+        }
+        target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
     }
 }
 

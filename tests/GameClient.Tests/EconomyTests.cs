@@ -26,6 +26,8 @@ public class EconomyTests
     {
         string[] shows = Play(90002,
             "show",
+            "type " + PAY + "inputPrice 30",
+            "show",
             "click " + PAY + "buttonPay",
             "click " + PAY + "grid/PayMenuItem(Clone)#2",
             "click " + PAY + "table/PayFeeItem(Clone)#2",
@@ -37,10 +39,12 @@ public class EconomyTests
         Assert.Contains(PAY + "grid/PayMenuItem(Clone)#2/labelName  label \"神州行充值卡\"", shows[1]);
         Assert.Contains(PAY + "table/PayFeeItem(Clone)#3/labelPrice  label \"100\"", shows[1]);
         Assert.Contains(PAY + "labelRate  label \"10元可兑换[ff2400]100[-]个元宝\"", shows[1]);
-        Assert.Contains(PAY + "labelMethod  label \"当前选择方式：[000000]神州行充值卡\"", shows[2]);
-        Assert.Contains(PAY + "labelRate  label \"100元可兑换[ff2400]1000[-]个元宝\"", shows[2]);
-        Assert.Contains(NOTICE + "labelContent  label \"充值卡无效，本次未充值\"", shows[2]);
-        Assert.DoesNotContain("充值成功", shows[2]);
+        Assert.Contains(PAY + "labelRate  label \"30元可兑换[ff2400]300[-]个元宝\"", shows[2]);
+        Assert.Contains(PAY + "labelMethod  label \"当前选择方式：[000000]神州行充值卡\"", shows[3]);
+        Assert.Contains(PAY + "labelRate  label \"100元可兑换[ff2400]1000[-]个元宝\"", shows[3]);
+        Assert.DoesNotContain(PAY + "inputPrice", shows[3]);
+        Assert.Contains(NOTICE + "labelContent  label \"充值卡无效，本次未充值\"", shows[3]);
+        Assert.DoesNotContain("充值成功", shows[3]);
     }
 
     [Fact]
@@ -133,7 +137,7 @@ public class EconomyTests
     public void J43_TheDiceRollReRollForGoldAfterAConfirmationAndCollect()
     {
         string[] shows = Play(61100,
-            "click " + DICE + "buttonRoll",
+            "drag " + DICE + "transTouZi " + DICE + "transTouZi",
             "show",
             "click " + DICE + "buttonUpdate",
             "show",
