@@ -5,5 +5,19 @@ using com.think.messages;
 /// </summary>
 public class MaterialDetailViewScript : SceneViewer
 {
-    public PlayerMapItemsResponse Response { get; set; }
+    public UILabel labelName;
+    public UILabel labelNum;
+
+    private PlayerMapItemsResponse response;
+
+    public PlayerMapItemsResponse Response
+    {
+        get { return response; }
+        set
+        {
+            response = value;
+            labelName.text = response.Name;
+            labelNum.text = "数量：" + response.Num;
+        }
+    }
 }

@@ -43,7 +43,8 @@ public class CountryTests
     {
         // the first click collects the region's produce, the second opens its materials
         string[] shows = Game.Play(InCity("click " + MAP + "conquerMaps1", "click " + MAP + "conquerMaps1", "click " + ITEM + "buttonSend", "show",
-            "click " + COLLECT + "buttonBuyToken", "click " + ITEM + "buttonSend", "show")).Split("UI Root\n");
+            "click " + COLLECT + "buttonBuyToken", "click " + ITEM + "buttonSend", "show",
+            "click UI Root/MaterialDetailViewScript(Clone)/buttonBack", "click " + COLLECT + "buttonLockFunction", "show")).Split("UI Root\n");
         Assert.Contains(COLLECT + "labelTitle  label \"豫州特产\"", shows[1]);
         Assert.Contains(ITEM + "labelName  label \"Iron ore\"", shows[1]);
         Assert.Contains(COLLECT + "table/MaterialCollectionItemScript(Clone)#2/labelName  label \"Warhorse\"", shows[1]);
@@ -51,7 +52,10 @@ public class CountryTests
         Assert.Contains(TIP + "\"军令数量不足\"", shows[1]);
         Assert.DoesNotContain("MaterialDetailViewScript", shows[1]);
         Assert.Contains(COLLECT + "labelToken  label \"10/50\"", shows[2]);
-        Assert.Contains("UI Root/MaterialDetailViewScript(Clone)", shows[2]);
+        Assert.Contains("UI Root/MaterialDetailViewScript(Clone)/labelName  label \"Iron ore\"", shows[2]);
+        Assert.Contains("UI Root/MaterialDetailViewScript(Clone)/labelNum  label \"数量：3\"", shows[2]);
+        Assert.DoesNotContain("MaterialDetailViewScript", shows[3]);
+        Assert.Contains(TIP + "\"功能未开放\"", shows[3]);
     }
 
     [Fact]
