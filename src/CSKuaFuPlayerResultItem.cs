@@ -1,7 +1,22 @@
 using UnityEngine;
 using com.think.messages;
 
+/// <summary>
+/// 跨服战战报的一条：双方和胜者。
+/// </summary>
 public class CSKuaFuPlayerResultItem : MonoBehaviour
 {
-    public NewCrossPlayerFightLogResponse Response { get; set; }
+    public UILabel labelText;
+
+    private NewCrossPlayerFightLogResponse response;
+
+    public NewCrossPlayerFightLogResponse Response
+    {
+        get { return response; }
+        set
+        {
+            response = value;
+            labelText.text = response.UserName + " VS " + response.UserName2 + "，" + (response.IsSuccess ? response.UserName : response.UserName2) + "胜";
+        }
+    }
 }

@@ -160,7 +160,7 @@ public class DungeonTests
         Assert.Contains(row + "#2/labelScore  label \"24\"", shows[1]);
         Assert.Contains(WAR4 + "mBtnScoreView/mSprSelectBg0  sprite 10099", shows[1]);
         Assert.DoesNotContain("mDragResultList", shows[1]);
-        Assert.Contains(WAR4 + "mDragResultList/mGriResultList/CSKuaFuPlayerResultItem(Clone)#2", shows[2]);
+        Assert.Contains(WAR4 + "mDragResultList/mGriResultList/CSKuaFuPlayerResultItem(Clone)#2/labelText  label \"赵云 VS 马超，马超胜\"", shows[2]);
         Assert.Contains(WAR4 + "mBtnRecordView/mSprSelectBg1  sprite 10099", shows[2]);
         Assert.DoesNotContain("mDragScoreList", shows[2]);
     }
@@ -174,7 +174,7 @@ public class DungeonTests
         commands.Add("click UI Root/CrossServerWar6ViewScript(Clone)/mBtnBack");
         commands.Add("show");
         string[] shows = Shows(commands);
-        Assert.Contains("UI Root/CrossServerWar6ViewScript(Clone)/mCSResultItem3", shows[1]);
+        Assert.Contains("UI Root/CrossServerWar6ViewScript(Clone)/mCSResultItem2/labelText  label \"吕布 VS 赵云，赵云胜\"", shows[1]);
         Assert.DoesNotContain("CrossServerWar6ViewScript", shows[2]);
         Assert.Contains(WAR2 + "buttonWeedOutResult", shows[2]);
     }

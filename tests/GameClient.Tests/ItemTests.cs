@@ -108,9 +108,11 @@ public class ItemTests
     [Fact]
     public void J37_TheOrdnanceExchangeListShowsARowPerOffer()
     {
-        string shown = Game.Play(Open(61110, "show"));
-        Assert.Contains("UI Root/WeiPaiViewScript1(Clone)/grid/WeiPaiDuiHuanScript(Clone)#3", shown);
-        Assert.DoesNotContain("WeiPaiDuiHuanScript(Clone)#4", shown);
+        string[] shows = Game.Play(Open(61110, "show", "click UI Root/WeiPaiViewScript1(Clone)/buttonBack", "show")).Split("UI Root\n");
+        Assert.Contains("UI Root/WeiPaiViewScript1(Clone)/grid/WeiPaiDuiHuanScript(Clone)#3/labelName  label \"Phoenix tally\"", shows[1]);
+        Assert.Contains("UI Root/WeiPaiViewScript1(Clone)/grid/WeiPaiDuiHuanScript(Clone)#3/labelFragments  label \"30碎片\"", shows[1]);
+        Assert.DoesNotContain("WeiPaiDuiHuanScript(Clone)#4", shows[1]);
+        Assert.DoesNotContain("WeiPaiViewScript1", shows[2]);
     }
 
     [Fact]

@@ -27,10 +27,12 @@ public class MapTests
     [Fact]
     public void J46_APlunderedRegionShowsItsBannerAndIsRecaptured()
     {
-        string[] shows = Shows("show", "click " + MAP + "conquerMaps0", "show");
+        string[] shows = Shows("show", "click " + MAP + "conquerMaps0", "show", "click UI Root/PlunderEntranceViewer(Clone)/buttonBack", "show");
         Assert.Contains(MAP + "conquerMaps0/labelBannerName  label \"Dong Zhuo\"", shows[1]);
         Assert.Contains(MAP + "conquerMaps0/banner/spriteBannerIcon  sprite 3", shows[1]);
         Assert.DoesNotContain(MAP + "conquerMaps1/banner", shows[1]);
-        Assert.Contains("UI Root/PlunderEntranceViewer(Clone)", shows[2]);
+        Assert.Contains("UI Root/PlunderEntranceViewer(Clone)/labelMapName  label \"兖州\"", shows[2]);
+        Assert.Contains("UI Root/PlunderEntranceViewer(Clone)/labelName  label \"Dong Zhuo\"", shows[2]);
+        Assert.DoesNotContain("PlunderEntranceViewer", shows[3]);
     }
 }
