@@ -42,7 +42,11 @@ public class DungeonTests
     {
         List<string> commands = CreateTeam();
         commands.Add("show");
-        string shown = Game.Play(commands.ToArray());
+        commands.Add("click " + TEAM + "listInfo1");
+        commands.Add("show");
+        string[] shows = Shows(commands);
+        string shown = shows[1];
+        Assert.Contains("UI Root/PlayerViewer(Clone)", shows[2]);
         Assert.Contains(ROWS + "/labelDuiZhang  label \"队长：关羽\"", shown);
         Assert.Contains(ROWS + "/labelPlayerNum  label \"人数：1 / 3\"", shown);
         Assert.Contains(ROWS + "/labelReward  label \"玉石+10,铜钱+500\"", shown);
@@ -156,7 +160,7 @@ public class DungeonTests
         Assert.Contains(row + "#2/labelScore  label \"24\"", shows[1]);
         Assert.Contains(WAR4 + "mBtnScoreView/mSprSelectBg0  sprite 10099", shows[1]);
         Assert.DoesNotContain("mDragResultList", shows[1]);
-        Assert.Contains(WAR4 + "mDragResultList/mGriResultList/CSKuaFuPlayerResultItem(Clone)#2", shows[2]);
+        Assert.Contains(WAR4 + "mDragResultList/mGriResultList/CSKuaFuPlayerResultItem(Clone)#2/labelText  label \"赵云 VS 马超，马超胜\"", shows[2]);
         Assert.Contains(WAR4 + "mBtnRecordView/mSprSelectBg1  sprite 10099", shows[2]);
         Assert.DoesNotContain("mDragScoreList", shows[2]);
     }
@@ -170,7 +174,7 @@ public class DungeonTests
         commands.Add("click UI Root/CrossServerWar6ViewScript(Clone)/mBtnBack");
         commands.Add("show");
         string[] shows = Shows(commands);
-        Assert.Contains("UI Root/CrossServerWar6ViewScript(Clone)/mCSResultItem3", shows[1]);
+        Assert.Contains("UI Root/CrossServerWar6ViewScript(Clone)/mCSResultItem2/labelText  label \"吕布 VS 赵云，赵云胜\"", shows[1]);
         Assert.DoesNotContain("CrossServerWar6ViewScript", shows[2]);
         Assert.Contains(WAR2 + "buttonWeedOutResult", shows[2]);
     }
