@@ -59,6 +59,8 @@ public class FrameWorkViewScript : ComponentViewer, PlayerPropertyUpdater
             Title = item.Title;
             if (item.NaviPaneItems != null)
                 NavipaneItems = item.NaviPaneItems;
+            else
+                hideNotify();
 
             Utils.SetActive(btnHelp.gameObject, item.IsHelp);
 

@@ -45,10 +45,13 @@ namespace UnityEngine
         }
     }
 
-    // Plays nothing: the names asked for are recorded in PlayedClips (stand-in only).
+    // Plays nothing: the names asked for are recorded in PlayedClips (stand-in only). A clip held in clips
+    // ("name function", from the prefab data) ends at once and raises its end event, sent up from the object to its
+    // parents (the screen that has the function).
     public class Animation : Behaviour
     {
         public readonly List<string> PlayedClips = new List<string>();
+        public string[] clips = new string[0];
 
         public bool isPlaying
         {
@@ -58,6 +61,15 @@ namespace UnityEngine
         public bool Play(string animation)
         {
             PlayedClips.Add(animation);
+            foreach (string clip in clips)
+            {
+                string[] parts = clip.Split(' ');
+                if (parts[0] == animation)
+                {
+                    gameObject.SendMessageUpwards(parts[1], SendMessageOptions.DontRequireReceiver);
+                    return true;
+                }
+            }
             return false;
         }
 
