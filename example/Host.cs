@@ -129,6 +129,10 @@ public static class Host
                     }
                     slider.sliderValue = float.Parse(words.Length > 2 ? words[2] : "0");
                 }
+                else if (go.GetComponent<UIPopupList>() != null)
+                {
+                    go.GetComponent<UIPopupList>().selection = words.Length > 2 ? words[2] : string.Empty;
+                }
                 else
                 {
                     UIInput input = go.GetComponentInChildren<UIInput>();

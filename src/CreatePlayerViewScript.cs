@@ -64,7 +64,7 @@ public class CreatePlayerViewScript : SceneViewer
     // 更新色子
     private void UpdateShaiZhi()
     {
-        count = (count + 1) % 4 + 1;
+        count = count % 4 + 1;
         spriteSz.spriteName = "TouZi_0" + count;
         GetPlayerName();
     }

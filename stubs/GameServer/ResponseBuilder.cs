@@ -120,8 +120,8 @@ public class ResponseBuilder
 
     private static List<string> Names(Type type, string field)
     {
+        // the other name first: a player's UserName is the role's NickName, not the account's UserName sent at login
         List<string> names = new List<string>();
-        names.Add(field);
         foreach (string alias in ALIASES)
         {
             string[] pair = alias.Split(' ');
@@ -130,6 +130,7 @@ public class ResponseBuilder
                 names.Add(pair[1]);
             }
         }
+        names.Add(field);
         return names;
     }
 

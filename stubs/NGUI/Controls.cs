@@ -158,9 +158,38 @@ public class UIInput : MonoBehaviour
     }
 }
 
+// The host picks an item (or any text, as NGUI's setter takes it); the label shows it and the receiver is told.
 public class UIPopupList : MonoBehaviour
 {
-    public string selection;
+    [SerializeField]
+    GameObject receiver;
+
+    public GameObject eventReceiver
+    {
+        get { return receiver; }
+        set { receiver = value; }
+    }
+    public string functionName = "OnSelectionChange";
+    public List<string> items = new List<string>();
+    public UILabel textLabel;
+    string mSelectedItem;
+
+    public string selection
+    {
+        get { return mSelectedItem; }
+        set
+        {
+            mSelectedItem = value;
+            if (textLabel != null)
+            {
+                textLabel.text = value;
+            }
+            if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
+            {
+                eventReceiver.SendMessage(functionName, mSelectedItem, SendMessageOptions.DontRequireReceiver);
+            }
+        }
+    }
 }
 
 public class UIEventListener : MonoBehaviour
