@@ -80,6 +80,14 @@ public class GuideTests
     }
 
     [Fact]
+    public void J17_BackLeavesCustomerServiceForTheMainCity()
+    {
+        string shown = Game.Play(InCity(Game.FunctionButton(SceneID.OfflineCustomerServiceView), "click " + SERVICE + "buttonBack", "show"));
+        Assert.DoesNotContain("CustomerServiceViewScript", shown);
+        Assert.Contains(Game.MAIN_UI + "labelPlayerName", shown);
+    }
+
+    [Fact]
     public void J17_AnEmptyQuestionIsNotSubmitted()
     {
         string shown = Game.Play(InCity(Game.FunctionButton(SceneID.OfflineCustomerServiceView), "click " + SERVICE + "buttonAccept", "show"));

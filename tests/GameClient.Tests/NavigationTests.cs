@@ -176,4 +176,16 @@ public class NavigationTests
             Assert.Contains(Game.MAIN_UI + "labelPlayerName  label \"赵云\"", back);
         }
     }
+
+    [Fact]
+    public void J13_SettingsAfterRecruitShowsNoneOfRecruitsTabs()
+    {
+        using (Session game = InMainCity())
+        {
+            game.Run("click " + game.Button(60017), "click UI Root/GeneralRecruitViewScript(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/btnBack");
+            string shown = game.Run("click " + game.Button(61220), "show");
+            Assert.Contains(FRAME + "labelTitle  label \"设置\"", shown);
+            Assert.DoesNotContain(FRAME + "navipanes", shown);
+        }
+    }
 }

@@ -22,6 +22,39 @@ public class StartTests
     }
 
     [Fact]
+    public void J4_AfterAChangeOfUserTheSavedAccountLogsInAgain()
+    {
+        List<string> commands = new List<string>(Game.ToMainCity("张飞"));
+        commands.Add(Game.FunctionButton(61220));
+        commands.Add("click UI Root/SettingViewScript(Clone)/mBtnChangeUser");
+        commands.Add("click UI Root/ExitViewScript(Clone)/buttonExit");
+        commands.Add("show");
+        commands.Add("click " + Game.LOGIN + "LoginGameScript(Clone)/buttonLogin");
+        commands.Add("show");
+        string[] shows = Game.Play(commands.ToArray()).Split("UI Root\n");
+        Assert.Contains(Game.LOGIN + "LoginGameScript(Clone)/inputName  input \"guest10001\"", shows[1]);
+        Assert.Contains(Game.LOGIN + "LoginGameScript(Clone)/inputPassword  input \"123456\"", shows[1]);
+        Assert.Contains(Game.LOGIN + "ServerScript(Clone)/labelServerName  label \"Stand-in 1\"", shows[2]);
+    }
+
+    [Fact]
+    public void J4_RegisteringNeedsANameAndPasswordThenLogsIn()
+    {
+        string register = Game.LOGIN + "RegisterGameScript(Clone)/";
+        string[] shows = Game.Play(
+            "click " + Game.LOGIN + "FastGameScript(Clone)/buttonRegister",
+            "type " + register + "inputName 孔明",
+            "click " + register + "buttonRegister",
+            "show",
+            "type " + register + "inputPassword wolong",
+            "click " + register + "buttonRegister",
+            "show").Split("UI Root\n");
+        Assert.Contains("UI Root/NoticeSceneView/labelContent  label \"用户名或密码不能为空!\"", shows[1]);
+        Assert.DoesNotContain("ServerScript", shows[1]);
+        Assert.Contains(Game.LOGIN + "ServerScript(Clone)/labelServerName  label \"Stand-in 1\"", shows[2]);
+    }
+
+    [Fact]
     public void J5_TheServerListShowsTheServersAndATileOpensCreateRole()
     {
         string shown = Game.Play(
@@ -47,5 +80,20 @@ public class StartTests
         Assert.Contains(Game.MAIN_UI + "labelPlayerName  label \"张飞\"", shown);
         Assert.Contains(Game.MAIN_UI + "labelPlayerLevel  label \"10\"", shown);
         Assert.DoesNotContain("LoadingViewScript", shown);
+    }
+
+    [Fact]
+    public void J6_EachThrowOfTheDiceShowsItsFaceAndRollsAName()
+    {
+        string[] shows = Game.Play(
+            "click " + Game.LOGIN + "FastGameScript(Clone)/buttonStart",
+            "click " + Game.LOGIN + "ServerScript(Clone)/buttonEnter",
+            "click " + Game.CREATE + "buttonOj",
+            "show",
+            "click " + Game.CREATE + "buttonOj",
+            "show").Split("UI Root\n");
+        // the dice's end event rolls the name (a random one: only the face is certain)
+        Assert.Contains(Game.CREATE + "spriteSz  sprite TouZi_01", shows[1]);
+        Assert.Contains(Game.CREATE + "spriteSz  sprite TouZi_02", shows[2]);
     }
 }
