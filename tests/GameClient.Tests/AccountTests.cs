@@ -110,6 +110,25 @@ public class AccountTests
         }
     }
 
+    [Fact]
+    public void J6_WithAUserCentreCreateRoleOpensTheSdksUserCentre()
+    {
+        GameInfo.instance.UserCenter = true;
+        try
+        {
+            using (Phone phone = new Phone(false))
+            {
+                phone.Play("click " + SDK + "buttonStart", "click " + Game.LOGIN + "ServerScript(Clone)/buttonEnter",
+                    "click " + Game.CREATE + "parentUserCenter/buttonUserCenter");
+                Assert.Contains(AndroidJavaObject.Calls, delegate(AndroidJavaCall call) { return call.Method == "enterUI" && call.Args[0].ToString().Contains("1001"); });
+            }
+        }
+        finally
+        {
+            GameInfo.instance.UserCenter = false;
+        }
+    }
+
     private const string EMAIL = "UI Root/ActiveEMailViewer(Clone)/";
     private const string EXIT = "UI Root/ExitViewScript(Clone)/";
 
