@@ -5,5 +5,7 @@ namespace com.think.messages
         public int QuestID { get; set; }
         public byte QuestType { get; set; }
         public int QuestState { get; set; }
+        public string QuestName { get; set; }
+        public string QuestTarget { get; set; }
     }
 }
