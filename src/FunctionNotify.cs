@@ -41,6 +41,8 @@ public class FunctionNotify : MonoBehaviour
         }
         this.state = state;
         hightLightType = type;
+        // 状态变化告诉上级界面（主界面播放按钮动画）
+        gameObject.SendMessageUpwards("OnChangeNotifyState", this, SendMessageOptions.DontRequireReceiver);
         if (state == 0)
         {
             CloseHightLight();
