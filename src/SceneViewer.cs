@@ -184,7 +184,7 @@ public abstract class SceneViewer : MonoBehaviour
 
         if (fm)
         {
-            if (GameCache.cachedSceneInfoFromTask != null)
+            if (GameCache.cachedSceneInfoFromTask != null && GameCache.cachedSceneInfoFromTask[0] == this.SceneId)
             {
                 if (GameCache.cachedSceneInfoFromTask[0] == this.SceneId)
                 {

@@ -36,8 +36,11 @@ public class TaskItemScript : MonoBehaviour
         }
     }
 
+    // 任务界面先关闭（让出界面框架），再跳到功能的界面
     private void OnGo()
     {
+        SceneManager.Instance.RemoveSceneId(60019);
+        SceneManager.Instance.RemoveScene(60019);
         SceneManager.Instance.GetTaskGuide(response.QuestTarget);
     }
 
