@@ -22,6 +22,9 @@ public class TaskChatTests
         commands.Add("click " + TASK_TABS + "navipanes0");
         commands.Add("click " + QUEST + "buttonGo");
         commands.Add("show");
+        commands.Add("click UI Root/GeneralRecruitViewScript(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/btnBack");
+        commands.Add("click " + Game.MAIN_UI + "taskNotify");
+        commands.Add("show");
         string[] shows = Game.Play(commands.ToArray()).Split("UI Root\n");
         Assert.Contains(TASK_TABS + "navipanes0/spriteBackground  sprite 10099", shows[1]);
         Assert.Contains(QUEST + "labelName  label \"攻占颍川\"", shows[1]);
@@ -29,6 +32,9 @@ public class TaskChatTests
         Assert.Contains(QUEST + "labelName  label \"每日登录\"", shows[2]);
         Assert.Contains(QUEST + "labelState  label \"已领取\"", shows[2]);
         Assert.Contains("UI Root/GeneralRecruitViewScript(Clone)/ComponentParents0/FrameWorkViewScript(Clone)/labelTitle  label \"招募\"", shows[3]);
+        Assert.DoesNotContain(TASK, shows[3]);
+        // after the jump the task line still opens the quest's tab
+        Assert.Contains(TASK_TABS + "navipanes0/spriteBackground  sprite 10099", shows[4]);
     }
 
     [Fact]
