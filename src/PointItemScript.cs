@@ -31,4 +31,15 @@ public class PointItemScript : MonoBehaviour
     {
         spritePoint.color = Color.white;
     }
+
+    /// <summary>
+    /// 挑战按钮：开打这一关（灰色的关卡还不能打）。
+    /// </summary>
+    private void OnFightStage()
+    {
+        if (response.IsCapture || response.IsCanFight)
+        {
+            MParnt_.SendDungeon(1, response.DungeonId, 0, response.DungeonMapID, false, true);
+        }
+    }
 }
