@@ -7,5 +7,22 @@ using UnityEngine;
 /// </summary>
 public class FightRequesGeneralHelpScript : MonoBehaviour
 {
-    public List<GeneralResponse> BoorowGenerals { get; set; }
+    public UILabel labelGenerals;
+
+    private List<GeneralResponse> boorowGenerals;
+
+    public List<GeneralResponse> BoorowGenerals
+    {
+        get { return boorowGenerals; }
+        set
+        {
+            boorowGenerals = value;
+            string text = string.Empty;
+            foreach (GeneralResponse general in value)
+            {
+                text += general.Name + " Lv." + general.Level + "\n";
+            }
+            labelGenerals.text = text;
+        }
+    }
 }

@@ -320,6 +320,7 @@ public class FightView : SceneViewer
 		GuideManager.instance.setGeneralId (response.General_id, response.IsSucc ? (byte)1 : (byte)2);
 		if (response.__isset.borrowGeneralList && !PlayerPrefs.HasKey(GameCache.KEY_GENERAL_BORROW)) {
 			GuideManager.instance.activeGuideFromOutside(30030, gameObject, "OnShowResult");
+			PlayerPrefs.SetInt(GameCache.KEY_GENERAL_BORROW, 1);
 			
 		} else {
 			FightResultOperationScript2 fightResult = SceneManager.loadScene<FightResultOperationScript2>(60621);
