@@ -1,18 +1,24 @@
 using System.Collections.Generic;
+using com.think.messages;
 using UnityEngine;
 
 /// <summary>
-/// 战败后展示的战斗攻略（预制 Param.FIGHT_RESULT_RAIDERS）。
+/// 战败后展示的战斗攻略：打过这一战的其他玩家（FightRaidersPlayerInfos，预制 Param.FIGHT_RESULT_RAIDERS）。
 /// </summary>
 public class FightRaiders : MonoBehaviour
 {
-    public UILabel labelStrategy;
+    public UIGrid grid;
+    public GameObject prefabPlayer;
 
-    public List<string> ListFightStrategy
+    public List<FightStrategyResponse> ListFightStrategy
     {
         set
         {
-            labelStrategy.text = string.Join("\n", value.ToArray());
+            foreach (FightStrategyResponse strategy in value)
+            {
+                Utils.getInst(grid.gameObject, prefabPlayer).GetComponent<FightRaidersPlayerInfos>().Response = strategy;
+            }
+            grid.repositionNow = true;
         }
     }
 }

@@ -88,7 +88,7 @@ namespace com.think.messages
             }
         }
 
-        public List<string> ListFightStrategy { get; set; }
+        public List<FightStrategyResponse> ListFightStrategy { get; set; }
         public int Money { get; set; }
         public PlunderGarrisonResponse PlunderGarrison { get; set; }
         public int Prestige { get; set; }
