@@ -105,13 +105,20 @@ public static class Host
             case "click":
             case "type":
             case "slide":
+            case "press":
+            case "release":
                 GameObject go = words.Length > 1 ? Find(words[1]) : null;
                 if (go == null)
                 {
                     output.WriteLine("no active object " + (words.Length > 1 ? words[1] : string.Empty));
                     return true;
                 }
-                if (words[0] == "click")
+                if (words[0] == "press" || words[0] == "release")
+                {
+                    // as NGUI's camera: the touch goes down on the object (and stays) or comes up
+                    go.SendMessage("OnPress", words[0] == "press", SendMessageOptions.DontRequireReceiver);
+                }
+                else if (words[0] == "click")
                 {
                     if (go.collider == null || go.collider.enabled) // NGUI's camera hits no disabled collider
                     {
@@ -141,7 +148,7 @@ public static class Host
                 }
                 break;
             default:
-                output.WriteLine("commands: click PATH, type PATH TEXT, drag PATH TARGET, slide PATH VALUE, show, wait SECONDS, quit");
+                output.WriteLine("commands: click PATH, press PATH, release PATH, type PATH TEXT, drag PATH TARGET, slide PATH VALUE, show, wait SECONDS, quit");
                 return true;
         }
         Frames(FRAMES_PER_COMMAND);

@@ -1,4 +1,4 @@
-// Stand-in for the NGUI plug-in: slider, checkbox, input, popup list, event listener, button tween, UICamera, NGUITools.
+// Stand-in for the NGUI plug-in: slider, checkbox, input, popup list, button message, event listener, button tween, UICamera, NGUITools.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -161,6 +161,36 @@ public class UIInput : MonoBehaviour
 public class UIPopupList : MonoBehaviour
 {
     public string selection;
+}
+
+public class UIButtonMessage : MonoBehaviour
+{
+    public enum Trigger
+    {
+        OnClick,
+        OnPress,
+        OnRelease
+    }
+
+    public GameObject target;
+    public string functionName;
+    public Trigger trigger = Trigger.OnClick;
+
+    void OnPress(bool isPressed)
+    {
+        if (enabled && ((isPressed && trigger == Trigger.OnPress) || (!isPressed && trigger == Trigger.OnRelease)))
+        {
+            Send();
+        }
+    }
+
+    void Send()
+    {
+        if (!string.IsNullOrEmpty(functionName))
+        {
+            (target != null ? target : gameObject).SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+        }
+    }
 }
 
 public class UIEventListener : MonoBehaviour

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: a prefab's saved form. A file PATH.prefab under the data folder holds, as JSON,
 // what the Unity editor would have saved: {"component": class (default: the file's name), "fields": {name: value}
 // ("Class.name": a field of another component of that object),
-// "active": false, "add": [more component classes], "children": {name: {"component", "fields", "active", "add", "children"}}}. The prefab is built as a prefab stand-in for that
+// "active": false, "add": [more component classes, or {"component", "fields"}], "children": {name: {"component", "fields", "active", "add", "children"}}}. The prefab is built as a prefab stand-in for that
 // class, then the saved field values are set and the children added (or, for an existing child, filled in).
 // A field of GameObject or component type given as a string refers to another prefab by its Resources path, or,
 // as "#path", to an object inside this prefab by its path from the prefab's root ("#" alone: the root).
@@ -45,6 +45,16 @@ namespace UnityEngine
             {
                 foreach (JsonElement more in add.EnumerateArray())
                 {
+                    if (more.ValueKind == JsonValueKind.Object)
+                    {
+                        // {"component", "fields"}: one more component of a class the object may already have
+                        Component added = go.AddComponent(Resources.FindComponentType(more.GetProperty("component").GetString()));
+                        foreach (JsonProperty field in more.GetProperty("fields").EnumerateObject())
+                        {
+                            Set(added, field.Name, field.Value, root);
+                        }
+                        continue;
+                    }
                     go.AddComponent(Resources.FindComponentType(more.GetString()));
                 }
             }
