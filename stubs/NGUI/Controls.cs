@@ -1,4 +1,4 @@
-// Stand-in for the NGUI plug-in: slider, checkbox, input, popup list, button message, event listener, button tween, UICamera, NGUITools.
+// Stand-in for the NGUI plug-in: slider, checkbox, input, popup list, event listener, button tween, UICamera, NGUITools.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -163,6 +163,32 @@ public class UIPopupList : MonoBehaviour
     public string selection;
 }
 
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+
+    public VoidDelegate onClick;
+
+    void OnClick()
+    {
+        if (onClick != null)
+        {
+            onClick(gameObject);
+        }
+    }
+
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener == null)
+        {
+            listener = go.AddComponent<UIEventListener>();
+        }
+        return listener;
+    }
+}
+
+// Sends functionName(this object) to the target (or itself) when pressed or released, as its trigger says.
 public class UIButtonMessage : MonoBehaviour
 {
     public enum Trigger
@@ -186,35 +212,15 @@ public class UIButtonMessage : MonoBehaviour
 
     void Send()
     {
-        if (!string.IsNullOrEmpty(functionName))
+        if (string.IsNullOrEmpty(functionName))
         {
-            (target != null ? target : gameObject).SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+            return;
         }
-    }
-}
-
-public class UIEventListener : MonoBehaviour
-{
-    public delegate void VoidDelegate(GameObject go);
-
-    public VoidDelegate onClick;
-
-    void OnClick()
-    {
-        if (onClick != null)
+        if (target == null)
         {
-            onClick(gameObject);
+            target = gameObject;
         }
-    }
-
-    public static UIEventListener Get(GameObject go)
-    {
-        UIEventListener listener = go.GetComponent<UIEventListener>();
-        if (listener == null)
-        {
-            listener = go.AddComponent<UIEventListener>();
-        }
-        return listener;
+        target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
     }
 }
 
