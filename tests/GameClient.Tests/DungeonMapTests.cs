@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J21 dungeon map and boxes: the region's stage strip, the map's reward box, the award box and its reward.
+// J21 dungeon map and boxes: the region's stage strip and its fights, the map's reward box, the award box and its reward.
 public class DungeonMapTests
 {
     private const string MAP = "UI Root/DungeonMapViewScript(Clone)/pointList/";
@@ -20,7 +20,10 @@ public class DungeonMapTests
     public void J21_TheMapShowsItsStagesAndTheBoxGivesItsRewardOnce()
     {
         List<string> commands = ToMap();
+        commands.Add("press " + MAP + "objRewardBox");
         commands.Add("show");
+        commands.Add("release " + MAP + "objRewardBox");
+        commands.Add("wait 1");
         commands.Add("click " + MAP + "objRewardBox");
         commands.Add("show");
         commands.Add("click " + BOX + "buttonGetReward");
@@ -35,12 +38,35 @@ public class DungeonMapTests
         Assert.Contains(MAP + "grid/PointItemScript(Clone)#3  checkbox off", shows[1]);
         Assert.DoesNotContain(MAP + "grid/PointItemScript(Clone)#4", shows[1]);
         Assert.Contains(MAP + "objRewardBox", shows[1]);
+        Assert.Contains(MAP + "pointReward/grid/DungeonReward(Clone)/labelNum  label \"+500\"", shows[1]);
         Assert.DoesNotContain("RewardViewer", shows[1]);
+        Assert.DoesNotContain(MAP + "pointReward", shows[2]);
         Assert.Contains(BOX + "grid/RewardItem(Clone)/spriteRewardItem  sprite 10084", shows[2]);
         Assert.Contains(BOX + "grid/RewardItem(Clone)/labelNum  label \"+500\"", shows[2]);
         Assert.Contains(BOX + "grid/RewardItem(Clone)#2/spriteRewardItem  sprite 2001", shows[2]);
         Assert.DoesNotContain("RewardViewer", shows[3]);
         Assert.DoesNotContain(MAP + "objRewardBox", shows[3]);
         Assert.Contains(MAP + "grid/PointItemScript(Clone)#2  checkbox on", shows[3]);
+    }
+
+    [Fact]
+    public void J21_AStageIsFoughtAndLeavingItsLostResultReturnsToTheMap()
+    {
+        const string RESULT = "UI Root/FightResultOperationScript2(Clone)/";
+        List<string> commands = ToMap();
+        commands.Add("click " + MAP + "grid/PointItemScript(Clone)#2/buttonFight");
+        commands.Add("wait 2");
+        commands.Add("show");
+        commands.Add("click " + RESULT + "mObjFailure/buttonPackage");
+        commands.Add("wait 2");
+        commands.Add("show");
+        string[] shows = Game.Play(commands.ToArray()).Split("UI Root\n");
+        Assert.Contains("UI Root/FightView(Clone)/targetLabel  label \"Hua Xiong\"", shows[1]);
+        Assert.Contains(RESULT + "sprites1  sprite 10302", shows[1]);
+        Assert.Contains(RESULT + "tranFightRaider/FightRaiders(Clone)/grid/FightRaidersPlayerInfos(Clone)#2/labelName  label \"Zhang Liao Lv.18\"", shows[1]);
+        Assert.DoesNotContain("DungeonMapViewScript", shows[1]);
+        Assert.DoesNotContain("FightView", shows[2]);
+        Assert.Contains(MAP + "grid/PointItemScript(Clone)#2  checkbox on", shows[2]);
+        Assert.Contains("UI Root/NewPackageViewer(Clone)", shows[2]);
     }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J18, J19, J20: the arena, a battle played from an arena fight log, and the battle result.
+// J18, J19, J20: the arena and its challenges, a battle played from an arena fight log, the battle result, a lost siege's help.
 public class FightTests
 {
     const string ARENA = "UI Root/ArenaViewScript(Clone)/";
@@ -30,6 +30,56 @@ public class FightTests
         Assert.Contains(ARENA + "gridPlayer/ArenaPlayerInfoScript(Clone)/labelLevel  label \"12级\"", shown);
         Assert.Contains(ARENA + "gridFightLog/ArenaFightInfoScript(Clone)/labelText  label \"你对Cao Cao发起挑战,[ffde01]你战胜了!\"", shown);
         Assert.Contains("UI Root/NoticeSceneView/labelContent  label \"不能挑战自己\"", shown);
+    }
+
+    [Fact]
+    public void J20_EachChallengeOpensItsBattleAndItsResultReturnsToTheArena()
+    {
+        List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
+        commands.Add(Game.FunctionButton(61089));
+        foreach (string row in new string[] { "ArenaPlayerInfoScript(Clone)", "ArenaPlayerInfoScript(Clone)#3" })
+        {
+            commands.Add("click " + ARENA + "gridPlayer/" + row + "/buttonFight");
+            commands.Add("wait 6");
+            commands.Add("show");
+            commands.Add("click " + RESULT + "buttonContinue");
+            commands.Add("click " + RESULT + "mObjAnchor/QuestionView(Clone)/grid/AnswerItem(Clone)/buttonSelect");
+            commands.Add("wait 2");
+            commands.Add("show");
+        }
+        string[] shows = Game.Play(commands.ToArray()).Split("UI Root\n");
+        for (int i = 1; i <= 3; i += 2)
+        {
+            Assert.Contains(FIGHT + "targetLabel  label \"Cao Cao\"", shows[i]);
+            Assert.Contains(RESULT + "labelItems0  label \"铜钱  +120\"", shows[i]);
+            Assert.DoesNotContain("FightView", shows[i + 1]);
+            Assert.Contains(ARENA + "gridPlayer/ArenaPlayerInfoScript(Clone)#3/labelName  label \"Sun Quan\"", shows[i + 1]);
+        }
+    }
+
+    [Fact]
+    public void J19_ALostSiegeShowsTheBorrowGuideOnceAndItsCloseTheGeneralsToBorrow()
+    {
+        const string DUNGEON = "UI Root/CountryDungeonView(Clone)/";
+        const string HELP = RESULT + "mObjAnchor/FightRequesGeneralHelpScript(Clone)/labelGenerals  label \"Zhao Yun Lv.30\nMa Chao Lv.28\n\"";
+        List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
+        commands.Add(Game.FunctionButton(61250));
+        commands.Add("click " + DUNGEON + "buttonStartFight");
+        commands.Add("wait 6");
+        commands.Add("show");
+        commands.Add("click UI Root/GuideSceneViewScript(Clone)/buttonClose");
+        commands.Add("show");
+        commands.Add("click " + RESULT + "buttonContinue");
+        commands.Add("click " + DUNGEON + "buttonStartFight");
+        commands.Add("wait 6");
+        commands.Add("show");
+        string[] shows = Game.Play(commands.ToArray()).Split("UI Root\n");
+        Assert.Contains("UI Root/GuideSceneViewScript(Clone)", shows[1]);
+        Assert.DoesNotContain("FightResultOperationScript2", shows[1]);
+        Assert.DoesNotContain("GuideSceneViewScript", shows[2]);
+        Assert.Contains(HELP, shows[2]);
+        Assert.DoesNotContain("GuideSceneViewScript", shows[3]);
+        Assert.Contains(HELP, shows[3]);
     }
 
     [Fact]
