@@ -33,7 +33,7 @@ public class PointItemScript : MonoBehaviour
     }
 
     /// <summary>
-    /// 挑战按钮：开打这一关（灰色的关卡还不能打）。
+    /// 挑战按钮：开打这一关（请求类型 1）；灰色的关卡还不能打。
     /// </summary>
     private void OnFightStage()
     {
