@@ -20,7 +20,21 @@ public class PlayerViewer : SceneViewer
         }
     }
 
-    public QueryPlayerDetailResponse Response { get; set; }
+    public UILabel labelName;
+    public UILabel labelLevel;
+
+    private QueryPlayerDetailResponse response;
+
+    public QueryPlayerDetailResponse Response
+    {
+        get { return response; }
+        set
+        {
+            response = value;
+            labelName.text = response.User_name;
+            labelLevel.text = response.Level + "级";
+        }
+    }
 
     private QueryPlayerGeneralDetailResponse generalDetail;
 

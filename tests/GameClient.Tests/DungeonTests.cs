@@ -46,7 +46,7 @@ public class DungeonTests
         commands.Add("show");
         string[] shows = Shows(commands);
         string shown = shows[1];
-        Assert.Contains("UI Root/PlayerViewer(Clone)", shows[2]);
+        Assert.Contains("UI Root/PlayerViewer(Clone)/labelName  label \"Cao Cao\"", shows[2]);
         Assert.Contains(ROWS + "/labelDuiZhang  label \"队长：关羽\"", shown);
         Assert.Contains(ROWS + "/labelPlayerNum  label \"人数：1 / 3\"", shown);
         Assert.Contains(ROWS + "/labelReward  label \"玉石+10,铜钱+500\"", shown);
