@@ -8,13 +8,13 @@ public class LoginGameScript : LoginManagerScript
     public UIInput inputName;
     public UIInput inputPassword;
 
-    void Start()
+    protected virtual void Start()
     {
         inputName.text = GameCache.userName;
         inputPassword.text = GameCache.userPassword;
     }
 
-    private void OnLogin()
+    protected void OnLogin()
     {
         if (string.IsNullOrEmpty(inputName.text) || string.IsNullOrEmpty(inputPassword.text))
         {
@@ -26,7 +26,7 @@ public class LoginGameScript : LoginManagerScript
         QueueCache.instance.sendRequest(wrapper);
     }
 
-    private void OnBack()
+    protected void OnBack()
     {
         LoadNextView(1020);
         Back();
