@@ -1,22 +1,6 @@
-using UnityEngine;
-using com.think.messages;
-
 /// <summary>
-/// 跨服战战报的一条：双方和胜者。
+/// 跨服战战报的一条：如淘汰赛的一场，双方和胜者。
 /// </summary>
-public class CSKuaFuPlayerResultItem : MonoBehaviour
+public class CSKuaFuPlayerResultItem : CSResultItem
 {
-    public UILabel labelText;
-
-    private NewCrossPlayerFightLogResponse response;
-
-    public NewCrossPlayerFightLogResponse Response
-    {
-        get { return response; }
-        set
-        {
-            response = value;
-            labelText.text = response.UserName + " VS " + response.UserName2 + "，" + (response.IsSuccess ? response.UserName : response.UserName2) + "胜";
-        }
-    }
 }
