@@ -13,6 +13,11 @@ public class LoadingFightViewer2 : LoadingTypeViewer
 
     protected override void Init(LockSceneItem item)
     {
+        if (item.Style == (byte)LoadingType.Switch)
+        {
+            loadNecessaryScene(); // 切换场景：不等网络，场景加载后解锁
+            return;
+        }
         if (item.Style != (byte)LoadingType.Fight || GameCache.fightResp == null)
         {
             return;

@@ -1,5 +1,5 @@
 // Stands in for the game's server: fills each answer from the request, what clients sent before, sample.json ("Class",
-// or "Class value" for a request of that Type), then defaults.
+// or "Class value" for a request of that Type, "Class server N" on the server the client entered last), then defaults.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,6 +19,7 @@ public class ResponseBuilder
     };
 
     private const int MAX_DEPTH = 6;
+    private static readonly List<string> SERVER = new List<string> { "Server_id" };
 
     private readonly Dictionary<string, object> remembered = new Dictionary<string, object>();
     private readonly Dictionary<string, object> own = new Dictionary<string, object>();
@@ -57,7 +58,8 @@ public class ResponseBuilder
     {
         TBase message = (TBase)Activator.CreateInstance(type);
         JsonElement classSample;
-        bool hasClassSample = sample.TryGetProperty(type.Name + " " + Selector(request), out classSample) || sample.TryGetProperty(type.Name, out classSample);
+        bool hasClassSample = sample.TryGetProperty(type.Name + " " + Selector(request), out classSample)
+            || sample.TryGetProperty(type.Name + " server " + FromMemory(SERVER, typeof(int)), out classSample) || sample.TryGetProperty(type.Name, out classSample);
         FieldInfo isset = type.GetField("__isset");
         foreach (PropertyInfo p in Fields(type))
         {
