@@ -81,6 +81,16 @@ public static class Game
         };
     }
 
+    // from the start to the main city as the returning player of the third server (level 30, in the country Wei)
+    public static readonly string[] IN_COUNTRY =
+    {
+        "click " + LOGIN + "FastGameScript(Clone)/buttonStart",
+        "click " + LOGIN + "ServerScript(Clone)/buttonServerList",
+        "wait 1",
+        "click UI Root/ServerViewScript(Clone)/serverListInfo/ServerItemInfoScript(Clone)#3/buttonSend",
+        "wait 2"
+    };
+
     // the host in this process and its own stand-in server, which can push what a server sends unasked
     // (tests that use it belong to the collection "one game in this process")
     public sealed class Server : IDisposable

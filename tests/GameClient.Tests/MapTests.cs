@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J46 conquest map (the main city's regions: collect, recapture, collection), J47 world-map entry (its level check).
+// J46 conquest map (the main city's regions: collect, recapture, collection), J47 the world map (its panel, kill ranking, a
+// country's region).
 public class MapTests
 {
     private const string MAP = "UI Root/ConquerMapViewScript(Clone)/";
@@ -32,5 +33,23 @@ public class MapTests
         Assert.Contains(MAP + "conquerMaps0/banner/spriteBannerIcon  sprite 3", shows[1]);
         Assert.DoesNotContain(MAP + "conquerMaps1/banner", shows[1]);
         Assert.Contains("UI Root/PlunderEntranceViewer(Clone)", shows[2]);
+    }
+
+    [Fact]
+    public void J47_TheWorldButtonOpensTheWorldMapWithItsPanelRankingAndRegions()
+    {
+        const string MAIN = MAP + "ComponentParents0/MainUI(Clone)/";
+        const string RANK = "UI Root/StandingWorldScript(Clone)/grid/SkillNumItem(Clone)";
+        List<string> all = new List<string>(Game.IN_COUNTRY);
+        all.AddRange(new string[] { "click " + MAIN + "rightButtons6", "wait 2", "show", "click " + MAIN + "rightButtons7", "wait 1", "show",
+            "click UI Root/StandingWorldScript(Clone)/buttonBack", "click " + MAP + "conquerMaps4", "wait 1", "show" });
+        string[] shows = Game.Play(all.ToArray()).Split("UI Root\n");
+        Assert.Contains(MAIN + "m_countryCount  label \"拥有州郡：3座\"", shows[1]);
+        Assert.Contains(MAIN + "m_GetButton/Label  label \"领取\"", shows[1]);
+        Assert.Contains(MAIN + "Banner/72040(Clone)", shows[1]);
+        Assert.DoesNotContain("LoadingViewScript", shows[1]);
+        Assert.Contains(RANK + "/labelName  label \"Lu Bu\"", shows[2]);
+        Assert.Contains(RANK + "#2/labelCountry  label \"魏\"", shows[2]);
+        Assert.Contains("UI Root/CountryViewer(Clone)/transCountry/CountryDetail(Clone)", shows[3]);
     }
 }
