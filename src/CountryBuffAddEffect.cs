@@ -10,6 +10,18 @@ public class CountryBuffAddEffect : MonoBehaviour
 
     public ClanFightPlayerBuffResponse Response { get; set; }
 
+    // 效果播完，Buff 进入列表
+    private void Start()
+    {
+        Invoke("EndEffect", 1f);
+    }
+
+    private void EndEffect()
+    {
+        FightMain.BuffResponse2 = Response;
+        FightMain.DelBuffEffect(this);
+    }
+
     public bool IsDel
     {
         set

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J53: a general's speech bubble when a response says he joined the formation.
+// J53: a general's speech bubble when a response says he joined the formation. J51: the country-war battlefield.
 public class CountryWarTests
 {
     const string MATRIX = "UI Root/MatrixViewScript(Clone)/";
@@ -45,5 +45,21 @@ public class CountryWarTests
         Assert.Contains(MATRIX + "matrix2/" + CARD + "/labelName", shows[1]);
         Assert.DoesNotContain("GeneralTalk", shows[1]);
         Assert.Contains(MATRIX + "matrix1/" + CARD + TALK, shows[2]);
+    }
+
+    [Fact]
+    public void J51_TheRegionAtWarOpensTheBattlefieldWhereInspiringAddsABuff()
+    {
+        const string MAP = "UI Root/ConquerMapViewScript(Clone)/";
+        const string FIGHT = "UI Root/CountryFightMapViewer(Clone)/FightMain/";
+        List<string> all = new List<string>(Game.IN_COUNTRY);
+        all.AddRange(new string[] { "click " + MAP + "ComponentParents0/MainUI(Clone)/rightButtons6", "wait 2", "click " + MAP + "conquerMaps1", "wait 1",
+            "show", "click " + FIGHT + "functionButtons0", "wait 2", "click " + FIGHT + "functionButtons7", "show" });
+        string[] shows = Game.Play(all.ToArray()).Split("UI Root\n");
+        Assert.Contains(FIGHT + "spriteBanners1  sprite banner_shu", shows[1]);
+        Assert.Contains(FIGHT + "lableFightTime  label \"00:01:", shows[1]);
+        Assert.DoesNotContain("CountryFightBufferItem(Clone)#2", shows[1]);
+        Assert.Contains(FIGHT + "gridBuff/CountryFightBufferItem(Clone)#2/labelTime  label \"00:00:2", shows[2]);
+        Assert.Contains("UI Root/CountryFightBufferDetailViewer(Clone)/grid/CountryFightBufferItem(Clone)#2/labelTime  label \"00:00:2", shows[2]);
     }
 }
