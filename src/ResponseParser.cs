@@ -3082,6 +3082,16 @@ public class ResponseParser : MonoBehaviour
                     PlayerManager.instance.SetProperty(Property.userName, response.UserName);
                     break;
                 }
+            case (int)ResponseType.NationMapResponse:
+                {
+                    NationMapResponse response = (NationMapResponse)wrapper.response;
+                    CountryDungeonView viewer = SceneManager.Instance.getSceneViewer<CountryDungeonView>(SceneID.CountryDungeonView);
+                    if (viewer != null)
+                    {
+                        viewer.MapResponse = response;
+                    }
+                    break;
+                }
         }
     }
 

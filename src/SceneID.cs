@@ -44,6 +44,7 @@ public class SceneID
     public const int ConquerMap = 50110;
     public const int CountryAffairs = 61016;
     public const int CountryChoose = 61017;
+    public const int CountryDungeonView = 61250;
     public const int CountryElection = 61018;
     public const int CountryFightMapViewer = 61019;
     public const int CountryFightNotice = 61020;

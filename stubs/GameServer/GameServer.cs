@@ -21,7 +21,6 @@ public class GameServer
      * 26 RecruitGeneral with IsRecruit False (a dismissal) asks how to smelt the general's weapon (PublicResponse opens
      * GeneralFireViewer); the choice (101 Public, sent only from there) dismisses him.
      * A row "type award" is taken when the request also names an Award_id (a box's reward taken, not the box opened).
-     * 104 NationFight is answered with the fight; the map it would also bring (NationMapResponse) has no response code.
      */
     private static readonly string[] PAIRS =
     {
@@ -50,7 +49,7 @@ public class GameServer
         "42 BossDungeonRequest -> BossDungeonGeneralListResponse",
         "43 PlayerOrdnanceRequest 7 -> ListExchangeOrdnanceResponse",
         "43 PlayerOrdnanceRequest -> OrdnanceBusinessmanResponse", "44 PlayerOrdnanceBagRequest -> PlayerOrdnanceBagResponse",
-        "45 ActivityRequest 6 -> ClanFightMapResponse ClanFightPlayerBuffListResponse",
+        "45 ActivityRequest 6 -> ClanFightMapResponse ClanFightPlayerBuffListResponse", "45 ActivityRequest 7 -> NationMapResponse",
         "45 ActivityRequest -> ActiveteListResponse", "46 BossFightRequest -> BossFightMenuResponse",
         "48 OprationRequest -> OprationNotifyResponse", "49 ShortMsgRequest -> ShortMsgListResponse",
         "50 WordMapRequest -> MapItemsListResponse", "50 WordMapRequest 2 -> PlayerMapItemsResponse",
@@ -91,7 +90,7 @@ public class GameServer
         "104 LivingStoneRequest 0 -> PlayerLivingStoneBagResponse", "104 LivingStoneRequest 1 -> LivingStoneShopResponse",
         "104 LivingStoneRequest 2 -> LivingStoneShopResponse",
         "104 LivingStoneRequest 3 -> LivingStoneUpgradeListResponse", "104 LivingStoneRequest 4 -> LivingStoneUpgradeListResponse",
-        "104 NationFightRequest -> PlayerFightResponse",
+        "104 NationFightRequest -> PlayerFightResponse NationMapResponse",
         "105 OtherRequest -> PayRecordListResponse"
     };
 

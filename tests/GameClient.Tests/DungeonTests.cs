@@ -143,6 +143,19 @@ public class DungeonTests
     }
 
     [Fact]
+    public void J25_AfterAWhileTheFortsShowTheirProgress()
+    {
+        List<string> commands = Open(61250);
+        commands.Add("show");
+        commands.Add("wait 3");
+        commands.Add("show");
+        string[] shows = Shows(commands);
+        Assert.Contains("UI Root/CountryDungeonView(Clone)/progressText2  label \"\"", shows[1]);
+        Assert.Contains("UI Root/CountryDungeonView(Clone)/progressText2  label \"80%\"", shows[2]);
+        Assert.Contains("UI Root/CountryDungeonView(Clone)/progressText9  label \"0%\"", shows[2]);
+    }
+
+    [Fact]
     public void J26_TheScoreRankingListsThePlayersAndTheRecordTabShowsTheFights()
     {
         List<string> commands = Open(61009);

@@ -218,6 +218,7 @@ namespace com.think.io
         LivingStoneUpgradeListResponse = 207,
         LivingStoneBagResponse = 208,
         NewUserNameResponse = 209,
+        NationMapResponse = 210,
 
         ResponseAccount = AccountResponse,
         ResponseEquipmentIntensify = EquipmentIntensifyResponse,
