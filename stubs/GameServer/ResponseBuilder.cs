@@ -122,7 +122,8 @@ public class ResponseBuilder
 
     private static List<string> Names(Type type, string field)
     {
-        // the other name first: a player's UserName is the role's NickName, not the account's UserName sent at login
+        // a field with another name takes only that one: a player's UserName is the role's NickName, never the
+        // account's UserName sent at login
         List<string> names = new List<string>();
         foreach (string alias in ALIASES)
         {
@@ -132,7 +133,10 @@ public class ResponseBuilder
                 names.Add(pair[1]);
             }
         }
-        names.Add(field);
+        if (names.Count == 0)
+        {
+            names.Add(field);
+        }
         return names;
     }
 
