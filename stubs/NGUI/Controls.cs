@@ -173,16 +173,8 @@ public class UIInput : MonoBehaviour
 // The host picks an item (or any text, as NGUI's setter takes it); the label shows it and the receiver is told.
 public class UIPopupList : MonoBehaviour
 {
-    [SerializeField]
-    GameObject receiver;
-
-    public GameObject eventReceiver
-    {
-        get { return receiver; }
-        set { receiver = value; }
-    }
+    public GameObject eventReceiver;
     public string functionName = "OnSelectionChange";
-    public List<string> items = new List<string>();
     public UILabel textLabel;
     string mSelectedItem;
 
@@ -234,14 +226,13 @@ public class UIButtonMessage : MonoBehaviour
 {
     public enum Trigger
     {
-        OnClick,
         OnPress,
         OnRelease
     }
 
     public GameObject target;
     public string functionName;
-    public Trigger trigger = Trigger.OnClick;
+    public Trigger trigger;
 
     void OnPress(bool isPressed)
     {
