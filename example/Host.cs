@@ -87,6 +87,12 @@ public static class Host
             case "wait":
                 Frames((int)(float.Parse(words[1]) / EngineLoop.Step));
                 break;
+            case "back":
+                // the phone's back key: one press reaches the Manager's ProcessBackKey twice (key down, key up)
+                GameObject manager = GameObject.Find("Manager");
+                manager.SendMessage("ProcessBackKey");
+                manager.SendMessage("ProcessBackKey");
+                break;
             case "drag":
                 GameObject dragged = words.Length > 2 ? Find(words[1]) : null;
                 GameObject target = words.Length > 2 ? Find(words[2]) : null;
@@ -153,7 +159,7 @@ public static class Host
                 }
                 break;
             default:
-                output.WriteLine("commands: click PATH, press PATH, release PATH, type PATH TEXT, drag PATH TARGET, slide PATH VALUE, show, wait SECONDS, quit");
+                output.WriteLine("commands: click PATH, press PATH, release PATH, type PATH TEXT, drag PATH TARGET, slide PATH VALUE, back, show, wait SECONDS, quit");
                 return true;
         }
         Frames(FRAMES_PER_COMMAND);

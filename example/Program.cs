@@ -1,6 +1,7 @@
 // Starts the game as Unity would: `dotnet run --project example -- [host:port]` (default 127.0.0.1:8001),
-// then reads commands from standard input: click PATH, type PATH TEXT, slide PATH VALUE, show, wait SECONDS, quit.
+// then reads commands from standard input: click PATH, type PATH TEXT, slide PATH VALUE, back, show, wait SECONDS, quit.
 using System;
+using UnityEngine;
 
 public static class Program
 {
@@ -15,6 +16,7 @@ public static class Program
                 break;
             }
         }
+        EngineLoop.End();
         return 0;
     }
 }

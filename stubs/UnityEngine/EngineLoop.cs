@@ -169,6 +169,22 @@ namespace UnityEngine
             }
         }
 
+        // The application's end, as Unity's: every running script gets OnApplicationQuit, then every object goes.
+        public static void End()
+        {
+            foreach (MonoBehaviour b in behaviours.ToArray())
+            {
+                if (Life.Running(b))
+                {
+                    Life.Call(b, "OnApplicationQuit");
+                }
+            }
+            foreach (GameObject root in roots.ToArray())
+            {
+                Object.DestroyImmediate(root);
+            }
+        }
+
         // Destroys everything, empties PlayerPrefs in memory and sets the clock back to 0.
         public static void Reset()
         {

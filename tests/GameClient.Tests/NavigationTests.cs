@@ -5,7 +5,7 @@ using System.IO;
 using System.Text;
 using Xunit;
 
-// J10 settings, J11 connection lost, J12 main city HUD, J13 screen navigation.
+// J9 the back key, J10 settings, J11 connection lost, J12 main city HUD, J13 screen navigation.
 public class NavigationTests
 {
     private const string SETTING = "UI Root/SettingViewScript(Clone)/";
@@ -17,11 +17,24 @@ public class NavigationTests
     {
         public readonly int Port = GameServer.Listen(0);
         private readonly string folder = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
-        private readonly Process host;
+        private Process host;
 
         public Session()
         {
             Directory.CreateDirectory(folder);
+            Start();
+        }
+
+        // quits the host as the player closes the game, and starts it again in the same folder: a returning player
+        public void Restart()
+        {
+            host.StandardInput.WriteLine("quit");
+            host.WaitForExit(60000);
+            Start();
+        }
+
+        private void Start()
+        {
             ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "GameHost.dll") + "\" 127.0.0.1:" + Port);
             start.WorkingDirectory = folder;
             start.RedirectStandardInput = true;
@@ -101,12 +114,42 @@ public class NavigationTests
     }
 
     [Fact]
+    public void J10_AfterQuittingAReturningPlayerKeepsTheMusicVolume()
+    {
+        using (Session game = InMainCity())
+        {
+            game.Run("click " + game.Button(61220), "slide " + SETTING + "mslider 0.25");
+            game.Restart();
+            game.Run("click " + Game.LOGIN + "LoginGameScript(Clone)/buttonLogin", "click " + Game.LOGIN + "ServerScript(Clone)/buttonEnter",
+                "type " + Game.CREATE + "labelName 赵云", "click " + Game.CREATE + "buttonCreate", "wait 2");
+            string shown = game.Run("click " + game.Button(61220), "show");
+            Assert.Contains(SETTING + "mslider  slider 0.25", shown);
+        }
+    }
+
+    [Fact]
     public void J10_ChangeUserOpensTheExitDialogAsAChangeOfUser()
     {
         using (Session game = InMainCity())
         {
             string shown = game.Run("click " + game.Button(61220), "click " + SETTING + "mBtnChangeUser", "show");
             Assert.Contains("UI Root/ExitViewScript(Clone)/labelDesc", shown);
+        }
+    }
+
+    [Fact]
+    public void J9_TheBackKeyLeavesTheArenaForTheCityThenOpensTheExitDialog()
+    {
+        using (Session game = InMainCity())
+        {
+            string arena = game.Run("click " + game.Button(61089), "show");
+            string city = game.Run("back", "show");
+            string exit = game.Run("back", "show");
+            Assert.Contains("UI Root/ArenaViewScript(Clone)", arena);
+            Assert.DoesNotContain("ArenaViewScript", city);
+            Assert.Contains(Game.MAIN_UI + "labelPlayerName  label \"赵云\"", city);
+            Assert.DoesNotContain("ExitViewScript", city);
+            Assert.Contains("UI Root/ExitViewScript(Clone)/buttonExit", exit);
         }
     }
 
