@@ -320,9 +320,8 @@ public class NewPackageBagViewer : SceneViewer, IPackageUpdater
                     if (items[i].Response != null && bagResponse.InstanceID == items[i].Response.InstanceID)
                     {
                         RequestFactory.GetPackageOperation(3, currentGeneral.General_id, items[i].Response.InstanceID, items[i].Response.Index);
-                        Utils.SetActive(items[i].gameObject, false);
-                        Destroy(items[i].gameObject);
-                        items.RemoveAt(i);
+                        Utils.SetActive(items[i].gameObject, packageType == 1);
+                        items[i].Response = null;
                         isSell = true;
                         break;
                     }

@@ -66,6 +66,16 @@ public class ItemTests
     }
 
     [Fact]
+    public void J36_SellingFromTheFullBagKeepsEverySlotInItsPlace()
+    {
+        string shown = Game.Play(Open(60007, "click UI Root/NewPackageViewer(Clone)/buttonBag", "click " + BAG + "gridGeneral/NewGeneralListItem(Clone)",
+            "click " + BAG + "grid/NewPackageItem_Bag(Clone)#5", "click UI Root/ItemDetailViewScript(Clone)/buttonSell", "show"));
+        Assert.DoesNotContain(BAG + "grid/NewPackageItem_Bag(Clone)#40/objLock", shown);
+        Assert.Contains(BAG + "grid/NewPackageItem_Bag(Clone)#41/objLock", shown);
+        Assert.Contains(BAG + "grid/NewPackageItem_Bag(Clone)#100", shown);
+    }
+
+    [Fact]
     public void J34_TheExclusiveWeaponOpensOnItsFirstTabReadyToUnseal()
     {
         string shown = Game.Play(Open(61038, "show"));
