@@ -35,6 +35,12 @@ public class NoticeSceneView : MonoBehaviour
             Utils.SetActive(buttonApply, true);
             Utils.SetActive(buttonCancel, true);
         }
+        else
+        {
+            dialog = null;
+            Utils.SetActive(buttonApply, false);
+            Utils.SetActive(buttonCancel, false);
+        }
     }
 
     private void OnApply(GameObject go)

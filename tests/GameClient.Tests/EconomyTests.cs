@@ -187,4 +187,21 @@ public class EconomyTests
         Assert.Contains(DICE + "labelJiangLi1  label \"铜钱+500\"", shows[1]);
         Assert.Contains(DICE + "transTouZi/touZi1/spriteTouZi  sprite 12104", shows[1]);
     }
+
+    [Fact]
+    public void J43_ATipShownOverTheConfirmationTakesItsButtonsAway()
+    {
+        const string BAG = "UI Root/NewPackageBagViewer(Clone)/";
+        string[] shows = Play(61100,
+            "click " + DICE + "buttonRoll",
+            "click " + DICE + "buttonUpdate",
+            Game.FunctionButton(60007),
+            "click UI Root/NewPackageViewer(Clone)/buttonBag",
+            "click " + BAG + "gridGeneral/NewGeneralListItem(Clone)",
+            "click " + BAG + "grid/NewPackageItem_Bag(Clone)",
+            "click UI Root/ItemDetailViewScript(Clone)/buttonEquip",
+            "show");
+        Assert.Contains(NOTICE + "labelContent  label \"职业不符,请选择合适武器\"", shows[1]);
+        Assert.DoesNotContain(NOTICE + "buttonApply", shows[1]);
+    }
 }
