@@ -310,6 +310,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
         if (instance != null)
         {
             Destroy(gameObject);
+            return;
         }
         SocketClient.instance.timeout_connect = 120;
         SocketClient.instance.NsNotify = this;
@@ -375,6 +376,10 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
 
     void OnDestroy()
     {
+        if (instance != this)
+        {
+            return;
+        }
         if (cachedComponents.Count > 0)
         {
             foreach (GameObject item in cachedComponents.Values)
