@@ -139,11 +139,11 @@ public abstract class SceneViewer : MonoBehaviour
     protected virtual void _OnStart()
     {
         Logger.Log("SceneViewer::::OnStart::::::"+gameObject+Time.time);
-		registUpdateListener ();
     }
 
     protected virtual void _OnEable()
     {
+		registUpdateListener ();
     }
 
     protected virtual void _OnDisable()
