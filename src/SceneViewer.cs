@@ -106,7 +106,7 @@ public abstract class SceneViewer : MonoBehaviour
     public virtual void OnRevert()
     {
         UITweener tween = gameObject.GetComponent<UITweener>();
-        if (tween != null)
+        if (tween != null&&tween.eventReceiver==gameObject)
         {
             tween.callWhenFinished = "OnScaleRevert";
             tween.Play(false);
