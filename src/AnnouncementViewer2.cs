@@ -155,6 +155,12 @@ public class AnnouncementViewer2 : SceneViewer
     private void Init()
     {
         setAnnouncementTypeButton();
+        if (announceTypes.Count == 0)
+        {
+            mNotice.SetActive(false);
+            mNoNotice.SetActive(true);
+            return;
+        }
         showAnnouncement(announceTypes[0], false);
     }
 
