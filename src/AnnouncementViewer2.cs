@@ -465,7 +465,7 @@ public class AnnouncementViewer2 : SceneViewer
 
         tp.callWhenFinished = "EndReadyCloseAnimation";
 
-        readyOpenAnimationController.OnStart();
+        readyCloseAnimationController.OnStart();
     }
 
     private void startOpenAnimation()
