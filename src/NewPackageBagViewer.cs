@@ -136,8 +136,7 @@ public class NewPackageBagViewer : SceneViewer, IPackageUpdater
                                 if (items[i].Response != null && items[i].Response.InstanceID == mitem.InstanceID)
                                 {
                                     Utils.SetActive(items[i].gameObject, false);
-                                    Destroy(items[i].gameObject);
-                                    items.RemoveAt(i);
+                                    items[i].Response = null;
                                     break;
                                 }
                             }
