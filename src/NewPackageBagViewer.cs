@@ -159,8 +159,15 @@ public class NewPackageBagViewer : SceneViewer, IPackageUpdater
                     {
                         if (IsPassItem(mitem))
                         {
-                            items[mitem.Index].Response = mitem;
-                            Utils.SetActive(items[mitem.Index].gameObject, true);
+                            for (int i = 0, len = items.Count; i < len; i++)
+                            {
+                                if (items[i].Response != null && items[i].Response.InstanceID == mitem.InstanceID)
+                                {
+                                    items[i].Response = mitem;
+                                    Utils.SetActive(items[i].gameObject, true);
+                                    break;
+                                }
+                            }
                             grid.Reposition();
                         }
                     }
