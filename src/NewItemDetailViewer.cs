@@ -105,11 +105,11 @@ public class NewItemDetailViewer : SceneViewer
     {
         switch (keyEvent)
         {
-            case 5:
+            case 6:
                 RequestFactory.GetPackageOperation(6, General.General_id, response.InstanceID, response.Index);
                 break;
 
-            case 6:
+            case 5:
                 wear(response, General);
                 break;
 
