@@ -85,7 +85,7 @@ public static class Host
                 Show(output);
                 return true;
             case "wait":
-                Frames((int)(float.Parse(words[1]) / EngineLoop.Step));
+                Frames((int)(float.Parse(words.Length > 1 ? words[1] : "0") / EngineLoop.Step));
                 break;
             case "back":
                 // the phone's back key: one press reaches the Manager's ProcessBackKey twice (key down, key up)

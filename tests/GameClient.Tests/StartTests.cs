@@ -13,6 +13,13 @@ public class StartTests
     }
 
     [Fact]
+    public void J1_AWaitWithoutSecondsGoesOnToTheNextCommand()
+    {
+        string shown = Game.Play("wait", "show");
+        Assert.Contains(Game.LOGIN + "FastGameScript(Clone)/buttonStart", shown);
+    }
+
+    [Fact]
     public void J4_QuickStartLogsInAndTheLoginScreenShowsTheServer()
     {
         string shown = Game.Play("click " + Game.LOGIN + "FastGameScript(Clone)/buttonStart", "show");
