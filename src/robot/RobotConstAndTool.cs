@@ -193,7 +193,7 @@ namespace robot
                     break;
             }                   
 
-            if (generalId != -1 && Time.time > lastTime + IntervalTime)
+            if (generalId != -1 && type != RobotOperationType.NULL && Time.time > lastTime + IntervalTime)
             {
                 lastTime = Time.time;
                 AddEvent(type, generalId);

@@ -48,6 +48,18 @@ public class CountryWarTests
     }
 
     [Fact]
+    public void J53_AMoveToAnAssistantSiteKeepsTheNextLineComing()
+    {
+        string[] shows = Play(
+            Game.FunctionButton(61004),
+            "drag " + MATRIX + "ComponentParents0/GeneralsListScript(Clone)/grid/" + CARD + " " + MATRIX + "matrix9",
+            "wait 1",
+            "drag " + MATRIX + "matrix9/" + CARD + " " + MATRIX + "matrix1",
+            "show");
+        Assert.Contains(MATRIX + "matrix1/" + CARD + TALK, shows[1]);
+    }
+
+    [Fact]
     public void J51_TheRegionAtWarOpensTheBattlefieldWhereInspiringAddsABuff()
     {
         const string MAP = "UI Root/ConquerMapViewScript(Clone)/";
