@@ -63,6 +63,13 @@ public class GarinViewScript : SceneViewer, PlayerPropertyUpdater
         Send(0, 0);
     }
 
+    protected override void _OnDestroy()
+    {
+        PlayerManager.instance.Unregist(Property.food, this);
+        PlayerManager.instance.Unregist(Property.maxFood, this);
+        base._OnDestroy();
+    }
+
     /// <summary>
     /// 初始化界面
     /// </summary>
