@@ -46,6 +46,10 @@ public class LoadingViewScript : SceneViewer
                     break;
             }
             PrefabComponentManager.ComponentConfigItem comp = PrefabComponentManager.instance.GetPrefabComponentConfig(pci);
+            if (viewer != null)
+            {
+                Destroy(viewer.gameObject);
+            }
             GameObject prefab = Utils.getInst(this.gameObject, Resources.Load(comp.Path));
             viewer = prefab.GetComponent<LoadingTypeViewer>();
             viewer.ParentViewer = this;
