@@ -231,9 +231,9 @@ public class FrameWorkViewScript : ComponentViewer, PlayerPropertyUpdater
         if (labelFight_CapaCity != null && p == Property.fight_capacity)
         {
 
-            int capCity = Convert.ToInt32(value) - fightCapaCity;
+            int capCity = Convert.ToInt32(value);
 
-            if (IsImmediateFightCapaCity || fightCapaCity == 0 || capCity < 0)
+            if (IsImmediateFightCapaCity || fightCapaCity == 0 || capCity < fightCapaCity)
             {
                 labelFight_CapaCity.text = Convert.ToString(value);
             }
