@@ -32,7 +32,7 @@ public static class Extensions
 		t.position = new Vector3 (t.position.x, t.position.y, newZ);
 	}
 
-    public static void SetColor(this Color c, float r, float g, float b, float a)
+    public static void SetColor(this ref Color c, float r, float g, float b, float a)
     {
         c = new Color(r / 255f, g / 255f, b / 255f, a / 255f );
     }
