@@ -54,7 +54,7 @@ public abstract class LoadingTypeViewer : MonoBehaviour
                     if (Mathf.Approximately(ls.x, ResolutionAdapter.RESOLUTION.x) && Mathf.Approximately(ls.y, ResolutionAdapter.RESOLUTION.y))
                     {
                         ls *= Size;
-                        ts[i].transform.localScale = ls;
+                        ts[i].transform.localScale = new Vector3(ls.x, ls.y, ts[i].transform.localScale.z);
                         isChanged = true;
                         break;
                     }
@@ -72,7 +72,7 @@ public abstract class LoadingTypeViewer : MonoBehaviour
                         if (Mathf.Approximately(ls.x, ResolutionAdapter.RESOLUTION.x) && Mathf.Approximately(ls.y, ResolutionAdapter.RESOLUTION.y))
                         {
                             ls *= Size;
-                            ss[i].transform.localScale = ls;
+                            ss[i].transform.localScale = new Vector3(ls.x, ls.y, ss[i].transform.localScale.z);
                             isChanged = true;
                             break;
                         }

@@ -20,7 +20,7 @@ public class ResolutionSpriteHelp : MonoBehaviour
             Mathf.Approximately(localScale.y, t.y))
         {
             localScale *= size;
-            sprite.transform.localScale = localScale;
+            sprite.transform.localScale = new Vector3(localScale.x, localScale.y, sprite.transform.localScale.z);
         }
 	}
 }

@@ -28,7 +28,7 @@ public class ResolutionTextureHelp : MonoBehaviour
             {
                 localScale *= 1.1f;
             }
-            texture.transform.localScale = localScale;
+            texture.transform.localScale = new Vector3(localScale.x, localScale.y, texture.transform.localScale.z);
         }
     }
 }
