@@ -1558,7 +1558,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
             if (GameCache.MorrowAward != null)
             {
                 ExitViewScript script = loadScene<ExitViewScript>(60103);
-                if (isChangeUser)
+                if (isChangeUser && script != null)
                 {
                     script.isChangeUser = true;
                 }
@@ -1577,7 +1577,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
                 if (qiaoDaoCount < exitConfig.adviserTipConfigs[exitConfig.adviserTipConfigs.Count - 1].adviserQianDaoCount)
                 {
                     ExitViewScript script = loadScene<ExitViewScript>(60102);
-                    if (isChangeUser)
+                    if (isChangeUser && script != null)
                     {
                         script.isChangeUser = true;
                     }
@@ -1589,7 +1589,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
                 else
                 {
                     ExitViewScript script = Instance.loadScene<ExitViewScript>(60101);
-                    if (isChangeUser)
+                    if (isChangeUser && script != null)
                     {
                         script.isChangeUser = true;
                     }
