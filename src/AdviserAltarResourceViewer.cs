@@ -49,7 +49,7 @@ public class AdviserAltarResourceViewer : SceneViewer, IUpdater, ICDUpdater, Pla
 		bResources.Sort(Utils.SortByNameTrans);
 		
 		
-		for(int i = 0;i < length; i++)
+		for(int i = 0;i < bResources.Count; i++)
 		{
 			bResources[i].keyEvent = i + 1;
 		}
