@@ -125,7 +125,7 @@ public class ExclusiveEquipment : SceneViewer
         mLblBtn.text = "解封";
         mTexWeapon.color = MyTool.GetColor(215, 215, 215, 215);
         List<string> list = SetDesc(nextSpecialEquipmentDetailResponse, mLblNextAttributes);
-        int count = list.Count;//要匹配的数量
+        int count = list.Count > mLblCurrentAttributes.Length ? mLblCurrentAttributes.Length : list.Count;//要匹配的数量
         for (int i = 0; i < count; i++)
         {
             mLblCurrentAttributes[i].gameObject.SetActive(true);
@@ -198,10 +198,18 @@ public class ExclusiveEquipment : SceneViewer
         {
             mLblCurrentWeaponName.text = string.Format(colorStr[currentSpecialEquipmentDetailResponse.EfficiencyId - 1], currentSpecialEquipmentDetailResponse.Name);
         }
+        else
+        {
+            mLblCurrentWeaponName.text = string.Format(colorStr[3], currentSpecialEquipmentDetailResponse.Name);
+        }
 
         if (nextSpecialEquipmentDetailResponse.EfficiencyId > 0)
         {
             mLblNextWeaponName.text = string.Format(colorStr[nextSpecialEquipmentDetailResponse.EfficiencyId - 1], nextSpecialEquipmentDetailResponse.Name);
+        }
+        else
+        {
+            mLblNextWeaponName.text = string.Format(colorStr[3], nextSpecialEquipmentDetailResponse.Name);
         }
 
         mLblMoney.text = "铜钱 : " + currentSpecialEquipmentDetailResponse.MaterialConsumeNum;

@@ -92,6 +92,14 @@ public class ItemTests
     }
 
     [Fact]
+    public void J34_AnUpgradedWeaponNamesItsNextLevel()
+    {
+        string[] shows = Game.Play(Open(61038, "click " + WEAPON + "mBtnCastOrUpdate", "click " + WEAPON + "mBtnCastOrUpdate", "show")).Split("UI Root\n");
+        Assert.Contains(WEAPON + "mLblCurrentWeaponName  label \"[ffff00]Green Dragon Blade +1[-]\"", shows[1]);
+        Assert.Contains(WEAPON + "mLblNextWeaponName  label \"[ffff00]Green Dragon Blade +2[-]\"", shows[1]);
+    }
+
+    [Fact]
     public void J34_TheMaterialBagListsFragmentsAndSellingClosesTheDetail()
     {
         string[] shows = Game.Play(Open(61038, "click " + EXCLUSIVE + "tab2", "click " + STUFF + "mGrid/StuffItem(Clone)#2", "show",
