@@ -402,7 +402,7 @@ public class FightResultOperationScript2 : SceneViewer {
 						var starEX=GeneralStarManager.instance.StarIcons();
 						var infoEX = GeneralStarManager.instance.StarIcons2();
 						var temIndex = ( award.Icon - 1);
-						if( !infoEX[temIndex].Equals("0") )
+						if( award.Icon > 0 && !infoEX[temIndex].Equals("0") )
 						{
 							var SpiInst=Utils.getInst(spriteItems[count].transform.parent.gameObject,spriteItems[count].gameObject);
 							var tmp=SpiInst.GetComponent<UISprite>();
