@@ -30,7 +30,7 @@ public class TrainCdScript : MonoBehaviour {
         if (this.isTime && (UnityEngine.Time.time > this.last + this.duration)) {
             this.last = UnityEngine.Time.time;
             this.response.Cd_time --;
-            this.refreshCdTime();
+            this.Init();
         }
     }
     

@@ -61,6 +61,15 @@ public class RecruitTests
     }
 
     [Fact]
+    public void J29_ACountdownThatRunsOutOffersTrainingAgain()
+    {
+        string[] shows = Play(Game.FunctionButton(61102), "click " + TRAIN + "trainItems1/openGroup",
+            "click " + SELECT + "generalListGroup/grid/GeneralListItem-a#2", "click " + SELECT + "objXunLianButton", "wait 62", "show");
+        Assert.Contains(TRAIN + "trainCd/labelButton  label \"开始训练\"", shows[1]);
+        Assert.DoesNotContain(TRAIN + "trainCd/labelCdTime", shows[1]);
+    }
+
+    [Fact]
     public void J29_AGeneralAtThePlayersLevelIsNotTrained()
     {
         string[] shows = Play(Game.FunctionButton(61102), "click " + TRAIN + "trainItems0/openGroup",
