@@ -50,6 +50,7 @@ public class AltarImage : MonoBehaviour
             {
                 StartCoroutine(UpdateAltarEffect());
                 UpdateAltarEffect();
+                Init();
             }
         }
     }
