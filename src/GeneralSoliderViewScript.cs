@@ -28,6 +28,7 @@ public class GeneralSoliderViewScript : MonoBehaviour
     private short category_id = 0;
     private byte generalEffectType = 254;
     private GameObject objEffect;
+    private Material iconMaterial;
 
     public GeneralResponse Response
     {
@@ -62,6 +63,11 @@ public class GeneralSoliderViewScript : MonoBehaviour
             var mat=new Material(Shader.Find("Unlit/Transparent Colored"));
             mat.mainTexture = rowTemplate as Texture;
             spriteIcon.material = mat;
+            if (iconMaterial != null)
+            {
+                Destroy(iconMaterial);
+            }
+            iconMaterial = mat;
 
         }
         
@@ -122,13 +128,13 @@ public class GeneralSoliderViewScript : MonoBehaviour
         }
         set
         {
-            CancelInvoke("UpdateFrame");
             if (soliders != null)
             {
                 if (category_id == value)
                 {
                     return;
                 }
+                CancelInvoke("UpdateFrame");
                 for(int i = 0 , j = soliders.Length; i < j; i++)
                 {
                     Utils.SetActive(soliders[i].gameObject,false);
@@ -137,6 +143,7 @@ public class GeneralSoliderViewScript : MonoBehaviour
                 SoliderManager.instance.clearSoliderTexture();
                 soliders = null;
             }
+            category_id = value;
             SoliderItem soliderItem = SoliderManager.instance.getSoliderItem(value);
             if (soliderItem != null)
             {
@@ -146,6 +153,10 @@ public class GeneralSoliderViewScript : MonoBehaviour
                 {
                     textures[i].gameObject.layer = LayerMask.NameToLayer("Default");
                     soliders[i] = SoliderGroup.loadSoliderItem(textures[i].transform, soliderItem.Image, IsEnemy);
+                }
+                if (activateFrame)
+                {
+                    InvokeRepeating("UpdateFrame", 2, frameWaitTime);
                 }
             }
         }
