@@ -193,7 +193,7 @@ public class MatrixViewScript : SceneViewer, PlayerPropertyUpdater
 		EventHander.RunVoidFun("IntensifyViewScriptCloseOtherWnd");
 		
 		// 2010-02-03，注册监听。
-		PlayerManager.instance.Regist(Property.Xingyun, this, true);
+		PlayerManager.instance.Regist(Property.initiative, this, true);
 		
 		// 初始武将的列表的选择状态。
 		CurrentGeneral = null;
@@ -856,7 +856,7 @@ public class MatrixViewScript : SceneViewer, PlayerPropertyUpdater
 	{
 		if (general != null)
 		{
-			if (GetMatrixPlayers() > 1)
+			if (GetMatrixPlayers() > 1 || general.Cell >= 9)
 			{
 				matrix[general.Cell].GeneralListItemViewer = null;
 				
