@@ -467,6 +467,7 @@ public class FightView : SceneViewer
 				k1++;
 			}
 		}
+		System.Array.Resize(ref fss, k1);
 	}
 	
 	private SoliderGroup InitZhuQueue(SoliderGroup fss, Dictionary<byte, FightFriendDataResponse> map){

@@ -92,7 +92,10 @@ public class GeneralCore : MonoBehaviour
 				Utils.SetActive(labelName.gameObject, true);
 				labelName.text = "未穿戴";
 			}
-			Utils.SetActive(labelLv.gameObject,false);
+			if(labelLv)
+			{
+				Utils.SetActive(labelLv.gameObject,false);
+			}
             gameObject.name = "GeneralListItem-zzz";
         }
     }

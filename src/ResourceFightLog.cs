@@ -17,7 +17,7 @@ public class ResourceFightLog : MonoBehaviour
 			{
 				isOpen = value;
 				
-				Utils.SetActive(this.gameObject, true);
+				Utils.SetActive(this.gameObject, isOpen);
 				
 				if(isOpen)
 				{

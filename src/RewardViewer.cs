@@ -52,7 +52,7 @@ public class RewardViewer : SceneViewer {
 			textureLook.material = mat;
 			textureLook.transform.localScale = new Vector3 (279, 586,1);
 			Quaternion q = textureLook.transform.localRotation;
-			q.y = 180;
+			q = Quaternion.Euler(q.eulerAngles.x, 180, q.eulerAngles.z);
 			textureLook.transform.localRotation = q;
 			textureLook.pivot = UIWidget.Pivot.Bottom;
 		} else {

@@ -89,6 +89,10 @@ public class SoulStoneDetailView:SceneViewer
         {
             Describe.text = CalculateLine(attribute[1]);
         }
+        else
+        {
+            Describe.text = string.Empty;
+        }
     }
 
     private string KindAttribute(SoulStoneItemDetailData soulStone)

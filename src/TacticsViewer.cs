@@ -56,6 +56,7 @@ public class TacticsViewer : MonoBehaviour
 		}
 		else
 		{
+			Utils.SetActive(spriteArrow.gameObject, true);
 			if (soliderViewer)
 			{
 				soliderViewer.Response = response;
