@@ -108,10 +108,14 @@ public class RecruitViewScript : SceneViewer, IUpdater,PlayerPropertyUpdater {
 	}
 	protected override void _OnStart () {
 		base._OnStart ();
+		RequestFactory.SendPlayerRecruitGeneralRequest(5,0,255);
+	}
+
+	protected override void _OnEable () {
+		base._OnEable ();
 		PlayerManager.instance.Regist (Property.general_soul,this,true);
 		PlayerManager.instance.Regist (Property.recruitGeneralSize,this,true);
 		GeneralManager.instance.regist (this);
-		RequestFactory.SendPlayerRecruitGeneralRequest(5,0,255);
 	}
 
 

@@ -28,7 +28,7 @@ public class TrainGeneralInfoViewScript : MonoBehaviour, IUpdater, IGeneralUpdat
         this.hideNotify();
     }
 
-    private void Start() {
+    private void OnEnable() {
         GeneralManager.instance.regist(this);
     }
 

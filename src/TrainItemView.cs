@@ -158,6 +158,7 @@ public class TrainItemView : MonoBehaviour, ISecondUpdate {
     
     public void OnUpdate() {
         if (!this) {
+            SceneManager.Instance.SecondUpdater.Unregist(this);
             return;
         }
         if (this.cdTime > 0) {
