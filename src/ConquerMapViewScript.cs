@@ -677,7 +677,7 @@ public class ConquerMapViewScript : SceneViewer
             mapData = worldMap.ClanMapsMap;
             for (int i = 1; i < 4; i++)
             {
-                List<byte> maps = worldMap.ClanMapsMap[i];
+                List<byte> maps = worldMap.ClanMapsMap.ContainsKey(i) ? worldMap.ClanMapsMap[i] : new List<byte>();
                 foreach (ConquerMapItem map in conquerMaps)
                 {
                     foreach (byte b in maps)
