@@ -44,7 +44,9 @@ public class CrossServerWar4ViewScript : SceneViewer
         set
         {
             logResponse = value;
-            Init();
+            var tempItem = Utils.getInst(mGriResultList.gameObject, mPreKuaFuPlayerResult).GetComponent<CSKuaFuPlayerResultItem>();
+            tempItem.Response = value;
+            mGriResultList.Reposition();
         }
     }
 
