@@ -69,12 +69,12 @@ public class CrossServerWar4ViewScript : SceneViewer
             if (i < 16)
             {
                 tempItem.isSixteen = true;
-                SetSelfColor(Color.green);
             }
             long longid = Convert.ToInt64(PlayerManager.instance.GetProperty(Property.user_long_id));
             if (tempList[i].User_id == longid)
             {
-
+                if (i < 16)
+                    SetSelfColor(Color.green);
                 mSelfInfo[0].text = tempList[i].Ranking.ToString();
                 mSelfInfo[1].text = tempList[i].UserName.ToString();
                 mSelfInfo[2].text = tempList[i].Score.ToString();

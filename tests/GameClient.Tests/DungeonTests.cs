@@ -192,3 +192,20 @@ public class DungeonTests
         Assert.Contains(WAR2 + "buttonWeedOutResult", shows[2]);
     }
 }
+
+// J26: the own summary's colour is not shown by `show`, so this case runs the host in this process and reads the label.
+[Collection("one game in this process")]
+public class CrossServerRankingTests
+{
+    [Fact]
+    public void J26_APlayerOutsideTheTopSixteenKeepsHisSummaryUncoloured()
+    {
+        using (Game.Server server = new Game.Server())
+        {
+            server.Play(Game.ToMainCity("张飞"));
+            server.Play(Game.FunctionButton(61009), "click UI Root/CrossServerWar2ViewScript(Clone)/buttonScoreRank");
+            UILabel own = Host.Find("UI Root/CrossServerWar4ViewScript(Clone)/mLbl/mSelfInfo0").GetComponent<UILabel>();
+            Assert.NotEqual(UnityEngine.Color.green, own.color);
+        }
+    }
+}
