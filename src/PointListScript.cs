@@ -122,6 +122,9 @@ public class PointListScript : MonoBehaviour
                 DestroyImmediate(a.gameObject);
             }
             pointLists.Clear();
+            currentFightIndex = -1;
+            selectionCurrentDungeon = false;
+            CurrentMapMode = null;
         }
 
         Utils.SetActive(objRewardBox.gameObject, false);
