@@ -42,8 +42,8 @@ public class CountryViewer : SceneViewer
                         this.countryEntrance = Utils.getInst(transCountry.gameObject, obj).GetComponent<CountryEntranceView>();
                     }
                 }
-                this.countryEntrance.Response = value;
             }
+            this.countryEntrance.Response = value;
         }
     }
 
