@@ -142,6 +142,10 @@ public class CountryFightMain : MonoBehaviour, com.think.manager.chat.IChatUpdat
                 {
                     this.timeTie = string.Empty;
                 }
+                else
+                {
+                    this.timeTie = "([ffa800]后开战[-])";
+                }
                 // 开始倒计时
                 CancelInvoke("UpdateCountryFightTime");
                 InvokeRepeating("UpdateCountryFightTime", 0, 1);
@@ -539,7 +543,7 @@ public class CountryFightMain : MonoBehaviour, com.think.manager.chat.IChatUpdat
 
     public void UpdateChat(com.think.messages.ChatResponse response)
     {
-        if (string.IsNullOrEmpty(this.labelChat.text))
+        if (string.IsNullOrEmpty(this.labelChat.text) && !IsInvoking("AddChatByTime"))
         {
             AddChat(response.Content);
         }
