@@ -191,7 +191,7 @@ public class TouZiViewScript : SceneViewer, PlayerPropertyUpdater
                     break;
                 }
             }
-            if (flag || this.isUpdateTouZi || this.isUpdateTouZi)
+            if (flag || this.isStartTouZi || this.isUpdateTouZi)
                 return;
             int i = Convert.ToInt32(PlayerManager.instance.GetProperty(Property.roll_refresh_num));
             if (i > 0)
