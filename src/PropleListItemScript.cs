@@ -33,11 +33,11 @@ public class PropleListItemScript : MonoBehaviour {
         StringBuilder sb = new StringBuilder();
         if (response.Prestige > 0)
         {
-            sb.Append("玉石+").Append(response.Prestige).Append(",");
+            sb.Append("玉石+").Append(response.Prestige);
         }
         if (response.Money > 0)
         {
-            sb.Append("铜钱+").Append(response.Money);
+            sb.Append(sb.Length > 0 ? "," : "").Append("铜钱+").Append(response.Money);
         }
         if (sb.ToString().Length > 0)
         {
