@@ -66,7 +66,7 @@ public class CountryViewer : SceneViewer
         if (this.countryEntrance != null)
         {
             Utils.SetActive(this.countryEntrance.gameObject, false);
-            UnityEngine.Object.Destroy(this.countryEntrance);
+            UnityEngine.Object.Destroy(this.countryEntrance.gameObject);
         }
 
         if (this.countryDetail == null)
