@@ -170,9 +170,9 @@ public class AndroidSdkCallback : MonoBehaviour
             SceneManager.Instance.Release();
             SceneManager.Instance.RemoveSceneId(50113);
             SceneManager.Instance.RemoveScene(50113);
-            SceneManager.Instance.RemoveSceneId(50124);
-            SceneManager.Instance.RemoveScene(50124);
-            LoginViewScript _login = SceneManager.Instance.getSceneViewer<LoginViewScript>(50101);
+            SceneManager.Instance.RemoveSceneId(SceneID.ServerView);
+            SceneManager.Instance.RemoveScene(SceneID.ServerView);
+            LoginViewScript _login = SceneManager.Instance.getSceneViewer<LoginViewScript>(SceneID.LoginView);
             Logger.Log("LogOutSuccess---------------------");
             if (_login != null)
             {
@@ -181,7 +181,7 @@ public class AndroidSdkCallback : MonoBehaviour
             }
             else
             {
-                _login = SceneManager.Instance.loadScene<LoginViewScript>(50101) as LoginViewScript;
+                _login = SceneManager.Instance.loadScene<LoginViewScript>(SceneID.LoginView) as LoginViewScript;
 
             }
         }

@@ -261,7 +261,7 @@ public class ConquerMapItem : MonoBehaviour, HandleGuideListener
 						}
                         else//采集场景
                         {
-                            MaterialCollectionViewScript mcvs = SceneManager.Instance.loadScene<MaterialCollectionViewScript>(60031);
+                            MaterialCollectionViewScript mcvs = SceneManager.Instance.loadScene<MaterialCollectionViewScript>(SceneID.MaterialCollection);
                              if (mcvs)
                             {
                                 mcvs.MapId = MapId;
@@ -278,7 +278,7 @@ public class ConquerMapItem : MonoBehaviour, HandleGuideListener
                         {
                             if (GameCache.IsNewDungeon)
                             {
-                                DungeonMapViewScript script = SceneManager.Instance.loadScene<DungeonMapViewScript>(60220);
+                                DungeonMapViewScript script = SceneManager.Instance.loadScene<DungeonMapViewScript>(SceneID.NewDungeon);
                                 script.MapId = MapId;
                             }
                             else

@@ -520,7 +520,7 @@ public class ConquerMapViewScript : SceneViewer
         }
         else if (index < PlayerManager.instance.ConquerCurrentMapId)
         {
-            MaterialCollectionViewScript script = SceneManager.Instance.loadScene<MaterialCollectionViewScript>(60031);
+            MaterialCollectionViewScript script = SceneManager.Instance.loadScene<MaterialCollectionViewScript>(SceneID.MaterialCollection);
             if (script)
             {
                 script.MapId = index;
@@ -653,7 +653,7 @@ public class ConquerMapViewScript : SceneViewer
     {
         if (!GameCache.IsWorldMap && PlayerManager.instance.PlayerLevel >= 30)
         {
-            SceneManager.Instance.AddLockScene(50121, 0);
+            SceneManager.Instance.AddLockScene(SceneID.WorldMap, 0);
             main.HideShiliButton();
             GameCache.IsYuanZhen = true;
         }

@@ -125,7 +125,7 @@ public class CountryDungeonView : SceneViewer
     {
         base.OnBack();
         LockSceneItem ls = new LockSceneItem();
-        ls.SceneId = 50110;
+        ls.SceneId = SceneID.ConquerMap;
         ls.Style = 8;
         SceneManager.Instance.AddLockScene(ls);
     }

@@ -187,7 +187,7 @@ public class ExitViewScript : SceneViewer
 		}else{
 			RequestFactory.sendExitGameRequest (awardIds);
 			AndroidGameSdk.logout();
-			LoginViewScript sceneViewer = global::SceneManager.Instance.loadScene<LoginViewScript> (50101);
+			LoginViewScript sceneViewer = global::SceneManager.Instance.loadScene<LoginViewScript> (SceneID.LoginView);
 			sceneViewer.Init();
 			com.think.io.QueueCache.instance.addHeartRequest();
 		}
