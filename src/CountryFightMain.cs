@@ -555,7 +555,7 @@ public class CountryFightMain : MonoBehaviour, com.think.manager.chat.IChatUpdat
 
     public byte getChatType()
     {
-        return 2;
+        return (byte)ChatType.Country;
     }
 
     private void OnChat()
