@@ -181,7 +181,7 @@ public class AndroidSdkCallback : MonoBehaviour
             }
             else
             {
-                _login = SceneManager.Instance.loadScene<LoginViewScript>(SceneID.LoginView) as LoginViewScript;
+                _login = SceneManager.Instance.loadScene<LoginViewScript>(SceneID.LoginView);
 
             }
         }

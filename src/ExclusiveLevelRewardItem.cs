@@ -36,8 +36,8 @@ public class ExclusiveLevelRewardItem : MonoBehaviour
                     String[] starIcons2 = GeneralStarManager.instance.StarIcons2();
                     int index = comRes.Icon - 1;
 
-                    SetReward(m_Atlas[0], sprIcon, comRes.Icon > 0 ? comRes.Icon.ToString() : objIcon[(int)comRes.Type], lblreward
-                        , !string.IsNullOrEmpty(comRes.Resource) ? comRes.Resource : objName[(int)comRes.Type], comRes.Num.ToString());
+                    SetReward(m_Atlas[0], sprIcon, comRes.Icon > 0 ? comRes.Icon.ToString() : objIcon[comRes.Type], lblreward
+                        , !string.IsNullOrEmpty(comRes.Resource) ? comRes.Resource : objName[comRes.Type], comRes.Num.ToString());
                     TexIcon.transform.parent.gameObject.SetActive(false);
                 }
                 else if (comRes.Type == 18 ||( comRes.Type== 20)) //将魂 兵魂
@@ -56,8 +56,8 @@ public class ExclusiveLevelRewardItem : MonoBehaviour
                 }
                 else
                 {
-                    SetReward(string.IsNullOrEmpty(objIcon[(int)comRes.Type]) ? m_Atlas[0] : m_Atlas[1], sprIcon, comRes.Icon > 0 ? comRes.Icon.ToString() : objIcon[(int)comRes.Type], lblreward
-                        , !string.IsNullOrEmpty(comRes.Resource) ? comRes.Resource : objName[(int)comRes.Type], comRes.Num.ToString());
+                    SetReward(string.IsNullOrEmpty(objIcon[comRes.Type]) ? m_Atlas[0] : m_Atlas[1], sprIcon, comRes.Icon > 0 ? comRes.Icon.ToString() : objIcon[comRes.Type], lblreward
+                        , !string.IsNullOrEmpty(comRes.Resource) ? comRes.Resource : objName[comRes.Type], comRes.Num.ToString());
                     TexIcon.transform.parent.gameObject.SetActive(false);
                 }
 
