@@ -329,11 +329,11 @@ public class AnnouncementViewer2 : SceneViewer
 
         for (int j = 0, count = dataItems.Count; j < count; j++)
         {
-            GameObject gameObject = Utils.getInst(table.gameObject, prefabAnn);
+            GameObject go = Utils.getInst(table.gameObject, prefabAnn);
 
-            gameObject.name += Utils.dataConversion(j, i);
+            go.name += Utils.dataConversion(j, i);
 
-            AnnouncementItem item = gameObject.GetComponent<AnnouncementItem>();
+            AnnouncementItem item = go.GetComponent<AnnouncementItem>();
 
             item.parentView = this;
 
