@@ -150,7 +150,7 @@ public class AndroidGameSdk : MonoBehaviour
         int sdkType = GameInfo.instance.SdkType;
         switch (sdkType)
         {
-            case 1008:
+            case EmunChannelType.M4399:
                 string name = PlayerPrefs.GetString(GameCache.USER_NAME_KEY, string.Empty);
                 string pwd = PlayerPrefs.GetString(GameCache.PASS_WORD_KEY, string.Empty);
                 StringBuilder sb1 = new StringBuilder();
