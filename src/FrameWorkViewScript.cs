@@ -147,7 +147,7 @@ public class FrameWorkViewScript : ComponentViewer, PlayerPropertyUpdater
         {
             foreach (NavipaneItem navipane in navipanes)
             {
-                if ((bool)navipane)
+                if (navipane)
                 {
                     Utils.SetActive(navipane.gameObject, false);
                 }
