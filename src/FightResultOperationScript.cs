@@ -412,8 +412,8 @@ public class FightResultOperationScript2 : SceneViewer {
 							tmp.transform.localScale =new Vector3(28,71,1);
 							tmp.depth = spriteItems[count].depth +1;
 						}
-						SetReward(atlas_icon, spriteItems[count], award.Icon  > 0 ? starEX[(award.Icon - 1)] : objIcon[(int)award.Type], 
-						    labelItems[count], !string.IsNullOrEmpty(award.Resource) ? award.Resource : objName[(int)award.Type], 
+						SetReward(atlas_icon, spriteItems[count], award.Icon  > 0 ? starEX[(award.Icon - 1)] : objIcon[award.Type], 
+						    labelItems[count], !string.IsNullOrEmpty(award.Resource) ? award.Resource : objName[award.Type], 
 						          award.Num.ToString());
 						
 						SetTexs(count);
@@ -432,9 +432,9 @@ public class FightResultOperationScript2 : SceneViewer {
 					}
 					else
 					{
-						SetReward(string.IsNullOrEmpty(objIcon[(int)award.Type]) ? atlas_icon : atlas_ui2, spriteItems[count], 
-						          award.Icon  > 0 ? award.Icon.ToString() : objIcon[(int)award.Type], 
-						          labelItems[count], !string.IsNullOrEmpty(award.Resource) ? award.Resource : objName[(int)award.Type], 
+						SetReward(string.IsNullOrEmpty(objIcon[award.Type]) ? atlas_icon : atlas_ui2, spriteItems[count], 
+						          award.Icon  > 0 ? award.Icon.ToString() : objIcon[award.Type], 
+						          labelItems[count], !string.IsNullOrEmpty(award.Resource) ? award.Resource : objName[award.Type], 
 						          award.Num.ToString());
 						
 						SetTexs(count);
