@@ -42,7 +42,7 @@ public class FastGameScript : LoginManagerScript
                 SceneManager.Instance.versionController.openVersionDialog();
                 return;
             }
-            RequestFactory.GetLoginRequest((byte)3, "0", "0", "0", 0, null);
+            RequestFactory.GetLoginRequest((byte)AccountType.DEVICEID, "0", "0", "0", 0, null);
         }
         else if (GameInfo.instance.LoginType == 4)
         {
