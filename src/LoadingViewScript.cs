@@ -59,7 +59,7 @@ public class LoadingViewScript : SceneViewer
                 case (byte)10:
                     viewer.UnLockNet();
                     break;
-                case (byte)9:
+                case (byte)LoadingTypeViewer.LoadingType.Fight:
                     viewer.UnLockNet();
                     break;
                 case (byte)8:
