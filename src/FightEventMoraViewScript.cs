@@ -59,7 +59,7 @@ public class FightEventMoraViewScript : SceneViewer
             // 成功
             RequestFactory.SendDungeonEventRequest(9, GameCache.CurrentDungeonId, modeResponse.General_id, GameCache.dungeonMapID, true, 0, true, Utils.GetIntData(2, rewardIndex, 0, 0));
 
-            SceneManager.Instance.getSceneViewer<DungeonMapViewScript>(60220).SetDungeonGeneralIsSucc(modeResponse.General_id);
+            SceneManager.Instance.getSceneViewer<DungeonMapViewScript>(SceneID.NewDungeon).SetDungeonGeneralIsSucc(modeResponse.General_id);
         }
         else if (sussIndex == 1)
         {

@@ -59,7 +59,7 @@ public class FightEventViewScript : SceneViewer
     {
         RequestFactory.SendDungeonEventRequest(9, GameCache.CurrentDungeonId, General_Id, GameCache.dungeonMapID, true, 0, true, Utils.GetIntData(1, (byte)(tickItems[0].ItemIndex + 1), (byte)(tickItems[1].ItemIndex + 1),
           (byte)(tickItems[2].ItemIndex + 1)));
-        SceneManager.Instance.getSceneViewer<DungeonMapViewScript>(60220).SetDungeonGeneralIsSucc(General_Id);
+        SceneManager.Instance.getSceneViewer<DungeonMapViewScript>(SceneID.NewDungeon).SetDungeonGeneralIsSucc(General_Id);
         Invoke("OnBack", 3f);
     }
 

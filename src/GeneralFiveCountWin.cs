@@ -48,7 +48,7 @@ public class GeneralFiveCountWin : MonoBehaviour
                 GeneralResponse response = prgr.GeneralList[i];
                 GameObject go = Utils.getInst(grid.gameObject, PrefabComponentManager.instance.GetPrefabComponent(Param.GENERAL_Recruit_ITEM_TRAIT1+response.General_type));
                 GeneralRecruitItemScript script = go.GetComponent<GeneralRecruitItemScript>();
-                script.MViewer = SceneManager.Instance.getSceneViewer<GeneralRecruitViewScript>(60017);
+                script.MViewer = SceneManager.Instance.getSceneViewer<GeneralRecruitViewScript>(SceneID.GenenalRecruit);
                 script.General_Index = i;
                 script.Response = response;
                 script.IsActivite = false;
@@ -124,7 +124,7 @@ public class GeneralFiveCountWin : MonoBehaviour
     }
     public void ClickFive()
     {
-        GeneralRecruitViewScript viewScript = SceneManager.Instance.getSceneViewer<GeneralRecruitViewScript>(60017);
+        GeneralRecruitViewScript viewScript = SceneManager.Instance.getSceneViewer<GeneralRecruitViewScript>(SceneID.GenenalRecruit);
         RequestFactory.SendPlayerRecruitGeneralRequest(9, 0, viewScript.UseType);
     }
     public void QiuckExlie()
@@ -133,7 +133,7 @@ public class GeneralFiveCountWin : MonoBehaviour
     }
     public void OpendNomal()
     {
-        GeneralRecruitViewScript viewScript = SceneManager.Instance.getSceneViewer<GeneralRecruitViewScript>(60017);
+        GeneralRecruitViewScript viewScript = SceneManager.Instance.getSceneViewer<GeneralRecruitViewScript>(SceneID.GenenalRecruit);
         if (viewScript)
         {
             viewScript.SendPlayerRecruitGeneralRequest(0, 0);
@@ -173,7 +173,7 @@ public class GeneralFiveCountWin : MonoBehaviour
     }
     private void Consume(int consume,int gold)
     {
-        GeneralRecruitViewScript viewScript = SceneManager.Instance.getSceneViewer<GeneralRecruitViewScript>(60017);
+        GeneralRecruitViewScript viewScript = SceneManager.Instance.getSceneViewer<GeneralRecruitViewScript>(SceneID.GenenalRecruit);
         if (viewScript)
         {
             viewScript.MYuShiCost = consume;

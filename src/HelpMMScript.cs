@@ -47,7 +47,7 @@ public class HelpMMScript : ComponentViewer
 	{
 		if (isStartTips)
 		{
-			if(listTips.Count>0 && (SceneManager.Instance.getTopViewer().SceneId == 50110 || SceneManager.Instance.getTopViewer().SceneId == 50104))
+			if(listTips.Count>0 && (SceneManager.Instance.getTopViewer().SceneId == SceneID.ConquerMap || SceneManager.Instance.getTopViewer().SceneId == SceneID.SCENE_50104))
 			{
 				isStartTips = false;
 				Invoke("showMessage",0.1f);
