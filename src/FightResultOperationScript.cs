@@ -519,22 +519,22 @@ public class FightResultOperationScript2 : SceneViewer {
 			{
 				if(info.Score == lowerScore)
 				{
-					TweenPosition font = functions[info.Index].gameObject.AddComponent<TweenPosition>();
+					TweenPosition tweenPosition = functions[info.Index].gameObject.AddComponent<TweenPosition>();
 					Vector3 from = functions[info.Index].transform.localPosition;
 					Vector3 to = functions[info.Index].transform.localPosition;
 					to.y = from.y - 32;
-					font.from = from;
-					font.to = to;
-					font.duration = 0.4f;
+					tweenPosition.from = from;
+					tweenPosition.to = to;
+					tweenPosition.duration = 0.4f;
 					
-					TweenScale func = sprites[info.Index].gameObject.AddComponent<TweenScale>();
+					TweenScale tweenScale = sprites[info.Index].gameObject.AddComponent<TweenScale>();
 					Vector3 s1 = sprites[info.Index].transform.localScale;
 					Vector3 s2 = s1 * 1.2f;
 					s2.z = 1;
-					func.from = s1;
-					func.to = s2;
-					func.style = UITweener.Style.PingPong;
-					func.duration = 0.4f;
+					tweenScale.from = s1;
+					tweenScale.to = s2;
+					tweenScale.style = UITweener.Style.PingPong;
+					tweenScale.duration = 0.4f;
 					
 				}
 			}
