@@ -30,8 +30,8 @@ public class LoginViewScript : SceneViewer
         this.labelVersion.text = "V" + GameInfo.instance.ClientVersion;
 
         MixedItem mixedItem8 = MixedRuleManager.instance.Items.Find(
-            text => {
-                return text.id == 8;
+            item => {
+                return item.id == 8;
             }
             );
         if (mixedItem8 != null)
@@ -40,8 +40,8 @@ public class LoginViewScript : SceneViewer
         }
 
         MixedItem mixedItem9 = MixedRuleManager.instance.Items.Find(
-            text => {
-                return text.id == 9;
+            item => {
+                return item.id == 9;
             }
             );
         if (mixedItem9 != null)
@@ -50,8 +50,8 @@ public class LoginViewScript : SceneViewer
         }
 
         MixedItem mixedItem10 = MixedRuleManager.instance.Items.Find(
-            text => {
-                return text.id == 10;
+            item => {
+                return item.id == 10;
             }
             );
         if (mixedItem10 != null)
@@ -60,8 +60,8 @@ public class LoginViewScript : SceneViewer
         }
 
         MixedItem mixedItem11 = MixedRuleManager.instance.Items.Find(
-            text => {
-                return text.id == 11;
+            item => {
+                return item.id == 11;
             }
             );
 
