@@ -59,9 +59,9 @@ public class GeneralSoliderViewScript : MonoBehaviour
         Utils.SetActive(spriteFire.gameObject, IsMaxDander);
         if (spriteIcon != null) {
             
-            var rowTemplate = Resources.Load("Look/"+iconName);
+            var iconTexture = Resources.Load("Look/"+iconName);
             var mat=new Material(Shader.Find("Unlit/Transparent Colored"));
-            mat.mainTexture = rowTemplate as Texture;
+            mat.mainTexture = iconTexture as Texture;
             spriteIcon.material = mat;
             if (iconMaterial != null)
             {
