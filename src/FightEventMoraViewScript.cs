@@ -45,8 +45,8 @@ public class FightEventMoraViewScript : SceneViewer
 
         Material m = new Material(Shader.Find("Unlit/Transparent Colored"));
         string playerIcon = Convert.ToString(PlayerManager.instance.Icon);
-        Texture2D png_material = Utils.LoadTextureAsResource("Login/Player-" + playerIcon) as Texture2D;
-        m.mainTexture = png_material;
+        Texture2D playerTexture = Utils.LoadTextureAsResource("Login/Player-" + playerIcon) as Texture2D;
+        m.mainTexture = playerTexture;
         texturePlayer.material = m;
 
         mItem.ECallBack = OnEndMore;
