@@ -310,16 +310,16 @@ public class GeneralListItemViewScript : DraggableItem,IDroppable,robot.IRobotUp
         else
         {
 
-            PackageItemDataViewScript cellSizerTarget = go.GetComponent<PackageItemDataViewScript>();
-            if (cellSizerTarget != null)
+            PackageItemDataViewScript packageItemTarget = go.GetComponent<PackageItemDataViewScript>();
+            if (packageItemTarget != null)
             {
-                if (cellSizerTarget.CellViewer.wear(cellSizerTarget.Response, this.response))
+                if (packageItemTarget.CellViewer.wear(packageItemTarget.Response, this.response))
                 {
                     this.GetComponent<UICheckbox>().isChecked = true;
                 }
-                if (cellSizerTarget != null)
+                if (packageItemTarget != null)
                 {
-                    DraggableItem di = cellSizerTarget.GetComponent<DraggableItem>();
+                    DraggableItem di = packageItemTarget.GetComponent<DraggableItem>();
                     if (di != null)
                     {
                         di.Back();
