@@ -45,8 +45,8 @@ public class FightEventMoraViewScript : SceneViewer
 
         Material m = new Material(Shader.Find("Unlit/Transparent Colored"));
         string playerIcon = Convert.ToString(PlayerManager.instance.Icon);
-        Texture2D png_material = Utils.LoadTextureAsResource("Login/Player-" + playerIcon) as Texture2D;
-        m.mainTexture = png_material;
+        Texture2D playerTexture = Utils.LoadTextureAsResource("Login/Player-" + playerIcon) as Texture2D;
+        m.mainTexture = playerTexture;
         texturePlayer.material = m;
 
         mItem.ECallBack = OnEndMore;
@@ -59,7 +59,7 @@ public class FightEventMoraViewScript : SceneViewer
             // 成功
             RequestFactory.SendDungeonEventRequest(9, GameCache.CurrentDungeonId, modeResponse.General_id, GameCache.dungeonMapID, true, 0, true, Utils.GetIntData(2, rewardIndex, 0, 0));
 
-            SceneManager.Instance.getSceneViewer<DungeonMapViewScript>(60220).SetDungeonGeneralIsSucc(modeResponse.General_id);
+            SceneManager.Instance.getSceneViewer<DungeonMapViewScript>(SceneID.NewDungeon).SetDungeonGeneralIsSucc(modeResponse.General_id);
         }
         else if (sussIndex == 1)
         {
