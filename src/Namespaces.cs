@@ -8,7 +8,6 @@ namespace com.think.helper { }
 namespace com.think.exception { }
 namespace com.think.data.cache.item { }
 namespace com.think.data.resource.prefab { }
-namespace com.think.scene.dungeonMap { }
 namespace ThinkSSS.RequestApi.clicent { }
 namespace com.think.scene.fight.animation { }
 namespace com.think.config { }
@@ -28,7 +27,6 @@ namespace com.think.messages.resource { }
 namespace com.think.data.cache.expression { }
 namespace com.think.data.cache.equipment { }
 namespace com.think.data.sound { }
-namespace com.think.io.processor { }
 namespace com.think.communication.message.code { }
 namespace com.think.communication.message.message { }
 namespace com.think.config.language { }
