@@ -78,7 +78,7 @@ public class MaterialCollectionViewScript : SceneViewer, PlayerPropertyUpdater
         MaterialCollectionItemScript findItem = null;
         for (int i = 0, count = response.ListItems.Count; i < count; i++)
         {
-            GameObject item = Utils.getInst(table.gameObject, prefabMaterialItem) as GameObject;
+            GameObject item = Utils.getInst(table.gameObject, prefabMaterialItem);
             MaterialCollectionItemScript script = item.GetComponent<MaterialCollectionItemScript>();
             script.MapId = mapId;
             script.Response = response.ListItems[i];

@@ -383,7 +383,7 @@ public class MatrixViewScript : SceneViewer, PlayerPropertyUpdater
 			
 			// 更新本地数据。
 			GeneralManager.instance.updateGeneralCell(generalId, 255);
-			SendPlayerEmbattleRequest(generalId,(byte)255);
+			SendPlayerEmbattleRequest(generalId,255);
 			
 			if (generals == null)
 			{
@@ -863,7 +863,7 @@ public class MatrixViewScript : SceneViewer, PlayerPropertyUpdater
 				// 更新本地数据。
 				GeneralManager.instance.updateGeneralCell(general.General_id, 255);
 				
-				SendPlayerEmbattleRequest(general.General_id,(byte)255);
+				SendPlayerEmbattleRequest(general.General_id,255);
 				
 				if (generals == null)
 				{

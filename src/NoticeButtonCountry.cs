@@ -19,7 +19,7 @@ public class NoticeButtonCountry : MonoBehaviour
             uc = cam.gameObject.GetComponent<UICamera>();
             if (uc)
             {
-                uc.eventReceiverMask = (LayerMask)(int)Math.Pow(2, gameObject.layer);
+                uc.eventReceiverMask = (int)Math.Pow(2, gameObject.layer);
             }
         }
     }

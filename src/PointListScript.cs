@@ -39,7 +39,7 @@ public class PointListScript : MonoBehaviour
     #region MyRegion
     private void StartMoveName()
     {
-        RequestFactory.sendDungeonRequest((byte)0, mapId, (byte)0, 0, false, 0);
+        RequestFactory.sendDungeonRequest(0, mapId, 0, 0, false, 0);
         AddMapNameMove(labelMapName[0].gameObject, tranMapName[0], null, string.Empty);
         AddMapNameMove(labelMapName[1].gameObject, tranMapName[1], gameObject, "EndMoveName");
     }
@@ -311,7 +311,7 @@ public class PointListScript : MonoBehaviour
         {
             if (RewardBox.IsCanReceiveAward)
             {
-                SendDungeon((byte)DungeonTypes.Stage, RewardBox.DungeonId, (byte)0, RewardBox.DungeonMapID, false, RewardBox.DungeonType != (byte)DungeonTypes.Task);
+                SendDungeon((byte)DungeonTypes.Stage, RewardBox.DungeonId, 0, RewardBox.DungeonMapID, false, RewardBox.DungeonType != (byte)DungeonTypes.Task);
             }
             else
             {
