@@ -17,8 +17,7 @@ public class NoticeQuestCountry : MonoBehaviour
     {
         set
         {
-            ClanNoticeListResponse response = value;
-            Init(response);
+            Init(value);
         }
     }
 
