@@ -599,7 +599,7 @@ public class MainUI : ComponentViewer,IUpdater,IActiviteUpdater,IChatUpdater,Pla
 
 	public byte getChatType()
 	{
-		return 127;
+		return ChatManager.ALL_CHAT;
 	}
 
 	public void UpdateChat(ChatResponse response)
