@@ -156,10 +156,10 @@ public class RequestFactory
         requestWrapper.request = request;
     }
 
-    public static void sendInquiresFightRequest(int userId, byte rerun_type)
+    public static void sendInquiresFightRequest(int fightId, byte rerun_type)
     {
         PlayerFightRerunRequest request = new PlayerFightRerunRequest();
-        request.Id = userId;
+        request.Id = fightId;
         request.Rerun_type = rerun_type;
 
         RequestWrapper requestWrapper = new RequestWrapper();
