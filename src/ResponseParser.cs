@@ -1555,19 +1555,19 @@ public class ResponseParser : MonoBehaviour
 		            StrategyViewScript viewer = SceneManager.Instance.getSceneViewer<StrategyViewScript>(SceneID.TacticsView);
 		            if (GameCache.playerStrategy != null)
 		            {
-		                bool haveStrategy = true;
+		                bool isNewStrategy = true;
 		                //根据正在上阵主将id确定密技变化，关键逻辑
 		                for (int i = 0; i < GameCache.playerStrategy.ListStrategy.Count; i++)
 		                {
 		                    if (response.Strategy_id == GameCache.playerStrategy.ListStrategy[i].Strategy_id)
 		                    {
 		                        GameCache.playerStrategy.ListStrategy[i] = response;
-		                        haveStrategy = false;
+		                        isNewStrategy = false;
 		                        break;
 		                    }
 		                }
 				//if has add
-				if (haveStrategy) {
+				if (isNewStrategy) {
 					GameCache.playerStrategy.ListStrategy.Add (response);
 				}
 				if (viewer != null) {
