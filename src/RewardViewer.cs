@@ -75,7 +75,7 @@ public class RewardViewer : SceneViewer {
 
 	void OnGetReward(){
 		if (response != null) {
-			RequestFactory.SendDungeonRequest(6,response.DungeonId,0,response.DungeonMapID,false, response.Award_id,true);
+			RequestFactory.SendDungeonRequest((byte)DungeonTypes.Stage,response.DungeonId,0,response.DungeonMapID,false, response.Award_id,true);
 		}
 	}
 
