@@ -39,7 +39,7 @@ public class RequestFactory
     /*
      * 获取登录请求
      */
-	public static void GetLoginRequest(byte requestType = (byte)0,string userName = null,string password = null,
+	public static void GetLoginRequest(byte requestType = 0,string userName = null,string password = null,
         string newpassword = null,int reqType = 0,string email = null)
     {
         LoginRequest loginRequest = new LoginRequest();
@@ -530,7 +530,7 @@ public class RequestFactory
         rw.requestType = 42;
         rw.request = request;
 
-        if (type == (byte)2)
+        if (type == 2)
         {
             GameCache.saveDugeon = request;
         }
@@ -551,7 +551,7 @@ public class RequestFactory
         request.GeneralId = generalId;
 
         RequestWrapper rw = new RequestWrapper();
-        rw.requestType = (byte)43;
+        rw.requestType = 43;
         rw.request = request;
 
         QueueCache.instance.sendRequest(rw);
@@ -564,7 +564,7 @@ public class RequestFactory
         request.GeneralId = generalId;
 
         RequestWrapper rw = new RequestWrapper();
-        rw.requestType = (byte)44;
+        rw.requestType = 44;
         rw.request = request;
 
         QueueCache.instance.sendRequest(rw);
@@ -576,7 +576,7 @@ public class RequestFactory
         request.Type = type;
 
         RequestWrapper rw = new RequestWrapper();
-        rw.requestType = (byte)45;
+        rw.requestType = 45;
         rw.request = request;
 
         QueueCache.instance.sendRequest(rw);
@@ -594,7 +594,7 @@ public class RequestFactory
 
         RequestWrapper rw = new RequestWrapper()
         {
-            requestType = (byte)104,
+            requestType = 104,
             request = request
         };
 
@@ -614,7 +614,7 @@ public class RequestFactory
             request.ActivityId = activeId;
 
             RequestWrapper rw = new RequestWrapper();
-            rw.requestType = (byte)46;
+            rw.requestType = 46;
             rw.request = request;
 
             QueueCache.instance.sendRequest(rw);
@@ -627,7 +627,7 @@ public class RequestFactory
         request.MsgID = msgId;
 
         RequestWrapper rw = new RequestWrapper();
-        rw.requestType = (byte)49;
+        rw.requestType = 49;
         rw.request = request;
 
         QueueCache.instance.sendRequest(rw);
@@ -641,7 +641,7 @@ public class RequestFactory
         request.ItemID = itemId;
 
         RequestWrapper rw = new RequestWrapper();
-        rw.requestType = (byte)50;
+        rw.requestType = 50;
         rw.request = request;
 
         QueueCache.instance.sendRequest(rw);
@@ -1105,7 +1105,7 @@ public class RequestFactory
         request.Bet_money = bet_money;
         request.Bet_user_server_id = playerServerId;
         RequestWrapper rw = new RequestWrapper();
-        rw.requestType = (byte)(kings_fight_type == (byte)0 ? 80 : 82);
+        rw.requestType = (byte)(kings_fight_type == 0 ? 80 : 82);
         rw.request = request;
 
         QueueCache.instance.sendRequest(rw);
@@ -1541,7 +1541,7 @@ public class RequestFactory
         request.StringParams = stringParams;
 
         RequestWrapper rw = new RequestWrapper();
-        rw.requestType = (byte)101;
+        rw.requestType = 101;
         rw.request = request;
 
         QueueCache.instance.sendRequest(rw);
