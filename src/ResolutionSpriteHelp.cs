@@ -15,7 +15,7 @@ public class ResolutionSpriteHelp : MonoBehaviour
             Debug.LogError(this.gameObject.name);
             return;
         }
-        Vector2 localScale = (Vector2)sprite.transform.localScale;
+        Vector2 localScale = sprite.transform.localScale;
         if (Mathf.Approximately(localScale.x, t.x) &&
             Mathf.Approximately(localScale.y, t.y))
         {

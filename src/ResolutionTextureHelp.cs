@@ -18,7 +18,7 @@ public class ResolutionTextureHelp : MonoBehaviour
             Debug.LogError(this.gameObject.name);
             return;
         }
-        Vector2 localScale = (Vector2)texture.transform.localScale;
+        Vector2 localScale = texture.transform.localScale;
         if (Mathf.Approximately(localScale.x, t.x) &&
             Mathf.Approximately(localScale.y, t.y))
         {

@@ -3109,7 +3109,7 @@ public class ResponseParser : MonoBehaviour
 			return;
 		}
 
-		switch ((int)m_response.ResType) 
+		switch (m_response.ResType) 
 		{
 	    case 0:
 	        {
