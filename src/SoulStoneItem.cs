@@ -68,7 +68,7 @@ public class SoulStoneItem : DragDropItem
         SoulStoneEquipItem equipItem = transform.parent.GetComponent<SoulStoneEquipItem>();
         if (equipItem)
         {
-            SoulStoneDetailView view = SceneManager.Instance.loadScene<SoulStoneDetailView>(60640);
+            SoulStoneDetailView view = SceneManager.Instance.loadScene<SoulStoneDetailView>(SceneType.SoulStoneDetail);
             if (view)
             {
                 view.Show(SoulStoneItemOperate.Equip, detail, UnEquip);
@@ -78,7 +78,7 @@ public class SoulStoneItem : DragDropItem
         SoulStoneItemPackage package = transform.parent.GetComponent<SoulStoneItemPackage>();
         if (package)
         {
-            SoulStoneDetailView view = SceneManager.Instance.loadScene<SoulStoneDetailView>(60640);
+            SoulStoneDetailView view = SceneManager.Instance.loadScene<SoulStoneDetailView>(SceneType.SoulStoneDetail);
             if (view)
             {
                 view.Show(SoulStoneItemOperate.UnEquip, detail, Eqiup);
@@ -102,7 +102,7 @@ public class SoulStoneItem : DragDropItem
     public void UnEquip()
     {
         SoulStoneEquipItem equipItem = GetComponentInParent<SoulStoneEquipItem>();
-        SoulStonePackageViewScript script = SceneManager.Instance.getSceneViewer<SoulStonePackageViewScript>(60638);
+        SoulStonePackageViewScript script = SceneManager.Instance.getSceneViewer<SoulStonePackageViewScript>(SceneType.LivingStonePackage);
         if (script&&script.CurrentGeneral!=null&& equipItem)
         {
             SoulStoneItemDataBag.Actions[this](SoulStoneItemOperate.UnEquip, new TempData(new object[] { script.CurrentGeneral.General_id, equipItem.Index }));
@@ -115,7 +115,7 @@ public class SoulStoneItem : DragDropItem
     /// </summary>
     public void Eqiup()
     {
-        SoulStonePackageViewScript script = SceneManager.Instance.getSceneViewer<SoulStonePackageViewScript>(60638);
+        SoulStonePackageViewScript script = SceneManager.Instance.getSceneViewer<SoulStonePackageViewScript>(SceneType.LivingStonePackage);
         if (script && script.CurrentGeneral != null)
         {
             SoulStoneEquipItem equipItem = script.GetSlot();
@@ -223,7 +223,7 @@ public class SoulStoneItem : DragDropItem
                     transform.localPosition = Vector3.back;
                     NGUITools.MarkParentAsChanged(gameObject);
 
-                    SoulStonePackageViewScript script = SceneManager.Instance.getSceneViewer<SoulStonePackageViewScript>(60638);
+                    SoulStonePackageViewScript script = SceneManager.Instance.getSceneViewer<SoulStonePackageViewScript>(SceneType.LivingStonePackage);
                     if (script && script.CurrentGeneral != null)
                     {
                         SoulStoneItemDataBag.Actions[this](SoulStoneItemOperate.UnEquip, new TempData(new object[] { script.CurrentGeneral.General_id, srcEquipItem.Index }));
@@ -235,7 +235,7 @@ public class SoulStoneItem : DragDropItem
                     SoulStoneEquipItem equipItem = parent.GetComponent<SoulStoneEquipItem>();
                     if (equipItem)
                     {
-                        SoulStonePackageViewScript script = SceneManager.Instance.getSceneViewer<SoulStonePackageViewScript>(60638);
+                        SoulStonePackageViewScript script = SceneManager.Instance.getSceneViewer<SoulStonePackageViewScript>(SceneType.LivingStonePackage);
                         if (script && script.CurrentGeneral != null)
                         {
                             SoulStoneItemDataBag groundItem = SoulStoneItemDataBag.Items[this];
@@ -295,7 +295,7 @@ public class SoulStoneItem : DragDropItem
                         SoulStoneEquipItem equipItem = mParent.GetComponent<SoulStoneEquipItem>();
                         if (equipItem)
                         {
-                            SoulStonePackageViewScript script = SceneManager.Instance.getSceneViewer<SoulStonePackageViewScript>(60638);
+                            SoulStonePackageViewScript script = SceneManager.Instance.getSceneViewer<SoulStonePackageViewScript>(SceneType.LivingStonePackage);
                             if (script && script.CurrentGeneral != null)
                             {
                                 SoulStoneItemDataBag.Actions[this](SoulStoneItemOperate.UnEquip, new TempData(new object[] { script.CurrentGeneral.General_id, equipItem.Index }));
