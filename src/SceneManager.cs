@@ -47,7 +47,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
         set { screenHeight = value; }
     }
 
-    public int firstSceneId = 50101;
+    public int firstSceneId = SceneID.LoginView;
     public int defaultSceneId = SceneID.SCENE_50110;
 
     public UIRoot root;
@@ -595,7 +595,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
     public SceneViewer loadScene(int id)
     {
         Debug.LogError("SceneManager:::LoadScene:::id=" + id + " / " + Utils.getCurrentTime());
-        if (id == 50101)
+        if (id == SceneID.LoginView)
         {
             activeLoginViewConut += 1;
         }
@@ -712,7 +712,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
             containsViewer.Config = toItem;
             if (!sceneIds.Contains(id))   // 清除多余ID
             {
-                if (id == 50101 || id == SceneID.SCENE_50114) // 进入登录界面、登出场景时，清空记录
+                if (id == SceneID.LoginView || id == SceneID.SCENE_50114) // 进入登录界面、登出场景时，清空记录
                 {
                     sceneIds.Clear();
                     if (cachedScenes.Count > 0)
@@ -733,7 +733,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
                         }
                     }
                 }
-                else if (id == SceneID.SCENE_50110 || id == SceneID.SCENE_50104 || id == 50121) // 进入主城、50104 充值、50121 场景时，清除翻页记录
+                else if (id == SceneID.SCENE_50110 || id == SceneID.SCENE_50104 || id == SceneID.WorldMap) // 进入主城、50104 充值、50121 场景时，清除翻页记录
                 {
                     sceneIds.Clear();
                 }
@@ -1197,7 +1197,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
         int len = str.Length;
         if (len > 1)
         {
-            if (id == 60031) // 任务跳转界面出现异常，需特殊处理
+            if (id == SceneID.MaterialCollection) // 任务跳转界面出现异常，需特殊处理
             {
                 int sceneId = int.Parse(str[1]);
                 GameCache.cachedSceneInfoFromTask = new int[3];
@@ -1211,7 +1211,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
                 {
 
                 }
-                MaterialCollectionViewScript script = Instance.loadScene<MaterialCollectionViewScript>(60031);
+                MaterialCollectionViewScript script = Instance.loadScene<MaterialCollectionViewScript>(SceneID.MaterialCollection);
                 script.MapId = sceneId;
                 return;
             }
@@ -1441,7 +1441,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
         {
             LoginViewScript.Instance.OnBack();
         }
-        Instance.loadScene<LoginViewScript>(50101);
+        Instance.loadScene<LoginViewScript>(SceneID.LoginView);
     }
 
     public void handleGuide(int guideId)
@@ -1604,7 +1604,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
 
     public void processFightResponse()
     {
-        Pve3FightView fightViewer = Instance.getSceneViewer<Pve3FightView>(50127);
+        Pve3FightView fightViewer = Instance.getSceneViewer<Pve3FightView>(SceneID.Pve3FightView);
         if (fightViewer != null)
         {
             //最后的血战，最后只是副本，没有战报战斗数据类
@@ -1632,7 +1632,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
                 {
                     if (GameCache.fightResp.IsFightStrategy != 1)
                     {
-                        DungeonMapViewScript dmvs = Instance.getSceneViewer<DungeonMapViewScript>(60220);
+                        DungeonMapViewScript dmvs = Instance.getSceneViewer<DungeonMapViewScript>(SceneID.NewDungeon);
                         if (dmvs)
                         {
                             dmvs.SetDungeonGeneralIsSucc(GameCache.fightResp.General_id);
@@ -1641,7 +1641,7 @@ public class SceneManager : MonoBehaviour, INetStateNotify, ISceneListener, Hand
                 }
                 else
                 {
-                    NormalLevelView nv = Instance.getSceneViewer<NormalLevelView>(60006);
+                    NormalLevelView nv = Instance.getSceneViewer<NormalLevelView>(SceneID.MapIntroduceView);
                     if (nv)
                     {
                         nv.SetDungeonGeneralIsSucc(GameCache.fightResp.General_id);
