@@ -45,7 +45,7 @@ public class ServerItemInfoScript : MonoBehaviour {
             if (response.IsHasRole) {
                 RequestFactory.GetServerRequest(1, response.Server_id, "0", 0, 0);
             } else {
-                SceneManager.Instance.loadScene(50113);
+                SceneManager.Instance.loadScene(SceneID.SCENE_50113);
             }
             this.mParnt.OnBack();
         }        
