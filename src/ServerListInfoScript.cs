@@ -31,8 +31,7 @@ public class ServerListInfoScript : MonoBehaviour {
     
     private void Init() {
         if (Utils.IsActive(gameObject)) {
-            float s = labelCurrentServer.gameObject.transform.localPosition.y;
-            float ty = s;
+            float ty = labelCurrentServer.gameObject.transform.localPosition.y;
             if (response.HasLoginServerResponseList.Count > 0) {
                 NGUITools.SetActive(this.labelCurrentServer.gameObject, true);
                 ty -= labelH + value;

@@ -70,8 +70,7 @@ public class SoulStoneDetailView:SceneViewer
         Name.text = soulStone.Stone_name;
         NeedLevel.text = "装备等级:" +soulStone.NeedLevel;
         Attribute.text = KindAttribute(soulStone);
-        string describe = CalculateLine(soulStone.Description);
-        Describe.text = describe;
+        Describe.text = CalculateLine(soulStone.Description);
     }
 
     public void Show(SoulStoneItemOperate type, SoulStoneItemData soulStone)
