@@ -118,11 +118,11 @@ public class TouZiViewScript : SceneViewer, PlayerPropertyUpdater
         PlayerManager.instance.Regist(Property.roll_refresh_num, this, true);
         //获取骰子界面的所有骰子
         byte childCount = (byte)this.transTouZi.childCount;
-        this.sirpteTz = new List<TouZiItwmScript>((int)childCount);
-        this.tZPoints = new List<Vector3>((int)childCount);
+        this.sirpteTz = new List<TouZiItwmScript>(childCount);
+        this.tZPoints = new List<Vector3>(childCount);
         for (byte index = 0; index < childCount; ++index)
         {
-            Transform child = this.transTouZi.GetChild((int)index);
+            Transform child = this.transTouZi.GetChild(index);
             TouZiItwmScript component = child.gameObject.GetComponent<TouZiItwmScript>();
             component.TIndex = index;
             component.mParnt = this;
@@ -162,7 +162,7 @@ public class TouZiViewScript : SceneViewer, PlayerPropertyUpdater
                 return;
             foreach (TouZiItwmScript touZiItwmScript in this.sirpteTz)
             {
-                touZiItwmScript.gameObject.transform.localPosition = this.tZPoints[(int)touZiItwmScript.TIndex];
+                touZiItwmScript.gameObject.transform.localPosition = this.tZPoints[touZiItwmScript.TIndex];
                 touZiItwmScript.TouZiSpriteName = this.spriteNmae[5];
             }
             this.MPs = new List<int>();
@@ -377,7 +377,7 @@ public class TouZiViewScript : SceneViewer, PlayerPropertyUpdater
     {
         if (this.response.__isset.rollPoints)
         {
-            ti.roll = this.response.RollPoints[(int)ti.TIndex];
+            ti.roll = this.response.RollPoints[ti.TIndex];
             ti.TouZiSpriteName = this.spriteNmae[ti.roll];
         }
         //骰子播放完毕
@@ -402,7 +402,7 @@ public class TouZiViewScript : SceneViewer, PlayerPropertyUpdater
         int pointX = this.tPoints[this.touPointIndex, pointIndex * 2];
         int pointY = this.tPoints[this.touPointIndex, pointIndex * 2 + 1];
         this.MPs.Remove(pointIndex);
-        return new Vector3((float)pointX, (float)pointY, 0f);
+        return new Vector3(pointX, pointY, 0f);
     }
 
     private int[,] tPoints;
