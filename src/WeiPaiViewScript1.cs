@@ -31,7 +31,7 @@ public class WeiPaiViewScript1 : SceneViewer, PlayerPropertyUpdater {
 		foreach(ExchangeOrdnanceResponse response in this.response.ListOrdnance)
 		{
 			GameObject tmp = Utils.getInst(grid.gameObject, tmpPrefabWpduihuan);
-			WeiPaiDuiHuanScript tmpScript = (WeiPaiDuiHuanScript)tmp.GetComponent<WeiPaiDuiHuanScript>();
+			WeiPaiDuiHuanScript tmpScript = tmp.GetComponent<WeiPaiDuiHuanScript>();
 			tmpScript.Response = response;
 		}
 		grid.Reposition();
