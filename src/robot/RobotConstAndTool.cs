@@ -84,11 +84,11 @@ namespace robot
             currentScendId = value;
             switch (currentScendId)
             {
-                case 50001:
+                case SceneID.SCENE_50001:
                     PlayerPrefs.SetString(GameCache.USER_NAME_KEY, GameCache.userName);
                     RequestFactory.GetLoginRequest((byte)AccountType.DEVICEID, "0", "0", "0", 0, null);
                     break;
-                case 50113:
+                case SceneID.SCENE_50113:
                     //创建角色
                     int name = 171091;
                     if (PlayerPrefs.HasKey(ROBOT_NAME_KEY))
