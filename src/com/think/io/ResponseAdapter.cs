@@ -15,16 +15,16 @@ namespace com.think.io
         {
             switch (msgType)
             {
-                case 228:               //大地图战乱状态                                                    
+                case (int)ResponseType.ClanFightResponse:               //大地图战乱状态                                                    
 
                     List<ResponseWrapper> list = null;
                     
                         if (CountryFightMapViewer.inView == 1)
                         {
-                            CountryFightMapViewer.getResponseType = 228;
+                            CountryFightMapViewer.getResponseType = (int)ResponseType.ClanFightResponse;
                         }
                         else {
-                            list = QueueCache.instance.GetResponse((byte)228);
+                            list = QueueCache.instance.GetResponse((byte)ResponseType.ClanFightResponse);
                         }
                    
                         break;
