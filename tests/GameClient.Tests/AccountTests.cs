@@ -85,7 +85,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void J3_ANewerVersionOffersTheUpdateOrLater()
+    public void ANewerVersionOffersTheUpdateOrLater()
     {
         using (Phone phone = new Phone(false, NewerVersion(false)))
         {
@@ -99,7 +99,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void J3_AMustUpdateStopsTheLoginAndOffersUpdateOrQuit()
+    public void AMustUpdateStopsTheLoginAndOffersUpdateOrQuit()
     {
         using (Phone phone = new Phone(false, NewerVersion(true)))
         {
@@ -111,7 +111,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void J6_WithAUserCentreCreateRoleOpensTheSdksUserCentre()
+    public void WithAUserCentreCreateRoleOpensTheSdksUserCentre()
     {
         GameInfo.instance.UserCenter = true;
         try
@@ -133,7 +133,7 @@ public class AccountTests
     private const string EXIT = "UI Root/ExitViewScript(Clone)/";
 
     [Fact]
-    public void J2_TheIntroMoviePlaysOnceMarkedThenTheGameLevelLoads()
+    public void TheIntroMoviePlaysOnceMarkedThenTheGameLevelLoads()
     {
         using (Phone phone = new Phone(false))
         {
@@ -146,7 +146,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void J7_AnEMailIsBoundAndOneWithoutAtGetsTheFormatTip()
+    public void AnEMailIsBoundAndOneWithoutAtGetsTheFormatTip()
     {
         List<string> commands = new List<string>(Game.ToMainCity("关羽"));
         commands.Add(Game.FunctionButton(61001));
@@ -164,7 +164,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void J8_TheSdkSignsInSignsOutAndSwitchesAccount()
+    public void TheSdkSignsInSignsOutAndSwitchesAccount()
     {
         using (Phone phone = new Phone(true))
         {
@@ -185,7 +185,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void J8_AFailedSdkSignInShowsATipAndTheSdkExitQuits()
+    public void AFailedSdkSignInShowsATipAndTheSdkExitQuits()
     {
         using (Phone phone = new Phone(true))
         {
@@ -201,7 +201,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void J9_TheBackKeyInTheCityOffersTomorrowsRewardsAndExitQuits()
+    public void TheBackKeyInTheCityOffersTomorrowsRewardsAndExitQuits()
     {
         using (Phone phone = new Phone(false))
         {
@@ -221,7 +221,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void J9_BeforeLoginTheBackKeyOpensThePlainExitDialogAndBackClosesIt()
+    public void BeforeLoginTheBackKeyOpensThePlainExitDialogAndBackClosesIt()
     {
         using (Phone phone = new Phone(false))
         {

@@ -26,7 +26,7 @@ public class CountryTests
     }
 
     [Fact]
-    public void J48_ALockedRegionShowsItsIntroduction()
+    public void ALockedRegionShowsItsIntroduction()
     {
         string[] shows = Game.Play(InCity("click " + MAP + "conquerMaps4", "show", "click " + INTRO + "buttonBack", "show")).Split("UI Root\n");
         Assert.Contains(INTRO + "labelTitleName  label \"青州\"", shows[1]);
@@ -39,7 +39,7 @@ public class CountryTests
     }
 
     [Fact]
-    public void J48_AConqueredRegionListsItsMaterialsAndSendingNeedsTokens()
+    public void AConqueredRegionListsItsMaterialsAndSendingNeedsTokens()
     {
         // the first click collects the region's produce, the second opens its materials
         string[] shows = Game.Play(InCity("click " + MAP + "conquerMaps1", "click " + MAP + "conquerMaps1", "click " + ITEM + "buttonSend", "show",
@@ -59,7 +59,7 @@ public class CountryTests
     }
 
     [Fact]
-    public void J48_TheCurrentRegionOpensItsDungeonNotTheMaterials()
+    public void TheCurrentRegionOpensItsDungeonNotTheMaterials()
     {
         string shown = Game.Play(InCity("click " + MAP + "conquerMaps2", "show"));
         Assert.DoesNotContain("MaterialCollectionViewScript", shown);
@@ -67,7 +67,7 @@ public class CountryTests
     }
 
     [Fact]
-    public void J50_ACountryNoticeButtonOpensTheNoticesAndEntersTheCountry()
+    public void ACountryNoticeButtonOpensTheNoticesAndEntersTheCountry()
     {
         using (Game.Server server = new Game.Server())
         {
@@ -92,7 +92,7 @@ public class CountryTests
     }
 
     [Fact]
-    public void J50_InvitationsShowTheEntranceAndTheCountryListReplacesItWithTheDetail()
+    public void InvitationsShowTheEntranceAndTheCountryListReplacesItWithTheDetail()
     {
         using (Game.Server server = new Game.Server())
         {

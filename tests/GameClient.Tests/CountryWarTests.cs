@@ -17,7 +17,7 @@ public class CountryWarTests
     }
 
     [Fact]
-    public void J53_AGeneralDraggedIntoTheFormationSaysHisLineForAWhile()
+    public void AGeneralDraggedIntoTheFormationSaysHisLineForAWhile()
     {
         string[] shows = Play(
             Game.FunctionButton(61004),
@@ -31,7 +31,7 @@ public class CountryWarTests
     }
 
     [Fact]
-    public void J53_AGeneralSpeaksAtMostOnceInFiveSeconds()
+    public void AGeneralSpeaksAtMostOnceInFiveSeconds()
     {
         string[] shows = Play(
             Game.FunctionButton(61004),
@@ -48,7 +48,7 @@ public class CountryWarTests
     }
 
     [Fact]
-    public void J53_AMoveToAnAssistantSiteKeepsTheNextLineComing()
+    public void AMoveToAnAssistantSiteKeepsTheNextLineComing()
     {
         string[] shows = Play(
             Game.FunctionButton(61004),
@@ -60,7 +60,7 @@ public class CountryWarTests
     }
 
     [Fact]
-    public void J51_TheRegionAtWarOpensTheBattlefieldWhereInspiringAddsABuff()
+    public void TheRegionAtWarOpensTheBattlefieldWhereInspiringAddsABuff()
     {
         const string MAP = "UI Root/ConquerMapViewScript(Clone)/";
         const string FIGHT = "UI Root/CountryFightMapViewer(Clone)/FightMain/";

@@ -17,7 +17,7 @@ public class DungeonMapTests
     }
 
     [Fact]
-    public void J21_TheMapShowsItsStagesAndTheBoxGivesItsRewardOnce()
+    public void TheMapShowsItsStagesAndTheBoxGivesItsRewardOnce()
     {
         List<string> commands = ToMap();
         commands.Add("press " + MAP + "objRewardBox");
@@ -50,7 +50,7 @@ public class DungeonMapTests
     }
 
     [Fact]
-    public void J21_AStageIsFoughtAndLeavingItsLostResultReturnsToTheMap()
+    public void AStageIsFoughtAndLeavingItsLostResultReturnsToTheMap()
     {
         const string RESULT = "UI Root/FightResultOperationScript2(Clone)/";
         List<string> commands = ToMap();

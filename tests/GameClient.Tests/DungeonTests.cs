@@ -38,7 +38,7 @@ public class DungeonTests
     }
 
     [Fact]
-    public void J23_CreatingATeamListsTheOpenTeamsAndMakesThePlayerCaptain()
+    public void CreatingATeamListsTheOpenTeamsAndMakesThePlayerCaptain()
     {
         List<string> commands = CreateTeam();
         commands.Add("show");
@@ -61,7 +61,7 @@ public class DungeonTests
     }
 
     [Fact]
-    public void J23_OutsideTheEventTheLobbyShowsItsTipAndTheCreateButtonOnly()
+    public void OutsideTheEventTheLobbyShowsItsTipAndTheCreateButtonOnly()
     {
         List<string> commands = Open(61085);
         commands.Add("show");
@@ -73,7 +73,7 @@ public class DungeonTests
     }
 
     [Fact]
-    public void J23_AKickedMemberLeavesAWaitingSlotAndTheCaptainStillFights()
+    public void AKickedMemberLeavesAWaitingSlotAndTheCaptainStillFights()
     {
         List<string> commands = CreateTeam();
         commands.Add("click " + LOBBY + "teamList/parentAutoFight");
@@ -90,7 +90,7 @@ public class DungeonTests
     }
 
     [Fact]
-    public void J23_JoiningATeamRaisesItsCountAndLeavingDissolvesTheOwnTeam()
+    public void JoiningATeamRaisesItsCountAndLeavingDissolvesTheOwnTeam()
     {
         List<string> commands = CreateTeam();
         commands.Add("click " + ROWS + "/objButton");
@@ -105,7 +105,7 @@ public class DungeonTests
     }
 
     [Fact]
-    public void J24_ThePickedCardRevealsTheGuardAndTheBattleFollows()
+    public void ThePickedCardRevealsTheGuardAndTheBattleFollows()
     {
         List<string> commands = Open(61039);
         commands.Add("click " + EXCLUSIVE + "mBtnReset");
@@ -124,7 +124,7 @@ public class DungeonTests
     }
 
     [Fact]
-    public void J24_BeforeTheMapArrivesThereIsNoRouteToChallenge()
+    public void BeforeTheMapArrivesThereIsNoRouteToChallenge()
     {
         List<string> commands = Open(61039);
         commands.Add("show");
@@ -134,7 +134,7 @@ public class DungeonTests
     }
 
     [Fact]
-    public void J25_TheCountryDungeonShowsItsFortsAndStartingTheFightOpensTheBattle()
+    public void TheCountryDungeonShowsItsFortsAndStartingTheFightOpensTheBattle()
     {
         List<string> commands = Open(61250);
         commands.Add("show");
@@ -147,7 +147,7 @@ public class DungeonTests
     }
 
     [Fact]
-    public void J25_AfterAWhileTheFortsShowTheirProgress()
+    public void AfterAWhileTheFortsShowTheirProgress()
     {
         List<string> commands = Open(61250);
         commands.Add("show");
@@ -160,7 +160,7 @@ public class DungeonTests
     }
 
     [Fact]
-    public void J26_TheScoreRankingListsThePlayersAndTheRecordTabShowsTheFights()
+    public void TheScoreRankingListsThePlayersAndTheRecordTabShowsTheFights()
     {
         List<string> commands = Open(61009);
         commands.Add("click " + WAR2 + "buttonScoreRank");
@@ -179,7 +179,7 @@ public class DungeonTests
     }
 
     [Fact]
-    public void J26_TheKnockOutResultShowsItsThreeFightsAndBackReturns()
+    public void TheKnockOutResultShowsItsThreeFightsAndBackReturns()
     {
         List<string> commands = Open(61009);
         commands.Add("click " + WAR2 + "buttonWeedOutResult");
@@ -198,7 +198,7 @@ public class DungeonTests
 public class CrossServerRankingTests
 {
     [Fact]
-    public void J26_APlayerOutsideTheTopSixteenKeepsHisSummaryUncoloured()
+    public void APlayerOutsideTheTopSixteenKeepsHisSummaryUncoloured()
     {
         using (Game.Server server = new Game.Server())
         {

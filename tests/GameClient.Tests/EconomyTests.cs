@@ -22,7 +22,7 @@ public class EconomyTests
     }
 
     [Fact]
-    public void J39_ThePayScreenListsMethodsAndFeesAndACardPayIsAnsweredUnpaid()
+    public void ThePayScreenListsMethodsAndFeesAndACardPayIsAnsweredUnpaid()
     {
         string[] shows = Play(90002,
             "show",
@@ -48,7 +48,7 @@ public class EconomyTests
     }
 
     [Fact]
-    public void J39_EmptyCardFieldsGiveATipAndSendNothing()
+    public void EmptyCardFieldsGiveATipAndSendNothing()
     {
         string[] shows = Play(90002,
             "click " + PAY + "grid/PayMenuItem(Clone)#2",
@@ -59,7 +59,7 @@ public class EconomyTests
     }
 
     [Fact]
-    public void J40_TheGrainMarketPricesTradesAndItsSlidersSetTheAmount()
+    public void TheGrainMarketPricesTradesAndItsSlidersSetTheAmount()
     {
         string[] shows = Play(61034,
             "show",
@@ -77,7 +77,7 @@ public class EconomyTests
     }
 
     [Fact]
-    public void J41_TheAltarShowsTheAdviserHisLuckAndTheUpgradeCosts()
+    public void TheAltarShowsTheAdviserHisLuckAndTheUpgradeCosts()
     {
         string[] shows = Play(61003,
             "click " + ALTAR + "altarUpgrade/buttonUpgrade",
@@ -93,7 +93,7 @@ public class EconomyTests
     }
 
     [Fact]
-    public void J42_OccupyingAFreeMineMakesItOursWithTheServersCountdown()
+    public void OccupyingAFreeMineMakesItOursWithTheServersCountdown()
     {
         string[] shows = Play(61003,
             "click " + ALTAR + "buttonResource",
@@ -116,7 +116,7 @@ public class EconomyTests
     }
 
     [Fact]
-    public void J42_ScoutingPlaysRockPaperScissorsAndTheFightLogReplaysABattle()
+    public void ScoutingPlaysRockPaperScissorsAndTheFightLogReplaysABattle()
     {
         string[] shows = Play(61003,
             "click " + ALTAR + "buttonResource",
@@ -138,7 +138,7 @@ public class EconomyTests
     }
 
     [Fact]
-    public void J43_TheDiceRollReRollForGoldAfterAConfirmationAndCollect()
+    public void TheDiceRollReRollForGoldAfterAConfirmationAndCollect()
     {
         string[] shows = Play(61100,
             "drag " + DICE + "transTouZi " + DICE + "transTouZi",
@@ -160,7 +160,7 @@ public class EconomyTests
     }
 
     [Fact]
-    public void J43_AReRollDearerThanTheGoldGivesTheNotEnoughGoldTip()
+    public void AReRollDearerThanTheGoldGivesTheNotEnoughGoldTip()
     {
         string[] shows = Play(61100,
             "click " + DICE + "buttonRoll",
@@ -176,7 +176,7 @@ public class EconomyTests
     }
 
     [Fact]
-    public void J43_CancellingTheConfirmationKeepsTheDice()
+    public void CancellingTheConfirmationKeepsTheDice()
     {
         string[] shows = Play(61100,
             "click " + DICE + "buttonRoll",
@@ -189,7 +189,7 @@ public class EconomyTests
     }
 
     [Fact]
-    public void J43_ATipShownOverTheConfirmationTakesItsButtonsAway()
+    public void ATipShownOverTheConfirmationTakesItsButtonsAway()
     {
         const string BAG = "UI Root/NewPackageBagViewer(Clone)/";
         string[] shows = Play(61100,

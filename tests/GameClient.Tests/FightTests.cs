@@ -19,7 +19,7 @@ public class FightTests
     }
 
     [Fact]
-    public void J20_TheArenaListsOpponentsAndLogsAndRefusesToChallengeOneself()
+    public void TheArenaListsOpponentsAndLogsAndRefusesToChallengeOneself()
     {
         List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
         commands.Add(Game.FunctionButton(61089));
@@ -33,7 +33,7 @@ public class FightTests
     }
 
     [Fact]
-    public void J20_EachChallengeOpensItsBattleAndItsResultReturnsToTheArena()
+    public void EachChallengeOpensItsBattleAndItsResultReturnsToTheArena()
     {
         List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
         commands.Add(Game.FunctionButton(61089));
@@ -58,7 +58,7 @@ public class FightTests
     }
 
     [Fact]
-    public void J19_ALostSiegeShowsTheBorrowGuideOnceAndItsCloseTheGeneralsToBorrow()
+    public void ALostSiegeShowsTheBorrowGuideOnceAndItsCloseTheGeneralsToBorrow()
     {
         const string DUNGEON = "UI Root/CountryDungeonView(Clone)/";
         const string HELP = RESULT + "mObjAnchor/FightRequesGeneralHelpScript(Clone)/labelGenerals  label \"Zhao Yun Lv.30\nMa Chao Lv.28\n\"";
@@ -83,7 +83,7 @@ public class FightTests
     }
 
     [Fact]
-    public void J18_AReplayedBattlePlaysFasterWithoutSkillsAndEndsInTheResult()
+    public void AReplayedBattlePlaysFasterWithoutSkillsAndEndsInTheResult()
     {
         string[] shows = Game.Play(ToBattle(
             "click " + FIGHT + "buttonSpeed",
@@ -106,7 +106,7 @@ public class FightTests
     }
 
     [Fact]
-    public void J19_TheResultReplaysThenAsksTheQuestionAndAnAnswerReturnsToTheCity()
+    public void TheResultReplaysThenAsksTheQuestionAndAnAnswerReturnsToTheCity()
     {
         string[] shows = Game.Play(ToBattle(
             "wait 6",

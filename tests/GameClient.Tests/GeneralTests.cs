@@ -16,7 +16,7 @@ public class GeneralTests
     }
 
     [Fact]
-    public void J27_AGeneralDraggedIntoTheFormationStaysWhenTheOtherLeavesIt()
+    public void AGeneralDraggedIntoTheFormationStaysWhenTheOtherLeavesIt()
     {
         string[] shows = Play(
             Game.FunctionButton(61004),
@@ -30,7 +30,7 @@ public class GeneralTests
     }
 
     [Fact]
-    public void J27_TheLastGeneralInTheFormationCannotLeaveIt()
+    public void TheLastGeneralInTheFormationCannotLeaveIt()
     {
         string[] shows = Play(
             Game.FunctionButton(61004),

@@ -19,7 +19,7 @@ public class GuideTests
     }
 
     [Fact]
-    public void J16_TheBoardOpensOnEnteringTheGameAndItsTabsSwitch()
+    public void TheBoardOpensOnEnteringTheGameAndItsTabsSwitch()
     {
         string[] shows = Game.Play(InCity("show", "click " + BOARD + "annTypeButtons1", "wait 1", "show")).Split("UI Root\n");
         Assert.Contains(BOARD + "labelTitle  label \"天下大事\"", shows[1]);
@@ -34,7 +34,7 @@ public class GuideTests
     }
 
     [Fact]
-    public void J16_DetailsUnfoldAllItemsAnArrowOneAndBackClosesTheBoard()
+    public void DetailsUnfoldAllItemsAnArrowOneAndBackClosesTheBoard()
     {
         string[] shows = Game.Play(InCity(
             "click " + BOARD + "annTypeButtons2", "wait 1",
@@ -52,7 +52,7 @@ public class GuideTests
     }
 
     [Fact]
-    public void J16_BackOnTheTextTabTheListItemsAreGone()
+    public void BackOnTheTextTabTheListItemsAreGone()
     {
         string shown = Game.Play(InCity(
             "click " + BOARD + "annTypeButtons1", "wait 1", "click " + BOARD + "annTypeButtons0", "wait 1", "show"));
@@ -62,7 +62,7 @@ public class GuideTests
     }
 
     [Fact]
-    public void J17_CustomerServiceListsRepliesAndTheSubmittedQuestion()
+    public void CustomerServiceListsRepliesAndTheSubmittedQuestion()
     {
         string[] shows = Game.Play(InCity(
             Game.FunctionButton(SceneID.OfflineCustomerServiceView), "show",
@@ -80,7 +80,7 @@ public class GuideTests
     }
 
     [Fact]
-    public void J17_BackLeavesCustomerServiceForTheMainCity()
+    public void BackLeavesCustomerServiceForTheMainCity()
     {
         string shown = Game.Play(InCity(Game.FunctionButton(SceneID.OfflineCustomerServiceView), "click " + SERVICE + "buttonBack", "show"));
         Assert.DoesNotContain("CustomerServiceViewScript", shown);
@@ -88,7 +88,7 @@ public class GuideTests
     }
 
     [Fact]
-    public void J17_AnEmptyQuestionIsNotSubmitted()
+    public void AnEmptyQuestionIsNotSubmitted()
     {
         string shown = Game.Play(InCity(Game.FunctionButton(SceneID.OfflineCustomerServiceView), "click " + SERVICE + "buttonAccept", "show"));
         Assert.Contains(SERVICE + "labelInfo  label \"[00b7d9]Tester：[-]\n[ffffff]How do I recruit?", shown);

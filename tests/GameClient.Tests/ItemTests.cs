@@ -34,7 +34,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void J36_TheBagShowsItemsInTheirSlotsAndATabFiltersThem()
+    public void TheBagShowsItemsInTheirSlotsAndATabFiltersThem()
     {
         string[] shows = Game.Play(Open(60007, "click UI Root/NewPackageViewer(Clone)/buttonBag", "show",
             "click " + BAG + "buttonProp", "show", "click " + BAG + "grid/NewPackageItem_Bag(Clone)", "show")).Split("UI Root\n");
@@ -48,7 +48,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void J36_APickedGeneralEquipsTheSwordOfHisVocationThenAHerbIsUsedAndSold()
+    public void APickedGeneralEquipsTheSwordOfHisVocationThenAHerbIsUsedAndSold()
     {
         string detail = "click UI Root/ItemDetailViewScript(Clone)/";
         string[] shows = Game.Play(Open(60007, "click UI Root/NewPackageViewer(Clone)/buttonBag",
@@ -66,7 +66,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void J36_SellingFromTheFullBagKeepsEverySlotInItsPlace()
+    public void SellingFromTheFullBagKeepsEverySlotInItsPlace()
     {
         string shown = Game.Play(Open(60007, "click UI Root/NewPackageViewer(Clone)/buttonBag", "click " + BAG + "gridGeneral/NewGeneralListItem(Clone)",
             "click " + BAG + "grid/NewPackageItem_Bag(Clone)#5", "click UI Root/ItemDetailViewScript(Clone)/buttonSell", "show"));
@@ -76,7 +76,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void J34_TheExclusiveWeaponOpensOnItsFirstTabReadyToUnseal()
+    public void TheExclusiveWeaponOpensOnItsFirstTabReadyToUnseal()
     {
         string shown = Game.Play(Open(61038, "show"));
         Assert.Contains(WEAPON + "mLblNextWeaponName  label \"Green Dragon Blade\"", shown);
@@ -90,7 +90,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void J34_AnUnsealedWeaponUpgradesUntilItsMaterialsRunShort()
+    public void AnUnsealedWeaponUpgradesUntilItsMaterialsRunShort()
     {
         string[] shows = Game.Play(Open(61038, "click " + WEAPON + "mBtnCastOrUpdate", "show", "click " + WEAPON + "mBtnCastOrUpdate", "show")).Split("UI Root\n");
         Assert.Contains(WEAPON + "mBtnCastOrUpdate/labelButtonName  label \"强化\"", shows[1]);
@@ -102,7 +102,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void J34_AnUpgradedWeaponNamesItsNextLevel()
+    public void AnUpgradedWeaponNamesItsNextLevel()
     {
         string[] shows = Game.Play(Open(61038, "click " + WEAPON + "mBtnCastOrUpdate", "click " + WEAPON + "mBtnCastOrUpdate", "show")).Split("UI Root\n");
         Assert.Contains(WEAPON + "mLblCurrentWeaponName  label \"[ffff00]Green Dragon Blade +1[-]\"", shows[1]);
@@ -110,7 +110,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void J34_TheMaterialBagListsFragmentsAndSellingClosesTheDetail()
+    public void TheMaterialBagListsFragmentsAndSellingClosesTheDetail()
     {
         string[] shows = Game.Play(Open(61038, "click " + EXCLUSIVE + "tab2", "click " + STUFF + "mGrid/StuffItem(Clone)#2", "show",
             "click UI Root/FragItemDetailViewScript(Clone)/buttonSellOne", "show")).Split("UI Root\n");
@@ -125,7 +125,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void J35_TheSilverIngotShopRefreshesAndBuysButNotWhatWasBought()
+    public void TheSilverIngotShopRefreshesAndBuysButNotWhatWasBought()
     {
         string item = SHOP + "mGrid/SilverIngotShopItem(Clone)";
         string[] shows = Game.Play(Open(61038, "click " + EXCLUSIVE + "tab3", "show", "click " + SHOP + "mBtnRefresh", "show",
@@ -142,7 +142,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void J37_TheOrdnanceExchangeListShowsARowPerOffer()
+    public void TheOrdnanceExchangeListShowsARowPerOffer()
     {
         string[] shows = Game.Play(Open(61110, "show", "click UI Root/WeiPaiViewScript1(Clone)/buttonBack", "show")).Split("UI Root\n");
         Assert.Contains("UI Root/WeiPaiViewScript1(Clone)/grid/WeiPaiDuiHuanScript(Clone)#3/labelName  label \"Phoenix tally\"", shows[1]);
@@ -152,7 +152,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void J33_TheSoulStoneShopListsStonesWithTheirCostAndDetail()
+    public void TheSoulStoneShopListsStonesWithTheirCostAndDetail()
     {
         string[] shows = Game.Play(Open(60638, "click UI Root/SoulStonePackageViewScript(Clone)/buttonShop", "click " + STONES + "ExchangeItemPanle/item2/buttonBuy", "show",
             "click " + STONES + "ExchangeItemPanle/item1", "show", "click UI Root/SoulStoneDetailView(Clone)/buttonClose", "show")).Split("UI Root\n");
@@ -167,7 +167,7 @@ public class ItemTests
     }
 
     [Fact]
-    public void J33_AMergeRecipeShowsTooFewStonesInRed()
+    public void AMergeRecipeShowsTooFewStonesInRed()
     {
         string row = STONES + "MergeGrid/HuenShiHeCheng(Clone)/";
         string shown = Game.Play(Open(60638, "click UI Root/SoulStonePackageViewScript(Clone)/buttonArrangement", "show"));

@@ -15,7 +15,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J46_ARegionsProduceIsCollectedThenItsCollectionScreenOpens()
+    public void ARegionsProduceIsCollectedThenItsCollectionScreenOpens()
     {
         string[] shows = Shows("show", "click " + MAP + "conquerMaps1", "show", "click " + MAP + "conquerMaps1", "show");
         Assert.Contains(MAP + "conquerMaps1/spriteCollectionFlag  sprite 10084", shows[1]);
@@ -26,7 +26,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J46_APlunderedRegionShowsItsBannerAndIsRecaptured()
+    public void APlunderedRegionShowsItsBannerAndIsRecaptured()
     {
         string[] shows = Shows("show", "click " + MAP + "conquerMaps0", "show", "click UI Root/PlunderEntranceViewer(Clone)/buttonBack", "show");
         Assert.Contains(MAP + "conquerMaps0/labelBannerName  label \"Dong Zhuo\"", shows[1]);
@@ -38,7 +38,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J47_TheWorldButtonOpensTheWorldMapWithItsPanelRankingAndRegions()
+    public void TheWorldButtonOpensTheWorldMapWithItsPanelRankingAndRegions()
     {
         const string MAIN = MAP + "ComponentParents0/MainUI(Clone)/";
         const string RANK = "UI Root/StandingWorldScript(Clone)/grid/SkillNumItem(Clone)";

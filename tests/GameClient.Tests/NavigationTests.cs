@@ -99,7 +99,7 @@ public class NavigationTests
     }
 
     [Fact]
-    public void J10_TheSettingsSliderSetsTheMusicVolumeAndKeepsIt()
+    public void TheSettingsSliderSetsTheMusicVolumeAndKeepsIt()
     {
         using (Session game = InMainCity())
         {
@@ -114,7 +114,7 @@ public class NavigationTests
     }
 
     [Fact]
-    public void J10_AfterQuittingAReturningPlayerKeepsTheMusicVolume()
+    public void AfterQuittingAReturningPlayerKeepsTheMusicVolume()
     {
         using (Session game = InMainCity())
         {
@@ -128,7 +128,7 @@ public class NavigationTests
     }
 
     [Fact]
-    public void J10_ChangeUserOpensTheExitDialogAsAChangeOfUser()
+    public void ChangeUserOpensTheExitDialogAsAChangeOfUser()
     {
         using (Session game = InMainCity())
         {
@@ -138,7 +138,7 @@ public class NavigationTests
     }
 
     [Fact]
-    public void J9_TheBackKeyLeavesTheArenaForTheCityThenOpensTheExitDialog()
+    public void TheBackKeyLeavesTheArenaForTheCityThenOpensTheExitDialog()
     {
         using (Session game = InMainCity())
         {
@@ -154,7 +154,7 @@ public class NavigationTests
     }
 
     [Fact]
-    public void J11_ALostConnectionShowsTheDialogAndItsOkQuitsTheGame()
+    public void ALostConnectionShowsTheDialogAndItsOkQuitsTheGame()
     {
         using (Session game = InMainCity())
         {
@@ -168,7 +168,7 @@ public class NavigationTests
     }
 
     [Fact]
-    public void J11_WithoutALostConnectionNoDialogComes()
+    public void WithoutALostConnectionNoDialogComes()
     {
         using (Session game = InMainCity())
         {
@@ -179,7 +179,7 @@ public class NavigationTests
     }
 
     [Fact]
-    public void J12_TheMainCityShowsThePlayerAndItsFunctionButtons()
+    public void TheMainCityShowsThePlayerAndItsFunctionButtons()
     {
         using (Session game = InMainCity())
         {
@@ -194,7 +194,7 @@ public class NavigationTests
     }
 
     [Fact]
-    public void J12_TheRechargeButtonOpensThePayScreen()
+    public void TheRechargeButtonOpensThePayScreen()
     {
         using (Session game = InMainCity())
         {
@@ -205,7 +205,7 @@ public class NavigationTests
     }
 
     [Fact]
-    public void J13_HelpOpensOverTheScreenAndBackReturnsToTheMainCity()
+    public void HelpOpensOverTheScreenAndBackReturnsToTheMainCity()
     {
         using (Session game = InMainCity())
         {
@@ -221,7 +221,7 @@ public class NavigationTests
     }
 
     [Fact]
-    public void J13_SettingsAfterRecruitShowsNoneOfRecruitsTabs()
+    public void SettingsAfterRecruitShowsNoneOfRecruitsTabs()
     {
         using (Session game = InMainCity())
         {

@@ -18,7 +18,7 @@ public class RecruitTests
     }
 
     [Fact]
-    public void J28_FiveAtOnceFlipsFiveCardsAndOffersTheQuickExile()
+    public void FiveAtOnceFlipsFiveCardsAndOffersTheQuickExile()
     {
         string[] shows = Play(Game.FunctionButton(60017), "click " + RECRUIT + "buttonFive", "wait 3", "show");
         Assert.Contains(RECRUIT + "fiveCountWin/grid/GeneralRecruitItemScript(Clone)/labelName  label \"Guan Yu\"", shows[1]);
@@ -29,7 +29,7 @@ public class RecruitTests
     }
 
     [Fact]
-    public void J28_ExchangeTabGroupsGeneralsByPriceAndMarksOwnedOnesWithoutLosingThem()
+    public void ExchangeTabGroupsGeneralsByPriceAndMarksOwnedOnesWithoutLosingThem()
     {
         string[] shows = Play(Game.FunctionButton(60017), "click " + RECRUIT + "buttonFive", "click " + RECRUIT + "fiveCountWin/buttonNormal",
             "click " + RECRUIT + "ComponentParents0/FrameWorkViewScript(Clone)/navipanes1", "click " + EXCHANGE + "RecruitListViewScript(Clone)#2",
@@ -45,7 +45,7 @@ public class RecruitTests
     }
 
     [Fact]
-    public void J29_ATrainedGeneralsCountdownRunsUntilFinishedNow()
+    public void ATrainedGeneralsCountdownRunsUntilFinishedNow()
     {
         string[] shows = Play(Game.FunctionButton(61102), "click " + TRAIN + "trainItems1/openGroup",
             "click " + SELECT + "generalListGroup/grid/GeneralListItem-a#2", "show", "click " + SELECT + "objXunLianButton", "show",
@@ -61,7 +61,7 @@ public class RecruitTests
     }
 
     [Fact]
-    public void J29_ACountdownThatRunsOutOffersTrainingAgain()
+    public void ACountdownThatRunsOutOffersTrainingAgain()
     {
         string[] shows = Play(Game.FunctionButton(61102), "click " + TRAIN + "trainItems1/openGroup",
             "click " + SELECT + "generalListGroup/grid/GeneralListItem-a#2", "click " + SELECT + "objXunLianButton", "wait 62", "show");
@@ -70,7 +70,7 @@ public class RecruitTests
     }
 
     [Fact]
-    public void J29_AGeneralAtThePlayersLevelIsNotTrained()
+    public void AGeneralAtThePlayersLevelIsNotTrained()
     {
         string[] shows = Play(Game.FunctionButton(61102), "click " + TRAIN + "trainItems0/openGroup",
             "click " + SELECT + "generalListGroup/grid/GeneralListItem-0", "click " + SELECT + "objXunLianButton", "show");
@@ -85,7 +85,7 @@ public class RecruitTests
 public class FirstPayTests
 {
     [Fact]
-    public void J28_TheFirstPayPreviewListsItsGeneralsAndShowsThePickedOne()
+    public void TheFirstPayPreviewListsItsGeneralsAndShowsThePickedOne()
     {
         using (Game.Server server = new Game.Server())
         {

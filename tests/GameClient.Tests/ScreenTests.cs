@@ -52,7 +52,7 @@ public class ScreenTests
     [Theory]
     [InlineData(2340, 1080, 0.7385)] // a wide phone: the width bounds the picture
     [InlineData(1024, 768, 0.8333)] // a tablet: the height bounds it
-    public void J54_TheLoginScreensAreFittedToTheDevicesScreen(int width, int height, double size)
+    public void TheLoginScreensAreFittedToTheDevicesScreen(int width, int height, double size)
     {
         using (Device device = new Device(width, height))
         {
@@ -67,7 +67,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void J12_TheServersPushesFillTheStatsTheTaskTheActivityHintAndTheMessageBadge()
+    public void TheServersPushesFillTheStatsTheTaskTheActivityHintAndTheMessageBadge()
     {
         string shown = Game.Play(new List<string>(Game.ToMainCity("赵云")) { "show" }.ToArray());
         // the wonderful-activity button, found by its icon (the right row's order is MainUI's own)
@@ -86,7 +86,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void J13_RevertClosesTheScreenAndReturnsToTheMainCity()
+    public void RevertClosesTheScreenAndReturnsToTheMainCity()
     {
         List<string> commands = new List<string>(Game.ToMainCity("赵云"));
         commands.Add(Game.FunctionButton(61220));
@@ -100,7 +100,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void J55_TheLoginScreenShowsTheHealthAdviceFromTheMixedRules()
+    public void TheLoginScreenShowsTheHealthAdviceFromTheMixedRules()
     {
         string shown = Game.Play("show");
         Assert.Contains(LOGIN_SCREEN + "/Mark0  label \"抵制不良游戏，拒绝盗版游戏。\"", shown);

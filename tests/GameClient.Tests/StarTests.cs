@@ -33,7 +33,7 @@ public class StarTests
     }
 
     [Fact]
-    public void J30_ADismissedGeneralIsAskedHowToSmeltHisWeaponAndLeaves()
+    public void ADismissedGeneralIsAskedHowToSmeltHisWeaponAndLeaves()
     {
         string[] shows = Play(
             Game.FunctionButton(61004),
@@ -56,7 +56,7 @@ public class StarTests
     }
 
     [Fact]
-    public void J31_AStarDroppedOnACellMovesIntoItAndAnAutoSynthesisOptionTurnsOn()
+    public void AStarDroppedOnACellMovesIntoItAndAnAutoSynthesisOptionTurnsOn()
     {
         string[] shows = Play(
             Game.FunctionButton(61047),
@@ -69,7 +69,7 @@ public class StarTests
     }
 
     [Fact]
-    public void J31_OnlyAStarLandsOnACellAndASecondClickTurnsAnOptionOff()
+    public void OnlyAStarLandsOnACellAndASecondClickTurnsAnOptionOff()
     {
         string[] shows = Play(
             Game.FunctionButton(61047),
@@ -84,7 +84,7 @@ public class StarTests
     }
 
     [Fact]
-    public void J32_AStoneDraggedOntoASlotIsEquippedAndOneDraggedIntoTheBagUnequipped()
+    public void AStoneDraggedOntoASlotIsEquippedAndOneDraggedIntoTheBagUnequipped()
     {
         string[] shows = PlayStones(
             "show",
@@ -103,7 +103,7 @@ public class StarTests
     }
 
     [Fact]
-    public void J32_AStoneShowsItsDetailsAndItsButtonsEquipOrUnequipIt()
+    public void AStoneShowsItsDetailsAndItsButtonsEquipOrUnequipIt()
     {
         string[] shows = PlayStones(
             "click " + BAG + STONE,
@@ -127,7 +127,7 @@ public class StarTests
     }
 
     [Fact]
-    public void J32_AStoneOfAKindWornTooHighALevelOrWithNoFreeSlotIsNotEquipped()
+    public void AStoneOfAKindWornTooHighALevelOrWithNoFreeSlotIsNotEquipped()
     {
         string[] shows = PlayStones(
             "drag " + BAG + "#2" + STONE + " " + STONES + "EquipItems1",

@@ -5,7 +5,7 @@ using Xunit;
 public class StartTests
 {
     [Fact]
-    public void J1_StartShowsTheLoginScreenWithItsQuickStartPanel()
+    public void StartShowsTheLoginScreenWithItsQuickStartPanel()
     {
         string shown = Game.Play("show");
         Assert.Contains("UI Root/LoginViewScript(Clone)/labelVersion  label \"V1.0.0\"", shown);
@@ -13,14 +13,14 @@ public class StartTests
     }
 
     [Fact]
-    public void J1_AWaitWithoutSecondsGoesOnToTheNextCommand()
+    public void AWaitWithoutSecondsGoesOnToTheNextCommand()
     {
         string shown = Game.Play("wait", "show");
         Assert.Contains(Game.LOGIN + "FastGameScript(Clone)/buttonStart", shown);
     }
 
     [Fact]
-    public void J4_QuickStartLogsInAndTheLoginScreenShowsTheServer()
+    public void QuickStartLogsInAndTheLoginScreenShowsTheServer()
     {
         string shown = Game.Play("click " + Game.LOGIN + "FastGameScript(Clone)/buttonStart", "show");
         Assert.Contains(Game.LOGIN + "ServerScript(Clone)/labelServerName  label \"Stand-in 1\"", shown);
@@ -29,7 +29,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J4_AfterAChangeOfUserTheSavedAccountLogsInAgain()
+    public void AfterAChangeOfUserTheSavedAccountLogsInAgain()
     {
         List<string> commands = new List<string>(Game.ToMainCity("张飞"));
         commands.Add(Game.FunctionButton(61220));
@@ -45,7 +45,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J4_RegisteringNeedsANameAndPasswordThenLogsIn()
+    public void RegisteringNeedsANameAndPasswordThenLogsIn()
     {
         string register = Game.LOGIN + "RegisterGameScript(Clone)/";
         string[] shows = Game.Play(
@@ -62,7 +62,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J5_TheServerListShowsTheServersAndATileOpensCreateRole()
+    public void TheServerListShowsTheServersAndATileOpensCreateRole()
     {
         string shown = Game.Play(
             "click " + Game.LOGIN + "FastGameScript(Clone)/buttonStart",
@@ -79,7 +79,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J6_ACreatedPlayerReachesTheMainCityUnderItsName()
+    public void ACreatedPlayerReachesTheMainCityUnderItsName()
     {
         List<string> commands = new List<string>(Game.ToMainCity("张飞"));
         commands.Add("show");
@@ -90,7 +90,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J6_EachThrowOfTheDiceShowsItsFaceAndRollsAName()
+    public void EachThrowOfTheDiceShowsItsFaceAndRollsAName()
     {
         string[] shows = Game.Play(
             "click " + Game.LOGIN + "FastGameScript(Clone)/buttonStart",

@@ -11,7 +11,7 @@ public class TaskChatTests
     const string CHAT_TABS = CHAT + "ComponentParents0/FrameWorkViewScript(Clone)/";
 
     [Fact]
-    public void J12_J14_TheTaskLineListsTheQuestsTabAFinishedOneIsClaimedAndGoOpensTheFunction()
+    public void TheTaskLineListsTheQuestsTabAFinishedOneIsClaimedAndGoOpensTheFunction()
     {
         List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
         commands.Add("click " + Game.MAIN_UI + "taskNotify");
@@ -38,7 +38,7 @@ public class TaskChatTests
     }
 
     [Fact]
-    public void J12_ASentChatIsListedInItsChannelAndTheChatLineReopensThatChannel()
+    public void ASentChatIsListedInItsChannelAndTheChatLineReopensThatChannel()
     {
         List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
         commands.Add("click " + Game.MAIN_UI + "labelChat");
