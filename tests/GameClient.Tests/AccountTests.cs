@@ -4,9 +4,9 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// J2, J3, J7, J8, J9: intro movie, update prompt, e-mail binding, the SDK's account calls, the exit dialog.
+// Intro movie, update prompt, e-mail binding, the SDK's account calls, the exit dialog.
 // The back key and the SDK's callbacks come from the phone: the test's own call delivers them (UnitySendMessage to
-// the Manager), so those jobs run the host in this process; the engine's statics allow one game at a time.
+// the Manager), so those tests run the host in this process; the engine's statics allow one game at a time.
 [CollectionDefinition("one game in this process", DisableParallelization = true)]
 [Collection("one game in this process")]
 public class AccountTests

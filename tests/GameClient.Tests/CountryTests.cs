@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J48 region intro and material collection, J50 country notices and the country screen (J49, the area cities, has no
+// Region intro and material collection, country notices and the country screen (the area cities have no
 // opener: no request asks for CtiyAreaResponse and no response code carries it).
 // A country's notices and invitations come unasked from the server: the test's own call has the stand-in push them,
-// so those jobs run the host in this process.
+// so those tests run the host in this process.
 [Collection("one game in this process")]
 public class CountryTests
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J53: a general's speech bubble when a response says he joined the formation. J51: the country-war battlefield.
+// A general's speech bubble when a response says he joined the formation; the country-war battlefield.
 public class CountryWarTests
 {
     const string MATRIX = "UI Root/MatrixViewScript(Clone)/";

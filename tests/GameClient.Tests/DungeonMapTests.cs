@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J21 dungeon map and boxes: the region's stage strip and its fights, the map's reward box, the award box and its reward.
+// Dungeon map and boxes: the region's stage strip and its fights, the map's reward box, the award box and its reward.
 public class DungeonMapTests
 {
     private const string MAP = "UI Root/DungeonMapViewScript(Clone)/pointList/";

@@ -4,7 +4,7 @@ using System.IO;
 using System.Text.Json;
 using Xunit;
 
-// J23 multi-player dungeon, J24 exclusive dungeon, J25 country dungeon, J26 cross-server war.
+// Multi-player dungeon, exclusive dungeon, country dungeon, cross-server war.
 public class DungeonTests
 {
     private const string LOBBY = "UI Root/PeopleVierScript(Clone)/";
@@ -193,7 +193,7 @@ public class DungeonTests
     }
 }
 
-// J26: the own summary's colour is not shown by `show`, so this case runs the host in this process and reads the label.
+// The own summary's colour is not shown by `show`, so this case runs the host in this process and reads the label.
 [Collection("one game in this process")]
 public class CrossServerRankingTests
 {

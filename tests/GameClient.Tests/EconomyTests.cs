@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J39 recharge, J40 grain market, J41 adviser altar, J42 mines, J43 dice game.
+// Recharge, grain market, adviser altar, mines, dice game.
 public class EconomyTests
 {
     private const string PAY = "UI Root/PayViewer(Clone)/";

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J18, J19, J20: the arena and its challenges, a battle played from an arena fight log, the battle result, a lost siege's help.
+// The arena and its challenges, a battle played from an arena fight log, the battle result, a lost siege's help.
 public class FightTests
 {
     const string ARENA = "UI Root/ArenaViewScript(Clone)/";

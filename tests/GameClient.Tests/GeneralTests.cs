@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J27-J32: the generals' screens, from the main city's buttons.
+// The generals' screens, from the main city's buttons.
 public class GeneralTests
 {
     const string MATRIX = "UI Root/MatrixViewScript(Clone)/";

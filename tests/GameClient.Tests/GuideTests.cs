@@ -4,7 +4,7 @@ using System.IO;
 using System.Text.Json;
 using Xunit;
 
-// J16 announcements, J17 offline customer service.
+// Announcements, offline customer service.
 public class GuideTests
 {
     private const string BOARD = "UI Root/AnnouncementViewer2(Clone)/";

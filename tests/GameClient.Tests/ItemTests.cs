@@ -4,7 +4,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J33 soul-stone shop and merge, J34 exclusive weapon, J35 silver-ingot shop, J36 bag, J37 ordnance exchange list.
+// Soul-stone shop and merge, exclusive weapon, silver-ingot shop, bag, ordnance exchange list.
 public class ItemTests
 {
     private const string BAG = "UI Root/NewPackageBagViewer(Clone)/";

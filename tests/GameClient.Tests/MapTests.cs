@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J46 conquest map (the main city's regions: collect, recapture, collection), J47 the world map (its panel, kill ranking, a
+// Conquest map (the main city's regions: collect, recapture, collection), the world map (its panel, kill ranking, a
 // country's region).
 public class MapTests
 {

@@ -5,7 +5,7 @@ using System.IO;
 using System.Text;
 using Xunit;
 
-// J9 the back key, J10 settings, J11 connection lost, J12 main city HUD, J13 screen navigation.
+// The back key, settings, connection lost, main city HUD, screen navigation.
 public class NavigationTests
 {
     private const string SETTING = "UI Root/SettingViewScript(Clone)/";

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J28 recruit (five at once, exchange-recruit, first-pay preview) and J29 train generals, from the main city's buttons.
+// Recruit (five at once, exchange-recruit, first-pay preview) and train generals, from the main city's buttons.
 public class RecruitTests
 {
     const string RECRUIT = "UI Root/GeneralRecruitViewScript(Clone)/";
@@ -80,7 +80,7 @@ public class RecruitTests
     }
 }
 
-// J28's first-pay generals preview comes unasked from the server: the test's own call has the stand-in push it.
+// The first-pay generals preview comes unasked from the server: the test's own call has the stand-in push it.
 [Collection("one game in this process")]
 public class FirstPayTests
 {

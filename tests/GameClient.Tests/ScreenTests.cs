@@ -4,7 +4,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// J54 screen fitting, J55 configuration tables, and the main city HUD's pushes (J12) and the frame's revert (J13).
+// Screen fitting, configuration tables, and the main city HUD's pushes and the frame's revert.
 // Screen fitting depends on the device's screen size: that test runs the host in this process and picks the size
 // as the phone would, before the game starts; the engine's statics allow one game at a time.
 [Collection("one game in this process")]

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J30 dismissing a general, J31 stars, J32 soul stones on a general.
+// Dismissing a general, stars, soul stones on a general.
 public class StarTests
 {
     const string MATRIX = "UI Root/MatrixViewScript(Clone)/";

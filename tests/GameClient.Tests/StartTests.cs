@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J1, J4, J5, J6: from the start to the main city.
+// From the start to the main city.
 public class StartTests
 {
     [Fact]

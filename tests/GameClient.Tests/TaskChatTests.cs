@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J12 the main city's task line and chat line, J14 the task jump.
+// The main city's task line and chat line, the task jump.
 public class TaskChatTests
 {
     const string TASK = "UI Root/TaskView(Clone)/";
