@@ -36,9 +36,10 @@ namespace UnityEngine
         static void Apply(GameObject go, JsonElement node, GameObject root)
         {
             JsonElement fields;
-            if (node.TryGetProperty("active", out fields))
+            JsonElement active;
+            if (node.TryGetProperty("active", out active))
             {
-                go.SetActive(fields.GetBoolean());
+                go.SetActive(active.GetBoolean());
             }
             JsonElement add;
             if (node.TryGetProperty("add", out add))
