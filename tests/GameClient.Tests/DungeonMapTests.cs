@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J21 dungeon map and boxes: the region's stage strip and its fights, the map's reward box, the award box and its reward.
+// Dungeon map and boxes: the region's stage strip and its fights, the map's reward box, the award box and its reward.
 public class DungeonMapTests
 {
     private const string MAP = "UI Root/DungeonMapViewScript(Clone)/pointList/";
@@ -17,7 +17,7 @@ public class DungeonMapTests
     }
 
     [Fact]
-    public void J21_TheMapShowsItsStagesAndTheBoxGivesItsRewardOnce()
+    public void TheMapShowsItsStagesAndTheBoxGivesItsRewardOnce()
     {
         List<string> commands = ToMap();
         commands.Add("press " + MAP + "objRewardBox");
@@ -50,7 +50,7 @@ public class DungeonMapTests
     }
 
     [Fact]
-    public void J21_AStageIsFoughtAndLeavingItsLostResultReturnsToTheMap()
+    public void AStageIsFoughtAndLeavingItsLostResultReturnsToTheMap()
     {
         const string RESULT = "UI Root/FightResultOperationScript2(Clone)/";
         List<string> commands = ToMap();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J18, J19, J20: the arena and its challenges, a battle played from an arena fight log, the battle result, a lost siege's help.
+// The arena and its challenges, a battle played from an arena fight log, the battle result, a lost siege's help.
 public class FightTests
 {
     const string ARENA = "UI Root/ArenaViewScript(Clone)/";
@@ -19,7 +19,7 @@ public class FightTests
     }
 
     [Fact]
-    public void J20_TheArenaListsOpponentsAndLogsAndRefusesToChallengeOneself()
+    public void TheArenaListsOpponentsAndLogsAndRefusesToChallengeOneself()
     {
         List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
         commands.Add(Game.FunctionButton(61089));
@@ -33,7 +33,7 @@ public class FightTests
     }
 
     [Fact]
-    public void J20_EachChallengeOpensItsBattleAndItsResultReturnsToTheArena()
+    public void EachChallengeOpensItsBattleAndItsResultReturnsToTheArena()
     {
         List<string> commands = new List<string>(Game.ToMainCity("Liubei"));
         commands.Add(Game.FunctionButton(61089));
@@ -58,7 +58,7 @@ public class FightTests
     }
 
     [Fact]
-    public void J19_ALostSiegeShowsTheBorrowGuideOnceAndItsCloseTheGeneralsToBorrow()
+    public void ALostSiegeShowsTheBorrowGuideOnceAndItsCloseTheGeneralsToBorrow()
     {
         const string DUNGEON = "UI Root/CountryDungeonView(Clone)/";
         const string HELP = RESULT + "mObjAnchor/FightRequesGeneralHelpScript(Clone)/labelGenerals  label \"Zhao Yun Lv.30\nMa Chao Lv.28\n\"";
@@ -83,7 +83,7 @@ public class FightTests
     }
 
     [Fact]
-    public void J18_AReplayedBattlePlaysFasterWithoutSkillsAndEndsInTheResult()
+    public void AReplayedBattlePlaysFasterWithoutSkillsAndEndsInTheResult()
     {
         string[] shows = Game.Play(ToBattle(
             "click " + FIGHT + "buttonSpeed",
@@ -106,7 +106,7 @@ public class FightTests
     }
 
     [Fact]
-    public void J19_TheResultReplaysThenAsksTheQuestionAndAnAnswerReturnsToTheCity()
+    public void TheResultReplaysThenAsksTheQuestionAndAnAnswerReturnsToTheCity()
     {
         string[] shows = Game.Play(ToBattle(
             "wait 6",

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J27-J32: the generals' screens, from the main city's buttons.
+// The generals' screens, from the main city's buttons.
 public class GeneralTests
 {
     const string MATRIX = "UI Root/MatrixViewScript(Clone)/";
@@ -16,7 +16,7 @@ public class GeneralTests
     }
 
     [Fact]
-    public void J27_AGeneralDraggedIntoTheFormationStaysWhenTheOtherLeavesIt()
+    public void AGeneralDraggedIntoTheFormationStaysWhenTheOtherLeavesIt()
     {
         string[] shows = Play(
             Game.FunctionButton(61004),
@@ -30,7 +30,7 @@ public class GeneralTests
     }
 
     [Fact]
-    public void J27_TheLastGeneralInTheFormationCannotLeaveIt()
+    public void TheLastGeneralInTheFormationCannotLeaveIt()
     {
         string[] shows = Play(
             Game.FunctionButton(61004),

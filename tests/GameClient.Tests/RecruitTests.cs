@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// J28 recruit (five at once, exchange-recruit, first-pay preview) and J29 train generals, from the main city's buttons.
+// Recruit (five at once, exchange-recruit, first-pay preview) and train generals, from the main city's buttons.
 public class RecruitTests
 {
     const string RECRUIT = "UI Root/GeneralRecruitViewScript(Clone)/";
@@ -18,7 +18,7 @@ public class RecruitTests
     }
 
     [Fact]
-    public void J28_FiveAtOnceFlipsFiveCardsAndOffersTheQuickExile()
+    public void FiveAtOnceFlipsFiveCardsAndOffersTheQuickExile()
     {
         string[] shows = Play(Game.FunctionButton(60017), "click " + RECRUIT + "buttonFive", "wait 3", "show");
         Assert.Contains(RECRUIT + "fiveCountWin/grid/GeneralRecruitItemScript(Clone)/labelName  label \"Guan Yu\"", shows[1]);
@@ -29,7 +29,7 @@ public class RecruitTests
     }
 
     [Fact]
-    public void J28_ExchangeTabGroupsGeneralsByPriceAndMarksOwnedOnesWithoutLosingThem()
+    public void ExchangeTabGroupsGeneralsByPriceAndMarksOwnedOnesWithoutLosingThem()
     {
         string[] shows = Play(Game.FunctionButton(60017), "click " + RECRUIT + "buttonFive", "click " + RECRUIT + "fiveCountWin/buttonNormal",
             "click " + RECRUIT + "ComponentParents0/FrameWorkViewScript(Clone)/navipanes1", "click " + EXCHANGE + "RecruitListViewScript(Clone)#2",
@@ -45,7 +45,7 @@ public class RecruitTests
     }
 
     [Fact]
-    public void J29_ATrainedGeneralsCountdownRunsUntilFinishedNow()
+    public void ATrainedGeneralsCountdownRunsUntilFinishedNow()
     {
         string[] shows = Play(Game.FunctionButton(61102), "click " + TRAIN + "trainItems1/openGroup",
             "click " + SELECT + "generalListGroup/grid/GeneralListItem-a#2", "show", "click " + SELECT + "objXunLianButton", "show",
@@ -61,7 +61,7 @@ public class RecruitTests
     }
 
     [Fact]
-    public void J29_ACountdownThatRunsOutOffersTrainingAgain()
+    public void ACountdownThatRunsOutOffersTrainingAgain()
     {
         string[] shows = Play(Game.FunctionButton(61102), "click " + TRAIN + "trainItems1/openGroup",
             "click " + SELECT + "generalListGroup/grid/GeneralListItem-a#2", "click " + SELECT + "objXunLianButton", "wait 62", "show");
@@ -70,7 +70,7 @@ public class RecruitTests
     }
 
     [Fact]
-    public void J29_AGeneralAtThePlayersLevelIsNotTrained()
+    public void AGeneralAtThePlayersLevelIsNotTrained()
     {
         string[] shows = Play(Game.FunctionButton(61102), "click " + TRAIN + "trainItems0/openGroup",
             "click " + SELECT + "generalListGroup/grid/GeneralListItem-0", "click " + SELECT + "objXunLianButton", "show");
@@ -80,12 +80,12 @@ public class RecruitTests
     }
 }
 
-// J28's first-pay generals preview comes unasked from the server: the test's own call has the stand-in push it.
+// The first-pay generals preview comes unasked from the server: the test's own call has the stand-in push it.
 [Collection("one game in this process")]
 public class FirstPayTests
 {
     [Fact]
-    public void J28_TheFirstPayPreviewListsItsGeneralsAndShowsThePickedOne()
+    public void TheFirstPayPreviewListsItsGeneralsAndShowsThePickedOne()
     {
         using (Game.Server server = new Game.Server())
         {
